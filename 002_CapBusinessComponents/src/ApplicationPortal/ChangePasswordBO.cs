@@ -87,8 +87,10 @@ namespace Cap.Business.Components.ApplicationPortal
                         {
                             if (objLogin.BP_SYS_USER_HTR.Rows.Count < objLogin.BP_SYS_USER[0].PASSWORD_HISTORY_MSR)
                             {
-                                DvHistoryPasswords = objLogin.BP_SYS_USER_HTR.DefaultView;
                                 Sequenc = Convert.ToInt32("0" + objLogin.BP_SYS_USER_HTR.Compute("max(HISTORY_SEQ)", "")) + 1;
+                                resultDataRow = objLogin.BP_SYS_USER_HTR.NewBP_SYS_USER_HTRRow();
+                                objLogin.BP_SYS_USER_HTR.AddBP_SYS_USER_HTRRow(resultDataRow);
+                                DvHistoryPasswords = new System.Data.DataView(objLogin.BP_SYS_USER_HTR, "", "", System.Data.DataViewRowState.Added);
                             }
                             else
                             {
@@ -120,7 +122,7 @@ namespace Cap.Business.Components.ApplicationPortal
             return "Invalid Old Password";
         }
 
-        private String Encrypt(String input)
+        internal static String Encrypt(String input)
         {
             String Encrresult = "";
             char[] chArray;

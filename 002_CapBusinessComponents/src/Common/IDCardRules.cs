@@ -12,26 +12,32 @@ namespace Cap.Business.Components.Common
     {
         static public string ConvertToNewCardNumber (String oldCardNumber)
         {
-            int Result = 0;
-            int[] Const = { 7, 9, 10, 5, 8, 4, 2, 1, 6, 3, 7, 9, 10, 5, 8, 4, 2 };
-            string ConstCode = "10X98765432";
             // Needs at least 15 characters, or Substring throws. The first 15 characters must all
             // be digits, or int.Parse throws.
             string newCardNumber = oldCardNumber.Substring (0, 6);
             newCardNumber += "19";
             newCardNumber += oldCardNumber.Substring (6, 9);
-            // Weighted sum of the 17 digits, with the check character picked by sum mod 11. For
-            // example, a sum of 255 gives 255 % 11 = 2, which selects 'X'.
+
+            newCardNumber += CheckCode (newCardNumber);
+
+            return newCardNumber;
+        }
+
+        static private string CheckCode (string cardNumber)
+        {
+            int Result = 0;
+            int[] Const = { 7, 9, 10, 5, 8, 4, 2, 1, 6, 3, 7, 9, 10, 5, 8, 4, 2 };
+            string ConstCode = "10X98765432";
+            // Weighted sum of the first 17 digits, with the check character picked by sum mod 11.
+            // For example, a sum of 255 gives 255 % 11 = 2, which selects 'X'.
             for (int i = 0; i < 17; i++)
             {
-                Result += int.Parse (newCardNumber.Substring (i, 1)) * Const[i];
+                Result += int.Parse (cardNumber.Substring (i, 1)) * Const[i];
             }
 
             int iMod = Result % 11;
 
-            newCardNumber += ConstCode.Substring (iMod, 1);
-
-            return newCardNumber;
+            return ConstCode.Substring (iMod, 1);
         }
 
         static public string ConvertToOldCardNumber (string newCardNumber)
@@ -46,9 +52,9 @@ namespace Cap.Business.Components.Common
             if(cardNumber.Length != 18)
                 return false;
 
-            // The round trip through the 15-character form puts "19" at 6-7 before recomputing.
-            // The comparison is case-sensitive, so 'x' does not equal 'X'.
-            if(ConvertToNewCardNumber(ConvertToOldCardNumber(cardNumber)).Substring(17, 1).Equals(cardNumber.Substring(17, 1)))
+            // The check character is recomputed over the first 17 characters. The comparison is
+            // case-sensitive, so 'x' does not equal 'X'.
+            if(CheckCode(cardNumber).Equals(cardNumber.Substring(17, 1)))
                 return true;
             else
                 return false;

@@ -51,6 +51,7 @@ namespace Cap.Business.Components.Localization
 						}
 					}
 				}
+				xReader.Close();
 				return formsList;
 			}
 			catch ( Exception ex )

@@ -76,8 +76,8 @@ namespace Cap.Business.Components.User
         {
             try
             {
-                // The password goes to the persistence layer unchanged.
-                return ((UserPO)PO).IsUserValid(loginName, Password);
+                // The password is encoded as a password change stores it.
+                return ((UserPO)PO).IsUserValid(loginName, ApplicationPortal.ChangePasswordBO.Encrypt(Password));
             }
             catch (Exception ex)
             {
