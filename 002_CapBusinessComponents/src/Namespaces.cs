@@ -3,5 +3,4 @@ namespace Cap.Business.Contracts.ExternalInterfaces { }
 namespace Cap.Infrastructure.Entities.ExternalInterfaces { }
 namespace Cap.Infrastructure.Entities.User { }
 namespace Cap.Persistence.Components.Common { }
-namespace Cap.Persistence.Components.ConfigParameters { }
 namespace Cap.Persistence.Components.ExternalInterfaces { }
