@@ -1,0 +1,17 @@
+-- Messages about applications, the user's language and the required-fields configuration.
+
+create table messages (
+    message_id serial primary key,
+    application_number varchar(20) not null,
+    from_user_nme varchar(50),
+    to_user_nme varchar(50),
+    message_txt varchar(2000)
+);
+
+alter table bp_sys_user add column if not exists language_cde varchar(3);
+
+create table required_fields (
+    form_nme varchar(100) not null,
+    field_nme varchar(100) not null,
+    primary key (form_nme, field_nme)
+);
