@@ -1,6 +1,6 @@
 using System;
 using Cap.Exceptions;
-using Cap.Infrastructure.Entities.WorkQueue;
+using Cap.Infrastructure.Entities.Diary;
 using Cap.Persistence.Components.Proposal;
 using Cap.Persistence.Components.WorkQueue;
 using Cap.Infrastructure.Entities.Proposal;
