@@ -1,0 +1,52 @@
+using System;
+using System.Data;
+using Npgsql;
+
+namespace Cap.Persistence.Components.AssetSearch
+{
+    /// <summary>
+    /// Assets (ASSET_LOOKUP) by description, code, dealer and financial product, and the lease
+    /// service fee of a model. An empty or null filter matches every asset.
+    /// </summary>
+    public class AssetSearchPO : PersistenceObject
+    {
+        /// <summary>
+        /// Assets whose descriptions (and model code) start with the given text, ignoring case,
+        /// ordered by the column named in sort.
+        /// </summary>
+        public void SortAsset(string sort, string make, string model, string vehicleType, string subType, string modelCode, DataSet ds)
+        {
+            Fill(ds, "AssetSearch", "select * from asset_lookup where asset_make_dsc ilike coalesce(@p0, '') || '%' and asset_model_dsc ilike coalesce(@p1, '') || '%' and vehicle_type_dsc ilike coalesce(@p2, '') || '%' and vehicle_subtyp_dsc ilike coalesce(@p3, '') || '%' and asset_model_cde ilike coalesce(@p4, '') || '%' order by "
+                + new NpgsqlCommandBuilder().QuoteIdentifier(sort.ToLower()), make, model, vehicleType, subType, modelCode);
+        }
+
+        public override void ReadAll(DataSet ds)
+        {
+            Fill(ds, "AssetSearch", "select * from asset_lookup order by asset_make_dsc, asset_model_dsc, miocn_id");
+        }
+
+        public void SearchAll(string businessPartnerId, string fpType, DataSet ds)
+        {
+            SearchAsset(businessPartnerId, fpType, null, null, null, null, null, null, null, ds);
+        }
+
+        /// <summary>
+        /// Assets that the dealer finances under a financial product of the type (and id), matching
+        /// the asset codes.
+        /// </summary>
+        public void SearchAsset(string businessPartnerId, string fpType, string financialProductId, string makeCode, string brandCode, string modelCode, string miocnId, string vehicleTypeCode, string vehicleSubtypeCode, DataSet ds)
+        {
+            Fill(ds, "AssetSearch", "select a.* from asset_lookup a where exists (select 1 from dealer_financial_product d join financial_product f on f.financial_product_id = d.financial_product_id where d.asset_make_cde = a.asset_make_cde and d.business_partner_id = coalesce(nullif(@p0, '')::int, d.business_partner_id) and f.fp_type = coalesce(nullif(@p1, ''), f.fp_type) and f.financial_product_id = coalesce(nullif(@p2, '')::int, f.financial_product_id))"
+                + " and a.asset_make_cde = coalesce(nullif(@p3, ''), a.asset_make_cde) and a.asset_brand_cde = coalesce(nullif(@p4, ''), a.asset_brand_cde) and a.asset_model_cde = coalesce(nullif(@p5, ''), a.asset_model_cde) and a.miocn_id = coalesce(nullif(@p6, ''), a.miocn_id) and a.vehicle_type_cde = coalesce(nullif(@p7, ''), a.vehicle_type_cde) and a.vehicle_subtyp_cde = coalesce(nullif(@p8, ''), a.vehicle_subtyp_cde) order by a.asset_make_dsc, a.asset_model_dsc, a.miocn_id",
+                businessPartnerId, fpType, financialProductId, makeCode, brandCode, modelCode, miocnId, vehicleTypeCode, vehicleSubtypeCode);
+        }
+
+        /// <summary>
+        /// The lease service fee of the make and model, 0 when none is set.
+        /// </summary>
+        public double AssetLeaseServiceFee(string makeCode, string modelCode)
+        {
+            return Convert.ToDouble(Scalar("select lease_service_fee_amt from asset_lookup where asset_make_cde = @p0 and asset_model_cde = @p1 and lease_service_fee_amt is not null limit 1", makeCode, modelCode));
+        }
+    }
+}
