@@ -15,7 +15,7 @@ namespace Cap.Business.Components.PBOC
 
 	    /// <summary>
 	    /// Each table goes to a procedure named from its table name, e.g. table
-	    /// "PersonalInfoSegmentDetail" becomes "CAP_PersonalInfoSegmentDe" + "Insert". Names that
+	    /// "PersonalInfoSegmentDetail" becomes "CAP_PersonalInfoSegmentD" + "Insert". Names that
 	    /// share their first 20 characters map to the same procedure.
 	    /// </summary>
 	    public bool DumpResponse(DataSet dsResponse)
