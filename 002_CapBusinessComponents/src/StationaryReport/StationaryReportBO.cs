@@ -7,6 +7,8 @@ using Cap.Infrastructure.Entities.StationaryReport;
 
 namespace Cap.Business.Components.StationaryReport
 {
+	using StationaryReport = Cap.Infrastructure.Entities.StationaryReport.StationaryReport;
+
 	/// <summary>
 	/// Every read fills entity.DataSource, so one entity collects the tables from several calls.
 	/// </summary>
