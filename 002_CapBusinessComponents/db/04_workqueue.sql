@@ -1,4 +1,5 @@
--- The work queue: point scores of an application's decision runs.
+-- The work queue: point scores, NCB requests, status-change reasons, workflow requests,
+-- notifications, letters and the NFA amount.
 
 create table point_score (
     application_number varchar(20) not null,
@@ -10,3 +11,67 @@ create table point_score (
     inserted_dte timestamp not null default now(),
     primary key (application_number, seq_no, model_type)
 );
+
+-- Rescore requests, bulk recommendations and who put an image in.
+alter table application
+    add column if not exists rescore_by varchar(50),
+    add column if not exists rescore_dte timestamp,
+    add column if not exists req_sts_cde varchar(5),
+    add column if not exists rcmd_sts_cde varchar(5),
+    add column if not exists rcmd_comments varchar(500),
+    add column if not exists rcmd_dte timestamp,
+    add column if not exists rcmd_user varchar(50),
+    add column if not exists rcmd_limit numeric,
+    add column if not exists credit_user varchar(50),
+    add column if not exists credit_dte timestamp;
+
+alter table applicant_image add column if not exists inserted_by varchar(50);
+
+-- NCB (credit bureau) requests: inquiry type N (new) or U (update).
+create table ncb_report (
+    application_number varchar(20) primary key,
+    inquiry_type varchar(1) not null,
+    requested_by varchar(50),
+    requested_dte timestamp not null default now()
+);
+
+create table status_change_reason (
+    reason_id serial primary key,
+    application_number varchar(20) not null,
+    old_status_code varchar(5),
+    new_status_code varchar(5),
+    reason_cde varchar(10),
+    reason_dsc varchar(200),
+    user_nme varchar(50),
+    comments varchar(1000),
+    inserted_dte timestamp not null default now()
+);
+
+create table workflow_request (
+    request_id bigint primary key,
+    application_number varchar(20) not null,
+    request_dsc varchar(200),
+    new_request_ind varchar(1) not null default 'N'
+);
+
+create table notification (
+    notification_id serial primary key,
+    request_type varchar(10),
+    request_status varchar(10),
+    application_number varchar(20),
+    inserted_by varchar(50),
+    inserted_dte timestamp not null default now()
+);
+
+create table letter (
+    letter_cde varchar(10) primary key,
+    letter_dsc varchar(200),
+    letter_local_dsc varchar(200)
+);
+
+insert into letter values
+    ('APPROVAL', 'Approval letter', '批准函'),
+    ('CONDITION', 'Conditional approval letter', '有条件批准函'),
+    ('REJECT', 'Rejection letter', '拒绝函');
+
+insert into config_parameters values ('NFA_AMOUNT', '50000');

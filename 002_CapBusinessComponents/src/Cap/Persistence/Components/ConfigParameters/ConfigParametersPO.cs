@@ -1,3 +1,6 @@
+using System;
+using System.Data;
+
 namespace Cap.Persistence.Components.ConfigParameters
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace Cap.Persistence.Components.ConfigParameters
     /// </summary>
     public class ConfigParametersPO : PersistenceObject
     {
+        /// <summary>
+        /// The configured NFA amount (parameter NFA_AMOUNT); 0 when none is set.
+        /// </summary>
+        public decimal GetNFA(ref string applicationNumber, IDbTransaction tx)
+        {
+            return Convert.ToDecimal(Scalar("select cast(parameter_value as numeric) from config_parameters where parameter_nme = 'NFA_AMOUNT'"));
+        }
     }
 }

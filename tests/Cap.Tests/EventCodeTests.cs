@@ -1,0 +1,26 @@
+using System.Linq;
+using System.Reflection;
+using Cap.Infrastructure.Entities.EventCode;
+using Xunit;
+
+namespace Cap.Tests
+{
+    [Collection("Database")]
+    public class EventCodeTests
+    {
+        [Fact]
+        public void EveryBoundEventCodeShipsAndItsDescriptionsAreLookedUpByCode()
+        {
+            DiaryEventCode[] codes = typeof(EventCodeEntity).GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Select(p => (DiaryEventCode)p.GetValue(null)).ToArray();
+            Assert.Equal(53, codes.Length);
+            Assert.DoesNotContain(null, codes);
+            Assert.Equal("00705", EventCodeEntity.Application_Status_Change.EventCode);
+
+            EventCodeEntity entity = EventCodeEntity.GetEventCodeEntity();
+            Assert.Equal("Application status changed", entity.GetEventDescription("00705"));
+            Assert.Equal("申请状态已变更", entity.GetEventLocalDescription("00705"));
+            Assert.Equal("", entity.GetEventDescription("99999"));
+        }
+    }
+}
