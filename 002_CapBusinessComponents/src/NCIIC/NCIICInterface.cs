@@ -285,8 +285,8 @@ namespace Cap.Business.Components.NCIIC
 		}
 
 		/// <summary>
-		/// Turns each response ROW into a cached row, stores the new rows and rereads the cache, so
-		/// the returned rows come from the store, not from the parsed response.
+		/// Turns each response ROW into a row; unless the service reported an error, stores the new
+		/// rows and rereads the cache, so the returned rows come from the store.
 		/// </summary>
 		public NCIICEntity ProcessXMLResponse(string responseString, ErrorList objErrorList, bool isNCIICCall, NCIICParams[] p_NCIICParams )
 		{			
@@ -378,14 +378,13 @@ namespace Cap.Business.Components.NCIIC
 										objErrorList.AddError(new ErrorNode(true,bankingNodes[1].ChildNodes[0].InnerText.ToString(),bankingNodes[1].ChildNodes[1].InnerText.ToString(),respRow.ID_CARD_NO.ToString(), respRow.NAME.ToString()));
 									}
 								}
-
-								if(childNode.LocalName.ToLower().Equals("errorcode"))
-								{
-									XmlNodeList errorNodes = rowNode.ChildNodes;
-									objErrorList.AddError( new ErrorNode(true,errorNodes[1].ChildNodes[0].InnerText.ToString(), errorNodes[0].ChildNodes[0].InnerText.ToString()));
-									respRow.NCIIC_RESPONSE_CDE = "00005";
-									respRow.SetIMAGENull();
-								}
+							}
+							if(childNode.LocalName.ToLower().Equals("errorcode"))
+							{
+								XmlNodeList errorNodes = rowNode.ChildNodes;
+								objErrorList.AddError( new ErrorNode(true,errorNodes[1].ChildNodes[0].InnerText.ToString(), errorNodes[0].ChildNodes[0].InnerText.ToString()));
+								respRow.NCIIC_RESPONSE_CDE = "00005";
+								respRow.SetIMAGENull();
 							}
 						}
 						// The inquiry time is set on every row, including ones whose output
