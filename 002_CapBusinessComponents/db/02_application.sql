@@ -1,4 +1,4 @@
--- Applications, their applicants and the applicants' images.
+-- Applications, their applicants (individuals and companies) and the applicants' images.
 
 create table application (
     application_number varchar(20) primary key,
@@ -25,6 +25,26 @@ create table applicant_detail (
     identification_code numeric not null,
     first_name_eng varchar(100),
     last_name_eng varchar(100),
+    middle_name_eng varchar(100),
+    id_card_nbr varchar(30),
+    id_card_typ varchar(5),
+    first_name_thai varchar(200),
+    blacklist_ind varchar(1),
+    blacklist_norecord_ind varchar(1),
+    employer_name varchar(200),
+    residence_telephone varchar(30),
+    mobile_telephone varchar(30),
+    primary key (application_number, identification_code)
+);
+
+create table company_detail (
+    application_number varchar(20) not null,
+    identification_code numeric not null,
+    regestration_no varchar(30),
+    company_name_thai varchar(200),
+    company_name_eng varchar(200),
+    blacklist_ind varchar(1),
+    blacklist_norecord_ind varchar(1),
     primary key (application_number, identification_code)
 );
 

@@ -1,0 +1,15 @@
+using System;
+
+namespace CAP.Business.Contracts.Proposal
+{
+    /// <summary>
+    /// A contract-system contract in which an applicant has exposure (CMSEXPOSURE).
+    /// </summary>
+    [Serializable]
+    public class CMSEXPOSURE
+    {
+        public string APPLICATION_NUMBER { get; set; }
+        public string EXP_APPLICATION_NUMBER { get; set; }
+        public string FACILITY_TYPE_IND { get; set; }
+    }
+}
