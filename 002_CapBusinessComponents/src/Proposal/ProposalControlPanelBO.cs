@@ -87,9 +87,9 @@ namespace Cap.Business.Components.Proposal
         
         public GenericCollection<Biz.Capproposalcplookup> ReadCP(ProposalCPSearchOpts pPCPOptions, bool isAuthorizedUser)
         {
-            // Uses the ELBEREN persistence layer and builds the query dynamically from the search
+            // Uses the NFS persistence layer and builds the query dynamically from the search
             // options; it is not routed through the shared PO.
-            ELBEREN.Persistence.DAL.Proposal.CapproposalcplookupPO cpPo = new ELBEREN.Persistence.DAL.Proposal.CapproposalcplookupPO(null);
+            NFS.Persistence.DAL.Proposal.CapproposalcplookupPO cpPo = new NFS.Persistence.DAL.Proposal.CapproposalcplookupPO(null);
             // An empty collection stands as the result if the dynamic query throws.
             GenericCollection<Biz.Capproposalcplookup> cpCol = new GenericCollection<Biz.Capproposalcplookup>();
             try

@@ -1,0 +1,2 @@
+namespace Cap.Infrastructure.Caching.Controls { }
+namespace Cap.Persistence.DataContracts { }
