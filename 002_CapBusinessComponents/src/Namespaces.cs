@@ -2,6 +2,7 @@
 namespace Cap.Business.Components.ExternalInterfaces { }
 namespace Cap.Business.Contracts.CustomInfos { }
 namespace Cap.Business.Contracts.ExternalInterfaces { }
+namespace Cap.Infrastructure.Caching.Controls { }
 namespace Cap.Infrastructure.Entities.Application.Calculator { }
 namespace Cap.Infrastructure.Entities.Common { }
 namespace Cap.Infrastructure.Entities.CommonBulk { }
@@ -15,6 +16,7 @@ namespace Cap.Persistence.Components.Common { }
 namespace Cap.Persistence.Components.ExternalInterface { }
 namespace Cap.Persistence.Components.ExternalInterfaces { }
 namespace Cap.Persistence.Components.MTOFCalculator { }
+namespace Cap.Persistence.DataContracts { }
 namespace ELBEREN.Persistence.UnitOfWork { }
 namespace Infrastructure.Entities.DataTable { }
 namespace Infrastructure.Entities.ExternalInterface { }
