@@ -247,7 +247,7 @@ namespace Cap.Business.Components.WorkQueue
 		{
             try
             {
-                ((DDLetterPrintingPO)this.PO).ReadDDLetterDocument(aplication_number, null);
+                ((DDLetterPrintingPO)this.PO).ReadDDLetterDocument(aplication_number, objDDBankDoc.DataSource);
             }
             catch (Exception exp)
             {

@@ -1,0 +1,28 @@
+using System;
+using System.Data;
+
+namespace Cap.Infrastructure.Entities.Proposal
+{
+    /// <summary>
+    /// Drop-down lists: the linear-values lookup (LINEARValuesLookup, once read) and the field
+    /// investigators (Field_Investigator).
+    /// </summary>
+    [Serializable]
+    public class ProposalDDLEntity : BusinessEntity
+    {
+        public ProposalDDLEntity()
+        {
+            ds.Tables.Add(new DropDownLists.Field_InvestigatorDataTable());
+        }
+
+        public DataTable LINEARValuesLookup
+        {
+            get { return ds.Tables["LINEARValuesLookup"]; }
+        }
+
+        public DropDownLists.Field_InvestigatorDataTable Field_Investigator
+        {
+            get { return (DropDownLists.Field_InvestigatorDataTable)ds.Tables["Field_Investigator"]; }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+namespace SolvaBex.Core.PropertyProvider { }
