@@ -1,6 +1,6 @@
 -- The proposal control panel and the application register: who checks and approves an
 -- application, its control-panel status, templates, extension number, mini-proposal edit status,
--- print authorizations, activated contracts, the interface table and the credit-bureau queue.
+-- activated contracts, the interface table and the credit-bureau queue.
 
 alter table application
     add column if not exists checking_user varchar(50),
@@ -12,14 +12,6 @@ alter table application
 alter table applicant_detail add column if not exists occupation_cde varchar(10);
 alter table vehicle_detail add column if not exists vehicle_type_cde varchar(20);
 alter table contract_detail add column if not exists activation_dte timestamp;
-
--- Whether a user may print the contract of an application ('Y' or 'N').
-create table print_authorization (
-    application_number varchar(20) not null,
-    user_nme varchar(50) not null,
-    authorized_ind varchar(1),
-    primary key (application_number, user_nme)
-);
 
 -- Values handed to the work-flow system; WK_IND turns 'Y' once it has taken them.
 create table interface_table (

@@ -21,3 +21,4 @@ namespace ELBEREN.Persistence.UnitOfWork { }
 namespace Infrastructure.Entities.DataTable { }
 namespace Infrastructure.Entities.ExternalInterface { }
 namespace SolvaBex.Core.Infrastructure.DBViews { }
+namespace SolvaBex.Core.PropertyProvider { }

@@ -37,7 +37,7 @@ namespace Cap.Tests
                 insert into financial_product values (1701, 'PCP lease', 'L');
                 insert into applicant_type (application_number, identification_code, applicant_type, main_applicant) values ('PCP-1', 1, 'I', 'Y'), ('PCP-1', 2, 'C', 'N');
                 insert into applicant_detail (application_number, identification_code, occupation_cde) values ('PCP-1', 1, 'ENG'), ('PCP-1', 2, 'MGR');
-                insert into print_authorization values ('PCP-2', 'pcp.sales', 'Y');");
+                insert into print_authorization (application_number, from_user, action_cde) values ('PCP-2', 'pcp.sales', 'R'), ('PCP-2', 'pcp.sales', 'A');");
         }
 
         private static string[] Numbers(DataTable table)
@@ -115,7 +115,7 @@ namespace Cap.Tests
             {
                 Assert.Equal(new[] { "93", "2032-03-01", "I", "0000042", "ENG" },
                     new[] { cp.GetApplicationStatus("PCP-1"), cp.GetApplicationInfo("PCP-1"), cp.GetApplicantType("PCP-1"), cp.GetExtNumber("PCP-1"), cp.GetOccupationCode("PCP-1") });
-                Assert.Equal(new[] { "Y", "" }, new[] { cp.GetPrintAuthorization("PCP-2", "pcp.sales"), cp.GetPrintAuthorization("PCP-2", "pcp.other") });
+                Assert.Equal(new[] { "A", "" }, new[] { cp.GetPrintAuthorization("PCP-2", "pcp.sales"), cp.GetPrintAuthorization("PCP-2", "pcp.other") });
                 Assert.Equal(new[] { false, true }, new[] { cp.isContractActivated("PCP-1"), cp.isContractActivated("PCP-2") });
 
                 Assert.Equal(new[] { MiniProposalResult.Last_application_was_Blacklisted, MiniProposalResult.Last_application_was_Blacklisted, MiniProposalResult.Re_Submit, MiniProposalResult.Request_Processed },

@@ -97,11 +97,11 @@ namespace Cap.Persistence.Components.Proposal
         }
 
         /// <summary>
-        /// 'Y' or 'N' as the user may print the application's contract or not, "" when unknown.
+        /// The user's latest print-authorization action on the application ('A' approved), "" when none.
         /// </summary>
         public string GetPrintAuthorization(string applicationNumber, string userName)
         {
-            return Convert.ToString(Scalar("select authorized_ind from print_authorization where application_number = @p0 and user_nme = @p1", applicationNumber, userName));
+            return Convert.ToString(Scalar("select action_cde from print_authorization where application_number = @p0 and from_user = @p1 order by authorization_id desc limit 1", applicationNumber, userName));
         }
 
         /// <summary>
