@@ -4,8 +4,9 @@ using System.Data;
 namespace Cap.Infrastructure.Entities.Proposal
 {
     /// <summary>
-    /// Drop-down lists: the linear-values lookup (LINEARValuesLookup, once read) and the field
-    /// investigators (Field_Investigator).
+    /// Drop-down lists: the linear-values lookup (LINEARValuesLookup, once read), the field
+    /// investigators (Field_Investigator) and, as the proposal screen reads them, Company, Dealer,
+    /// ProductGroup, Branch, Zone, MarketingPerson, Showroom, Make and Product_TypeLookUp.
     /// </summary>
     [Serializable]
     public class ProposalDDLEntity : BusinessEntity
