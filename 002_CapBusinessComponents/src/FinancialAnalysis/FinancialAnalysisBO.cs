@@ -215,7 +215,7 @@ namespace Cap.Business.Components.FinancialAnalysis
                 // A fresh entity persistence object with no user info is made for each call. Note
                 // that the recommendation code is passed before the approve code here, the reverse
                 // of the DataSet insert.
-                ELBEREN.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO financialAnalysisEntityPO = new ELBEREN.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO((CAP.Business.Contracts.UserInfo)null);
+                NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO financialAnalysisEntityPO = new NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO((CAP.Business.Contracts.UserInfo)null);
                 flag = financialAnalysisEntityPO.Insert(financialAnalysis, userID, requestId, timeSpent, oldCurrentApprovedStatus, oldCurrentRecommendationStatus, getRecommendationStatus, getApproveStatus, existingStatusCode);
             }
             catch (Exception ex)

@@ -139,15 +139,15 @@ namespace Cap.Business.Components.FinancialRatios
 								return null;
 							}					
 		
-							// Only one stacked operator is popped before pushing, so "A*B-C+D"
-							// works but deeper chains of higher-precedence operators may be left
-							// for the final drain.
-							if( ((ptNode.Associativity == Associativity.Left2Right) && (ptNode.Precedence <= stackNode.Precedence)) ||
-								((ptNode.Associativity == Associativity.Right2Left) && (ptNode.Precedence < stackNode.Precedence)) )
+							// Every stacked operator of higher or equal precedence is popped before
+							// pushing, down to a "(" or the bottom of the stack.
+							while( (stackNode != null) && (((ptNode.Associativity == Associativity.Left2Right) && (ptNode.Precedence <= stackNode.Precedence)) ||
+								((ptNode.Associativity == Associativity.Right2Left) && (ptNode.Precedence < stackNode.Precedence))) )
 							{
 								temp = (string)st.Pop();
 								sb.Append(temp);
 								objPf.qAlgebraicExpExpr.Enqueue(temp as string);
+								stackNode = (st.Count > 0) ? tblPrecedence.getNode(st.Peek()) : null;
 							}
 						}
 						st.Push(str as string);
@@ -329,8 +329,8 @@ namespace Cap.Business.Components.FinancialRatios
 			string strWhereClouse = String.Empty;
 			double dRatio = 0;
 			
-			// Every formula row is processed; inactive ones keep dRatio from the previous formula,
-			// but only active ones are written to the results.
+			// Every formula row is processed; only active ones are evaluated and written to the
+			// results.
 			foreach(FINANCIAL_RATIOLOOKUPRow drRow in Formulae)
 			{
 				try
@@ -365,11 +365,11 @@ namespace Cap.Business.Components.FinancialRatios
 				if(pAppFinancialRatio != null)
 				{
 					strWhereClouse = "CODE = '" + Convert.ToString(drRow["Code"]) + "'";
-					// An existing result row is updated only if it is itself marked active;
-					// otherwise a new row is added for active formulas.
+					// An existing result row is updated only if both it and the formula are
+					// active; otherwise a new row is added for active formulas.
 					if(pAppFinancialRatio.Select(strWhereClouse).Length == 1)
 					{
-						if((pAppFinancialRatio.Select(strWhereClouse)[0]["Active_ind"] as string) == "T")
+						if((pAppFinancialRatio.Select(strWhereClouse)[0]["Active_ind"] as string) == "T" && Convert.ToString(drRow["Active_ind"]) == "T")
 						{
 							pAppFinancialRatio.Select(strWhereClouse)[0]["Eval_Result"] = dRatio;
 							pAppFinancialRatio.Select(strWhereClouse)[0]["APPLICATION_NUMBER"] = Application_Number;

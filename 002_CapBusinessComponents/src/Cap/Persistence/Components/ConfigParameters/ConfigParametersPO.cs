@@ -15,5 +15,13 @@ namespace Cap.Persistence.Components.ConfigParameters
         {
             return Convert.ToDecimal(Scalar("select cast(parameter_value as numeric) from config_parameters where parameter_nme = 'NFA_AMOUNT'"));
         }
+
+        /// <summary>
+        /// The work time stored for the application so far; 0 when none is stored.
+        /// </summary>
+        public long GetWorkTime(string applicationNumber, IDbTransaction tx)
+        {
+            return Convert.ToInt64(Scalar("select work_time from application where application_number = @p0", applicationNumber));
+        }
     }
 }
