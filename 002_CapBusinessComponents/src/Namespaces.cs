@@ -2,6 +2,7 @@
 namespace Cap.Business.Components.ExternalInterfaces { }
 namespace Cap.Business.Contracts.CustomInfos { }
 namespace Cap.Business.Contracts.ExternalInterfaces { }
+namespace Cap.Infrastructure.Admin.Communications { }
 namespace Cap.Infrastructure.Caching.Controls { }
 namespace Cap.Infrastructure.Entities.Application.Calculator { }
 namespace Cap.Infrastructure.Entities.Common { }
@@ -12,6 +13,7 @@ namespace Cap.Infrastructure.Entities.FundingAnalysis { }
 namespace Cap.Infrastructure.Entities.Interfaces { }
 namespace Cap.Infrastructure.Entities.Letters { }
 namespace Cap.Infrastructure.Entities.User { }
+namespace Cap.Infrastructure.Resource.Caching.Implementation { }
 namespace Cap.Persistence.Components.Common { }
 namespace Cap.Persistence.Components.ExternalInterface { }
 namespace Cap.Persistence.Components.ExternalInterfaces { }
