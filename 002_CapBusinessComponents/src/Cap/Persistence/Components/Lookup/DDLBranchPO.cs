@@ -8,6 +8,14 @@ namespace Cap.Persistence.Components.Lookup
     public class DDLBranchPO : PersistenceObject
     {
         /// <summary>
+        /// The company's branches ("BranchLookUp").
+        /// </summary>
+        public override void Read(string companyId, DataSet ds)
+        {
+            Fill(ds, "BranchLookUp", "select bp_branch_id, branch_nme from branch where company_id = @p0::int order by branch_nme", companyId);
+        }
+
+        /// <summary>
         /// The company's branches that the user may see (USER_BRANCH), only the given branch
         /// unless it is null or empty.
         /// </summary>

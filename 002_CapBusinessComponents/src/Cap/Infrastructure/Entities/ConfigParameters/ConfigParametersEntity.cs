@@ -1,0 +1,12 @@
+using System;
+
+namespace Cap.Infrastructure.Entities.ConfigParameters
+{
+    /// <summary>
+    /// Configuration parameters.
+    /// </summary>
+    [Serializable]
+    public class ConfigParametersEntity : BusinessEntity
+    {
+    }
+}
