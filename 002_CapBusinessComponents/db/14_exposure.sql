@@ -2,8 +2,6 @@
 -- customers, the findings of an application's exposure search, and the applicants' financials
 -- and financial ratios.
 
-alter table contract_detail add column if not exists financed_amount numeric;
-
 create table blacklist (
     blacklist_id int primary key,
     id_card_nbr varchar(30),
@@ -40,7 +38,7 @@ create view cap_exposure_source as
     from applicant_type t
     join applicant_detail d on d.application_number = t.application_number and d.identification_code = t.identification_code
     join application a on a.application_number = t.application_number
-    left join contract_detail c on c.application_number = t.application_number
+    left join (select application_number, sum(financed_amount) as financed_amount from contract_detail group by application_number) c on c.application_number = t.application_number
     union all
     select t.application_number, coalesce(a.status_code, ''), t.is_inactive_ind,
         case when t.main_applicant = 'Y' then 'B' when t.applicant_type is not null then 'C' else 'G' end,
@@ -48,7 +46,7 @@ create view cap_exposure_source as
     from applicant_type t
     join company_detail d on d.application_number = t.application_number and d.identification_code = t.identification_code
     join application a on a.application_number = t.application_number
-    left join contract_detail c on c.application_number = t.application_number;
+    left join (select application_number, sum(financed_amount) as financed_amount from contract_detail group by application_number) c on c.application_number = t.application_number;
 
 -- Findings of the exposure search, per applicant (identification_code) of an application.
 create table applicant_blacklist (

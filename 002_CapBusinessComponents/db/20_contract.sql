@@ -2,9 +2,6 @@
 -- authorizations, the DD bank and letters, e-sign requests, data modification, the document
 -- checklist, phone and fax verification and the print-data views.
 
-alter table contract_detail add column if not exists contract_dte date;
-alter table contract_detail add column if not exists first_installment_dte date;
-
 create table convert_to_contract (
     application_number varchar(20) primary key,
     contract_stage_cde varchar(5),
@@ -36,34 +33,6 @@ create table print_authorization (
     document_cde varchar(20)
 );
 
-create table bank_dd (
-    dd_cde serial primary key,
-    application_number varchar(20) not null,
-    bank_id int,
-    branch_id int,
-    role varchar(5),
-    name varchar(100),
-    account_number varchar(50),
-    account_name varchar(100),
-    identification_code numeric,
-    user_id varchar(50),
-    union_pay_ind varchar(1),
-    agreement_no varchar(50),
-    account_type varchar(5),
-    id_card_type varchar(5),
-    mobile_number varchar(20),
-    union_pay_channel varchar(20),
-    et_dd_amount numeric(18,2),
-    daily_dd_amount numeric(18,2),
-    status varchar(5),
-    sign_off varchar(20),
-    sign_off_ind varchar(1),
-    bank_name varchar(100),
-    bank_code varchar(20),
-    sign_bank varchar(100),
-    holding_cde varchar(20)
-);
-
 create table dd_bank_branch (
     bank_id int not null,
     branch_id int not null,
@@ -76,14 +45,6 @@ create table dd_letter_document (
     document_cde varchar(20) not null,
     document_dsc varchar(200),
     primary key (application_number, document_cde)
-);
-
-create table pms_rental_detail (
-    application_number varchar(20) not null,
-    identification_code numeric not null,
-    installment_no int not null,
-    rental_amt numeric(18,2),
-    primary key (application_number, identification_code, installment_no)
 );
 
 create table seal_page_config (
@@ -173,7 +134,7 @@ create view contractprintingentity as
         b.union_pay_ind, b.bank_name, b.account_number, b.account_name
     from application a
     left join applicant_detail d on d.application_number = a.application_number and d.identification_code = 1
-    left join vehicle_detail v on v.application_number = a.application_number
+    left join vehicle_detail v on v.application_number = a.application_number and v.identification_code = 1
     left join ast_inventory_list i on i.application_number = a.application_number
-    left join contract_detail c on c.application_number = a.application_number
+    left join contract_detail c on c.application_number = a.application_number and c.identification_code = 1
     left join bank_dd b on b.application_number = a.application_number;

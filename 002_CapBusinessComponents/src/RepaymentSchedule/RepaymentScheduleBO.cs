@@ -32,10 +32,8 @@ namespace Cap.Business.Components.RepaymentSchedule
         /// Calls the Read method of data component.
         /// </summary>
         /// <param name="ApplicationNumber">applicationNumber</param>
-        public void Read(string ApplicationNumber)
+        public ProposalEntity Read(string ApplicationNumber)
         {
-            // The entity is local and is not returned, so whatever the read loads into its
-            // DataSource cannot be seen by the caller.
             ProposalEntity objProposal = new ProposalEntity();
             try
             {
@@ -48,6 +46,7 @@ namespace Cap.Business.Components.RepaymentSchedule
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
 
             }
+            return objProposal;
         }
 
 

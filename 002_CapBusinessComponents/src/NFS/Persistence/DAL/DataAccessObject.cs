@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 using CAP.Business.Contracts;
 using Cap.Persistence.Components;
 using Npgsql;
@@ -13,7 +15,8 @@ namespace NFS.Persistence.DAL
     /// <summary>
     /// Base of the Hashtable data layer: a contract class T is read from the table or view of the
     /// same name, one "column = value" condition for each Hashtable entry, and each column is
-    /// copied to the public property of the same name, whatever its case.
+    /// copied to the public property of the same name, whatever its case. A property whose name
+    /// C# does not allow (a member named after its class) names its column in [XmlElement].
     /// </summary>
     public abstract class DataAccessObject : IDisposable
     {
@@ -28,7 +31,94 @@ namespace NFS.Persistence.DAL
             where T : new()
             where TCollection : GenericCollection<T>, new()
         {
-            string sql = "select * from " + typeof(T).Name;
+            TCollection result = new TCollection();
+            result.m_current = (List<T>)ReadList(typeof(T), filter);
+            return result;
+        }
+
+        /// <summary>
+        /// Fills each List&lt;&gt; property of a contract entity with the rows of the table of its
+        /// element type that match the filter.
+        /// </summary>
+        protected static void ReadEntity(object entity, Hashtable filter)
+        {
+            foreach (PropertyInfo property in entity.GetType().GetProperties())
+            {
+                property.SetValue(entity, ReadList(property.PropertyType.GetGenericArguments()[0], filter), null);
+            }
+        }
+
+        /// <summary>
+        /// Writes each List&lt;&gt; property of a contract entity to the table of its element type.
+        /// </summary>
+        protected static void WriteEntity(object entity, bool update)
+        {
+            foreach (PropertyInfo property in entity.GetType().GetProperties())
+            {
+                if (property.PropertyType.IsGenericType)
+                {
+                    Write((IList)property.GetValue(entity, null), update);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Inserts each item as a row of the table of its type, with the properties that are
+        /// columns of that table; on update an item replaces the row of the same primary key.
+        /// A null list writes nothing.
+        /// </summary>
+        protected static void Write(IList items, bool update)
+        {
+            if (items == null)
+            {
+                return;
+            }
+            string table = items.GetType().GetGenericArguments()[0].Name;
+            using (NpgsqlConnection connection = PersistenceObject.Open())
+            {
+                List<string> columns = new List<string>();
+                using (NpgsqlDataReader reader = PersistenceObject.Command(connection, "select * from " + table + " limit 0", new object[0]).ExecuteReader())
+                {
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        columns.Add(reader.GetName(i));
+                    }
+                }
+                PropertyInfo[] properties = items.GetType().GetGenericArguments()[0].GetProperties().Where(p => columns.Contains(Column(p).ToLower())).ToArray();
+                string sql = "insert into " + table + " (" + string.Join(", ", properties.Select(Column)) + ") values ("
+                    + string.Join(", ", properties.Select((p, i) => "@p" + i)) + ")";
+                if (update)
+                {
+                    sql += " on conflict on constraint " + table + "_pkey do update set " + string.Join(", ", properties.Select(p => Column(p) + " = excluded." + Column(p)));
+                }
+                foreach (object item in items)
+                {
+                    using (NpgsqlCommand command = PersistenceObject.Command(connection, sql, properties.Select(p => p.GetValue(item, null)).ToArray()))
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs a statement whose values bind to @p0, @p1, ...
+        /// </summary>
+        protected static void Execute(string sql, params object[] values)
+        {
+            using (NpgsqlConnection connection = PersistenceObject.Open())
+            using (NpgsqlCommand command = PersistenceObject.Command(connection, sql, values))
+            {
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The rows of the table or view named for the type that match the filter, as a List of it.
+        /// </summary>
+        private static IList ReadList(Type type, Hashtable filter)
+        {
+            string sql = "select * from " + type.Name;
             List<object> values = new List<object>();
             foreach (DictionaryEntry entry in filter)
             {
@@ -41,21 +131,28 @@ namespace NFS.Persistence.DAL
             {
                 adapter.Fill(table);
             }
-            TCollection result = new TCollection();
+            IList result = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
             foreach (DataRow row in table.Rows)
             {
-                T item = new T();
-                foreach (PropertyInfo property in typeof(T).GetProperties())
+                object item = Activator.CreateInstance(type);
+                foreach (PropertyInfo property in type.GetProperties())
                 {
-                    if (table.Columns.Contains(property.Name) && row[property.Name] != DBNull.Value)
+                    string column = Column(property);
+                    if (table.Columns.Contains(column) && row[column] != DBNull.Value)
                     {
-                        Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                        property.SetValue(item, Convert.ChangeType(row[property.Name], type), null);
+                        Type propertyType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                        property.SetValue(item, Convert.ChangeType(row[column], propertyType), null);
                     }
                 }
-                result.m_current.Add(item);
+                result.Add(item);
             }
             return result;
+        }
+
+        private static string Column(PropertyInfo property)
+        {
+            XmlElementAttribute element = (XmlElementAttribute)Attribute.GetCustomAttribute(property, typeof(XmlElementAttribute));
+            return element == null ? property.Name : element.ElementName;
         }
 
         public void Dispose()

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Cap.Infrastructure.Entities.Exposure;
 using Cap.Infrastructure.Entities.TypedDataSets.Proposal;
 
@@ -11,8 +12,16 @@ namespace Cap.Infrastructure.Entities.Proposal
     [Serializable]
     public class ApplicantEntity : BusinessEntity
     {
-        public ApplicantEntity()
+        public ApplicantEntity() : this(new DataSet())
         {
+        }
+
+        /// <summary>
+        /// Adds the tables to the given DataSet, the DataSource of the parent entity.
+        /// </summary>
+        public ApplicantEntity(DataSet dataSource)
+        {
+            ds = dataSource;
             ds.Tables.Add(new APPLICANT_TYPEDataTable());
             ds.Tables.Add(new APPLICANT_DETAILDataTable());
             ds.Tables.Add(new COMPANY_DETAILDataTable());

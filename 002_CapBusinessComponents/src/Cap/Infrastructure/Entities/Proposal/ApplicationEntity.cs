@@ -4,15 +4,30 @@ using System.Data;
 namespace Cap.Infrastructure.Entities.Proposal
 {
     /// <summary>
-    /// An application ("APPLICATION"), such as a user's templates.
+    /// An application ("APPLICATION"), such as a user's templates, with its applicants and assets
+    /// in the same DataSet.
     /// </summary>
     [Serializable]
     public class ApplicationEntity : BusinessEntity
     {
-        public ApplicationEntity()
+        public ApplicationEntity() : this(new DataSet())
         {
-            ds.Tables.Add(new APPLICATIONDataTable());
         }
+
+        /// <summary>
+        /// Adds the tables to the given DataSet, the DataSource of the parent entity.
+        /// </summary>
+        public ApplicationEntity(DataSet dataSource)
+        {
+            ds = dataSource;
+            ds.Tables.Add(new APPLICATIONDataTable());
+            ApplicantData = new ApplicantEntity(ds);
+            VehicleData = new VehicleEntity(ds);
+        }
+
+        public ApplicantEntity ApplicantData { get; private set; }
+
+        public VehicleEntity VehicleData { get; private set; }
 
         public APPLICATIONDataTable ApplicationData
         {
@@ -28,6 +43,7 @@ namespace Cap.Infrastructure.Entities.Proposal
                 Columns.Add("STATUS_CODE", typeof(string));
                 Columns.Add("USER_NAME", typeof(string));
                 Columns.Add("BP_BRANCH_ID", typeof(int));
+                Columns.Add("INSERTED_DTE", typeof(DateTime)).DefaultValue = DateTime.Now;
             }
 
             public APPLICATIONRow this[int index]

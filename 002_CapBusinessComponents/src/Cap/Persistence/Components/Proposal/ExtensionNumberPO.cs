@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace Cap.Persistence.Components.Proposal
 {
@@ -10,6 +11,19 @@ namespace Cap.Persistence.Components.Proposal
         public string GetExtNumber(string applicationNumber)
         {
             return Convert.ToString(Scalar("select extension_nbr from application where application_number = @p0", applicationNumber));
+        }
+
+        /// <summary>
+        /// The highest extension number stored, 0 when there is none.
+        /// </summary>
+        public int GetMaxExtensionNumber()
+        {
+            return Convert.ToInt32(Scalar("select coalesce(max(extension_nbr::int), 0) from application"));
+        }
+
+        public void UpdateExtensionNumber(IDbTransaction tx, string applicationNumber, string extensionNumber)
+        {
+            Execute("update application set extension_nbr = @p1 where application_number = @p0", applicationNumber, extensionNumber);
         }
     }
 }

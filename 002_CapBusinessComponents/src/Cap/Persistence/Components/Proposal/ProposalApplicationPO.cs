@@ -3,7 +3,7 @@ using System.Data;
 namespace Cap.Persistence.Components.Proposal
 {
     /// <summary>
-    /// The application templates (status 98) of a user ("APPLICATION").
+    /// The application templates (status 98) of a user ("APPLICATION"), and changed applications.
     /// </summary>
     public class ProposalApplicationPO : PersistenceObject
     {
@@ -20,6 +20,14 @@ namespace Cap.Persistence.Components.Proposal
         public void SearchTemplate(string userId, string templateDesc, DataSet ds, IDbTransaction tx = null)
         {
             Fill(ds, "APPLICATION", Templates + " and template_dsc ilike '%' || @p1 || '%' order by template_dsc", userId, templateDesc);
+        }
+
+        /// <summary>
+        /// Writes the changed applications.
+        /// </summary>
+        public override void Update(DataSet ds)
+        {
+            Save(ds, "APPLICATION", DataViewRowState.ModifiedCurrent);
         }
     }
 }

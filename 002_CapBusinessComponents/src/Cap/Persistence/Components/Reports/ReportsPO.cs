@@ -27,7 +27,7 @@ namespace Cap.Persistence.Components.Reports
         /// </summary>
         public void ApplicationCount(string userName, int roleType, int companyId, string makeId, DateTime fromDate, DateTime toDate, ref DataSet ds)
         {
-            Fill(ds, "ApplicationCount", "select count(*) filter (where a.status_code = '08') as pending, count(*) filter (where a.status_code in ('01', '03', '54')) as approved, count(*) filter (where a.status_code = '02') as declined, count(*) filter (where a.status_code = '14') as draft, count(*) filter (where a.status_code = '84') as revised, count(*) filter (where a.status_code = '35') as payout, count(*) filter (where a.status_code = '36') as earlypayout from application a left join vehicle_detail v on v.application_number = a.application_number"
+            Fill(ds, "ApplicationCount", "select count(*) filter (where a.status_code = '08') as pending, count(*) filter (where a.status_code in ('01', '03', '54')) as approved, count(*) filter (where a.status_code = '02') as declined, count(*) filter (where a.status_code = '14') as draft, count(*) filter (where a.status_code = '84') as revised, count(*) filter (where a.status_code = '35') as payout, count(*) filter (where a.status_code = '36') as earlypayout from application a left join vehicle_detail v on v.application_number = a.application_number and v.identification_code = 1"
                 + RoleScope + " and coalesce(@p5, '') in ('', v.asset_make_cde)", userName, roleType, companyId, fromDate, toDate, makeId);
         }
 
@@ -79,7 +79,7 @@ namespace Cap.Persistence.Components.Reports
         /// </summary>
         public void GetApplicationPrintingData(string applicationNumber, DataSet ds)
         {
-            Fill(ds, "PrintingData", "select a.application_number, a.status_code, a.user_name, a.inserted_dte, b.business_partner_nme, v.asset_make_cde, v.asset_model_cde, f.financial_product_dsc from application a left join business_partner b on b.business_partner_id = a.business_partner_id left join vehicle_detail v on v.application_number = a.application_number left join contract_detail c on c.application_number = a.application_number left join financial_product f on f.financial_product_id = c.product_type where a.application_number = @p0",
+            Fill(ds, "PrintingData", "select a.application_number, a.status_code, a.user_name, a.inserted_dte, b.business_partner_nme, v.asset_make_cde, v.asset_model_cde, f.financial_product_dsc from application a left join business_partner b on b.business_partner_id = a.business_partner_id left join vehicle_detail v on v.application_number = a.application_number and v.identification_code = 1 left join contract_detail c on c.application_number = a.application_number and c.identification_code = 1 left join financial_product f on f.financial_product_id = c.product_type where a.application_number = @p0",
                 applicationNumber);
         }
     }

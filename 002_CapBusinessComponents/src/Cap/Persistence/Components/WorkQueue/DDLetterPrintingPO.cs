@@ -100,7 +100,7 @@ namespace Cap.Persistence.Components.WorkQueue
         /// </summary>
         public DataTable getEStationeries(string applicationNumber)
         {
-            return Fill(new DataTable(), "select t.* from stationary_template t join vehicle_detail v on v.asset_make_cde = t.asset_make_cde where v.application_number = @p0 order by t.template_id, t.city_cde", applicationNumber);
+            return Fill(new DataTable(), "select t.* from stationary_template t join vehicle_detail v on v.asset_make_cde = t.asset_make_cde where v.application_number = @p0 and v.identification_code = 1 order by t.template_id, t.city_cde", applicationNumber);
         }
 
         public void UpdateDDBranchName(string bankId, string branchId, string branchName)
