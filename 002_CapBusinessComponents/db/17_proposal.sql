@@ -171,4 +171,12 @@ create view capallusername as
 
 create view capmainusername as select workflow_login_nme as wkf_login_nme, user_nme from bp_sys_user;
 
-insert into config_parameters values ('MULTI_ASSET', 'T'), ('LPR_RATE', '3.45');
+insert into config_parameters values ('MULTI_ASSET', 'T'), ('LPR_RATE', '3.45'), ('VAT_PCT', '13');
+
+-- The financial-analysis overview and summary comments of an application.
+create view faoverviewentity as
+    select f.application_number, f.fa_type, f.recommendation_status, f.approved_status,
+        (select sum(c.financed_amount) from contract_detail c where c.application_number = f.application_number) as financed_amount
+    from financial_analysis f;
+
+create view getfasummarycommentsentity as select application_number, comments from financial_analysis;

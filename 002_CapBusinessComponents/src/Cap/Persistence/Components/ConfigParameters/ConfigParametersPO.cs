@@ -23,5 +23,13 @@ namespace Cap.Persistence.Components.ConfigParameters
         {
             return Convert.ToInt64(Scalar("select work_time from application where application_number = @p0", applicationNumber));
         }
+
+        /// <summary>
+        /// The VAT percentage (parameter VAT_PCT).
+        /// </summary>
+        public void GetVATPct(ref decimal vatPct)
+        {
+            vatPct = Convert.ToDecimal(Scalar("select cast(parameter_value as numeric) from config_parameters where parameter_nme = 'VAT_PCT'"));
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace Cap.Persistence.Components.FinancialAnalysis
         /// </summary>
         public DataTable ReadFA_AssetInfo(string applicationNumber, IDbTransaction tx)
         {
-            return Table("select v.asset_make_cde, v.asset_model_cde, c.financed_amount from vehicle_detail v left join contract_detail c on c.application_number = v.application_number where v.application_number = @p0", applicationNumber);
+            return Table("select v.asset_make_cde, v.asset_model_cde, c.financed_amount from vehicle_detail v left join contract_detail c on c.application_number = v.application_number and c.identification_code = v.identification_code where v.application_number = @p0", applicationNumber);
         }
 
         /// <summary>

@@ -5,17 +5,40 @@ using CAP.Business.Contracts;
 using CAP.Business.Contracts.FinancialAnalysis;
 using Cap.Persistence.Components;
 using Cap.Persistence.Components.FinancialAnalysis;
+using NetSol.Core.Entities.Collection;
 using Npgsql;
 
 namespace NFS.Persistence.DAL.FinancialAnalysis
 {
     /// <summary>
-    /// The financial-analysis worksheet as a contract object.
+    /// The financial-analysis worksheet and its overview (view FAOVERVIEWENTITY) as contract
+    /// objects.
     /// </summary>
     public class FinancialAnalysisEntityPO : DataAccessObject
     {
         public FinancialAnalysisEntityPO(UserInfo user) : base(user)
         {
+        }
+
+        /// <summary>
+        /// The worksheet whose lists hold the rows matching the filter; none when it has no
+        /// FINANCIAL_ANALYSIS row.
+        /// </summary>
+        public GenericCollection<FinancialAnalysisEntity> Read(Hashtable filter)
+        {
+            FinancialAnalysisEntity entity = new FinancialAnalysisEntity();
+            ReadEntity(entity, filter);
+            GenericCollection<FinancialAnalysisEntity> result = new GenericCollection<FinancialAnalysisEntity>();
+            if (entity.Financial_Analysis.Count > 0)
+            {
+                result.m_current.Add(entity);
+            }
+            return result;
+        }
+
+        public GenericCollection<FAOverviewEntity> ReadFAOverview(Hashtable filter)
+        {
+            return Read<FAOverviewEntity, GenericCollection<FAOverviewEntity>>(filter);
         }
 
         /// <summary>
