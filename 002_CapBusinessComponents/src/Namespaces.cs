@@ -2,6 +2,7 @@
 namespace Cap.Business.Components.ExternalInterfaces { }
 namespace Cap.Business.Contracts.CustomInfos { }
 namespace Cap.Business.Contracts.ExternalInterfaces { }
+namespace Cap.Business.Contracts.ExternalServices { }
 namespace Cap.Infrastructure.Admin.Communications { }
 namespace Cap.Infrastructure.Caching.Controls { }
 namespace Cap.Infrastructure.Entities.Application.Calculator { }
@@ -18,7 +19,9 @@ namespace Cap.Persistence.Components.Common { }
 namespace Cap.Persistence.Components.ExternalInterface { }
 namespace Cap.Persistence.Components.ExternalInterfaces { }
 namespace Cap.Persistence.Components.MTOFCalculator { }
+namespace Cap.Persistence.Components.PersistenceTM { }
 namespace Cap.Persistence.DataContracts { }
+namespace Cap.Utility { }
 namespace ELBEREN.Persistence.UnitOfWork { }
 namespace Infrastructure.Entities.DataTable { }
 namespace Infrastructure.Entities.ExternalInterface { }
