@@ -1,12 +1,8 @@
 using System.Collections;
-using System.Linq;
-using System.Reflection;
 using CAP.Business.Contracts;
 using CAP.Business.Contracts.FinancialAnalysis;
-using Cap.Persistence.Components;
 using Cap.Persistence.Components.FinancialAnalysis;
 using NetSol.Core.Entities.Collection;
-using Npgsql;
 
 namespace NFS.Persistence.DAL.FinancialAnalysis
 {
@@ -48,21 +44,7 @@ namespace NFS.Persistence.DAL.FinancialAnalysis
         /// </summary>
         public bool Insert(FinancialAnalysisEntity entity, string userID, long requestId, long timeSpent, string oldApprovedStatus, string oldRecommendationStatus, string recommendReqCode, string approveReqCode, string existingStatusCode)
         {
-            using (NpgsqlConnection connection = PersistenceObject.Open())
-            {
-                foreach (PropertyInfo list in typeof(FinancialAnalysisEntity).GetProperties())
-                {
-                    foreach (object item in (IEnumerable)list.GetValue(entity, null))
-                    {
-                        PropertyInfo[] columns = item.GetType().GetProperties();
-                        string sql = "insert into " + item.GetType().Name + " (" + string.Join(", ", columns.Select(c => c.Name)) + ") values (" + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
-                        using (NpgsqlCommand command = PersistenceObject.Command(connection, sql, columns.Select(c => c.GetValue(item, null)).ToArray()))
-                        {
-                            command.ExecuteNonQuery();
-                        }
-                    }
-                }
-            }
+            WriteEntity(entity, false);
             Financial_Analysis worksheet = entity.Financial_Analysis[0];
             FinancialAnalysisPO.SaveDecision(worksheet.APPLICATION_NUMBER, userID, requestId, timeSpent, approveReqCode, recommendReqCode, worksheet.RECOMMENDATION_STATUS != oldRecommendationStatus);
             return true;
