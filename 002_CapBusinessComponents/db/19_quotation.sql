@@ -1,5 +1,5 @@
 -- Quotations: the branch or dealer of a quotation, its detail and rental-detail rows, the
--- quotation number of each branch or dealer, the quotation enums and a dealer's legal status.
+-- quotation enums and a dealer's legal status.
 
 alter table quotation_header add column if not exists bp_branch_id int;
 
@@ -14,12 +14,6 @@ create table quotation_rental_detail (
     asset_seq int not null,
     rental_seq int not null,
     primary key (quot_no, asset_seq, rental_seq)
-);
-
--- The last quotation number given to each branch or dealer.
-create table quotation_number (
-    bp_branch_id int primary key,
-    last_nbr int not null
 );
 
 create table quotation_enum (

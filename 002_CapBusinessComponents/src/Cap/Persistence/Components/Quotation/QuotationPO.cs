@@ -1,4 +1,5 @@
 using System.Data;
+using Cap.Persistence.Components.Proposal;
 
 namespace Cap.Persistence.Components.Quotation
 {
@@ -11,16 +12,15 @@ namespace Cap.Persistence.Components.Quotation
         private static readonly string[] Tables = { "QUOTATION_HEADER", "QUOTATION_DETAIL", "QUOTATION_RENTAL_DETAIL" };
 
         /// <summary>
-        /// The given number, or else the next one of the branch or dealer, as Q{id}-{000001}.
+        /// A new number of the branch or dealer, or the next revision of the given number, as
+        /// QuotationToProposalConverter issues them.
         /// </summary>
         public string GetQuotationNumber(decimal dealerId, string quotationNumber)
         {
-            if (quotationNumber != "")
+            using (QuotationToProposalConverter converter = new QuotationToProposalConverter())
             {
-                return quotationNumber;
+                return quotationNumber == "" ? converter.GetQuotationNo(dealerId.ToString()) : converter.GetQuotationNo(quotationNumber, dealerId.ToString());
             }
-            return (string)Scalar("insert into quotation_number values (@p0::int, 1) on conflict (bp_branch_id) do update set last_nbr = quotation_number.last_nbr + 1"
-                + " returning 'Q' || bp_branch_id || '-' || lpad(last_nbr::text, 6, '0')", dealerId);
         }
 
         /// <summary>
