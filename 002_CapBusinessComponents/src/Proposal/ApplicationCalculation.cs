@@ -100,7 +100,7 @@ namespace Cap.Business.Components.Proposal
                             string strIdentificationCode = string.Empty;
                             string filterExpression = string.Empty;
 
-                            if (!(drContract.IsPRODUCT_TYPNull()))
+                            if (!(drContract.IsPRODUCT_TYPENull()))
                             {
                                 filterExpression = "FP_GROUP_ID = '" + drContract.PRODUCT_GROUP.ToString() + "'";
                                 filterExpression = filterExpression + " And FINANCIAL_PRODUCT_ID = '" + drContract.PRODUCT_TYPE + "'";

@@ -10,6 +10,13 @@ namespace Cap.Infrastructure.Entities.Enum
         GenderMatch,
         InvalidDrivingLicence,
         DrivingLicenceNotMatch,
-        DrivingLicenceGenderNotMatch
+        DrivingLicenceGenderNotMatch,
+        InvalidTerms,
+        InvalidFinancedAmt,
+        InvalidFinancedAmtPct,
+        NonZeroInterestRate,
+        InvalidInterestRate,
+        VIRChangeNotHandledForOpenStructure,
+        CompoundInterestChartNotFound
     }
 }

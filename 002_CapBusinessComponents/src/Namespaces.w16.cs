@@ -1,0 +1,2 @@
+// Namespaces that the files import and that hold no class yet.
+namespace SolvaBex.Core.Log { }
