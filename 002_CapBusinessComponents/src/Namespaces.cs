@@ -32,4 +32,5 @@ namespace ELBEREN.Persistence.UnitOfWork { }
 namespace Infrastructure.Entities.DataTable { }
 namespace Infrastructure.Entities.ExternalInterface { }
 namespace SolvaBex.Core.Infrastructure.DBViews { }
+namespace SolvaBex.Core.Log { }
 namespace SolvaBex.Core.PropertyProvider { }
