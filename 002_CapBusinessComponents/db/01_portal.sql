@@ -22,7 +22,9 @@ create table bp_sys_user (
     password_history_msr int,
     password_expiry_msr int,
     attempt_msr int not null default 0,
-    attempt_dte timestamp
+    attempt_dte timestamp,
+    language_cde varchar(3),
+    designation_nme varchar(100)
 );
 
 create table bp_sys_user_htr (
@@ -72,7 +74,9 @@ create table workflow_criteria (
 
 create table business_partner (
     business_partner_id int primary key,
-    business_partner_nme varchar(100)
+    business_partner_nme varchar(100),
+    marketing_email varchar(100),
+    legal_status_cde varchar(10)
 );
 
 create table user_dealer (

@@ -16,7 +16,29 @@ create table application (
     submitted_dte timestamp,
     submitted_by varchar(50),
     open_dte timestamp,
-    exp_recalc_ind int
+    exp_recalc_ind int,
+    -- Rescore requests and bulk recommendations.
+    rescore_by varchar(50),
+    rescore_dte timestamp,
+    req_sts_cde varchar(5),
+    rcmd_sts_cde varchar(5),
+    rcmd_comments varchar(500),
+    rcmd_dte timestamp,
+    rcmd_user varchar(50),
+    rcmd_limit numeric,
+    credit_user varchar(50),
+    credit_dte timestamp,
+    decision_dte timestamp,
+    esb_seq_no varchar(30),
+    cms_document_ind varchar(1),
+    rescore_status varchar(1),
+    -- The running work time.
+    work_time bigint,
+    checking_user varchar(50),
+    cp_status varchar(5),
+    template_dsc varchar(100),
+    extension_nbr varchar(10),
+    mini_proposal_sts int
 );
 
 create table applicant_type (
@@ -43,6 +65,7 @@ create table applicant_detail (
     employer_name varchar(200),
     residence_telephone varchar(30),
     mobile_telephone varchar(30),
+    occupation_cde varchar(10),
     primary key (application_number, identification_code)
 );
 
@@ -63,6 +86,7 @@ create table applicant_image (
     identification_code numeric not null,
     applicant_type varchar(5) not null,
     image bytea,
+    inserted_by varchar(50),
     primary key (application_number, identification_code, applicant_type)
 );
 
@@ -93,5 +117,26 @@ create table contract_detail (
     third_party_contract_sts varchar(5),
     cont_disb_ind varchar(1),
     lpr_rte numeric,
+    -- FIX_VARIABLE_TYP 'V': the rate moves with PBOC_RTE. PAYMENT_FREQUENCY M, Q, H or Y;
+    -- RENTAL_MODE 'ARR' (arrears) or 'ADV' (advance); STRUCTURED_IND 'T' with CHART_ID.
+    fix_variable_typ varchar(1),
+    pboc_rte numeric,
+    interest_rate numeric,
+    converted_rte numeric,
+    payment_frequency varchar(1),
+    rental_mode varchar(3),
+    rv_amt numeric(18,2) default 0,
+    asset_cost_amt numeric(18,2),
+    rental_amt numeric(18,2),
+    structured_ind varchar(1),
+    chart_id int,
+    commission_typ varchar(1),
+    commission_pct numeric default 0,
+    commission_amt numeric(18,2) default 0,
+    extra_comm_amt numeric(18,2) default 0,
+    used_carcomm_amt numeric(18,2) default 0,
+    total_term_charges numeric(18,2),
+    calc_subsidy_amt numeric(18,2),
+    calc_subsidy_rte numeric default 0,
     primary key (application_number, identification_code)
 );

@@ -12,21 +12,6 @@ create table point_score (
     primary key (application_number, seq_no, model_type)
 );
 
--- Rescore requests, bulk recommendations and who put an image in.
-alter table application
-    add column if not exists rescore_by varchar(50),
-    add column if not exists rescore_dte timestamp,
-    add column if not exists req_sts_cde varchar(5),
-    add column if not exists rcmd_sts_cde varchar(5),
-    add column if not exists rcmd_comments varchar(500),
-    add column if not exists rcmd_dte timestamp,
-    add column if not exists rcmd_user varchar(50),
-    add column if not exists rcmd_limit numeric,
-    add column if not exists credit_user varchar(50),
-    add column if not exists credit_dte timestamp;
-
-alter table applicant_image add column if not exists inserted_by varchar(50);
-
 -- NCB (credit bureau) requests: inquiry type N (new) or U (update).
 create table ncb_report (
     application_number varchar(20) primary key,
@@ -51,7 +36,9 @@ create table workflow_request (
     request_id bigint primary key,
     application_number varchar(20) not null,
     request_dsc varchar(200),
-    new_request_ind varchar(1) not null default 'N'
+    new_request_ind varchar(1) not null default 'N',
+    processed_by varchar(50),
+    time_spent bigint
 );
 
 create table notification (

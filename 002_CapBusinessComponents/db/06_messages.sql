@@ -1,4 +1,4 @@
--- Messages about applications, the user's language and the required-fields configuration.
+-- Messages about applications and the required-fields configuration.
 
 create table messages (
     message_id serial primary key,
@@ -7,8 +7,6 @@ create table messages (
     to_user_nme varchar(50),
     message_txt varchar(2000)
 );
-
-alter table bp_sys_user add column if not exists language_cde varchar(3);
 
 create table required_fields (
     form_nme varchar(100) not null,

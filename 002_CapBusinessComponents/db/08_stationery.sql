@@ -1,7 +1,5 @@
 -- Stationery (printed forms): templates per make and city, the tables and columns they print.
 
-alter table bp_sys_user add column if not exists designation_nme varchar(100);
-
 create table stationary_template (
     template_id int not null,
     asset_make_cde varchar(20) not null,

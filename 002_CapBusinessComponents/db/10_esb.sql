@@ -1,7 +1,5 @@
--- ESB: sequence numbers, an application's saved sequence, the intelligent-call (automated phone
--- verification) log and its results.
-
-alter table application add column if not exists esb_seq_no varchar(30);
+-- ESB: sequence numbers, the intelligent-call (automated phone verification) log and its
+-- results.
 
 create sequence cap_getfbsequence;
 create sequence cap_initiate_singoffsequence;

@@ -1,7 +1,5 @@
--- Uploaded documents: an application's files, uploaded XML documents, the CMS-document flag of
--- the application and the six sections of imported credit-report spreadsheets.
-
-alter table application add column if not exists cms_document_ind varchar(1);
+-- Uploaded documents: an application's files, uploaded XML documents and the six sections of
+-- imported credit-report spreadsheets.
 
 create table document_uploading (
     document_number serial primary key,

@@ -1,8 +1,6 @@
 -- PBOC (the central bank's credit bureau): the applicants' PBOC data, the PBOC query of an
--- application (its requests and responses), its rescore request, and the sections of a parsed
+-- application (its requests and responses), and the sections of a parsed
 -- PBOC response, each stored by a function CAP_<first 20 characters of the section>Insert.
-
-alter table application add column if not exists rescore_status varchar(1);
 
 create table pboc (
     application_number varchar(20) not null,

@@ -1,11 +1,5 @@
 -- Financial analysis: the worksheet of an application and its sections, approval conditions and
--- reasons with their code lists, the worksheet's enumerations, and the decision's work time.
-
--- The running work time of an application, and who worked a workflow request and how long.
-alter table application add column if not exists work_time bigint;
-alter table workflow_request
-    add column if not exists processed_by varchar(50),
-    add column if not exists time_spent bigint;
+-- reasons with their code lists and the worksheet's enumerations.
 
 -- fa_type I/C (individual, company); the statuses are application status codes.
 create table financial_analysis (

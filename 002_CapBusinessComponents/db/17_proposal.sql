@@ -3,15 +3,6 @@
 -- the interface table and the credit-bureau queue), quotations, the DD bank and rental schedule,
 -- numbering, applicant addresses, settlement requests and the proposal-screen lookups.
 
-alter table application
-    add column if not exists checking_user varchar(50),
-    add column if not exists cp_status varchar(5),
-    add column if not exists template_dsc varchar(100),
-    add column if not exists extension_nbr varchar(10),
-    add column if not exists mini_proposal_sts int;
-
-alter table applicant_detail add column if not exists occupation_cde varchar(10);
-
 -- Values handed to the work-flow system; WK_IND turns 'Y' once it has taken them.
 create table interface_table (
     application_number varchar(20) not null,
@@ -41,7 +32,8 @@ create table quotation_header (
     quot_no varchar(20) primary key,
     quot_date timestamp not null default now(),
     user_name varchar(50),
-    application_number varchar(20)
+    application_number varchar(20),
+    bp_branch_id int
 );
 
 create table bank_dd (
@@ -130,14 +122,6 @@ create table vin_lookup (
     factory_dte date
 );
 
-alter table asset_lookup
-    add column if not exists active_ind varchar(1),
-    add column if not exists asset_price numeric(18,2);
-
-alter table financial_product
-    add column if not exists min_finance_amt numeric(18,2),
-    add column if not exists max_finance_amt numeric(18,2);
-
 -- The components (insurance, accessories, ...) a role may finance under a financial product.
 create table finance_component (
     component_cde varchar(10) not null,
@@ -146,8 +130,6 @@ create table finance_component (
     component_dsc varchar(100),
     primary key (component_cde, financial_product_id, role_id)
 );
-
-alter table business_partner add column if not exists marketing_email varchar(100);
 
 create table affiliated_companies_details (
     dealerid int not null,

@@ -42,13 +42,6 @@ create table product_group (
     fp_group_dsc varchar(100)
 );
 
-alter table financial_product add column if not exists fp_group_id int;
-
--- A dealer offers a product from valid_from_dte to valid_to_dte; a null end is open.
-alter table dealer_financial_product
-    add column if not exists valid_from_dte date,
-    add column if not exists valid_to_dte date;
-
 create table proposal_enum (
     enum_typ varchar(30) not null,
     enum_cde varchar(10) not null,

@@ -1,7 +1,4 @@
--- Quotations: the branch or dealer of a quotation, its detail and rental-detail rows, the
--- quotation enums and a dealer's legal status.
-
-alter table quotation_header add column if not exists bp_branch_id int;
+-- Quotations: a quotation's detail and rental-detail rows and the quotation enums.
 
 create table quotation_detail (
     quot_no varchar(20) not null,
@@ -22,5 +19,3 @@ create table quotation_enum (
     enum_dsc varchar(100),
     primary key (enum_typ, enum_cde)
 );
-
-alter table business_partner add column if not exists legal_status_cde varchar(10);
