@@ -28,9 +28,22 @@ namespace Cap.Tests
         }
 
         /// <summary>
-        /// Runs test data SQL against the "Cap" database.
+        /// Runs test data SQL against the "Cap" database; values bind to @p0, @p1, ...
         /// </summary>
         public static void Execute(string sql, params object[] values)
+        {
+            Run(sql, values, command => command.ExecuteNonQuery());
+        }
+
+        /// <summary>
+        /// The first column of the first row of a query.
+        /// </summary>
+        public static object Scalar(string sql, params object[] values)
+        {
+            return Run(sql, values, command => command.ExecuteScalar());
+        }
+
+        private static object Run(string sql, object[] values, Func<NpgsqlCommand, object> run)
         {
             using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
             using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
@@ -40,7 +53,7 @@ namespace Cap.Tests
                     command.Parameters.AddWithValue("p" + i, values[i] ?? DBNull.Value);
                 }
                 connection.Open();
-                command.ExecuteNonQuery();
+                return run(command);
             }
         }
     }

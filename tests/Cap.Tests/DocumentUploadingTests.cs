@@ -19,16 +19,6 @@ namespace Cap.Tests
                 delete from xml_upload where application_number = 'DOC-1';");
         }
 
-        private static object Scalar(string sql)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void SpreadsheetImportWritesEverySectionAndCanBeFoundAndDeletedByReference()
         {
@@ -45,8 +35,8 @@ namespace Cap.Tests
                 documents.DeleteExcelDocFromDB("DOC-R1");
                 excel.Insert(doc);
                 Assert.True(documents.isDocumentalreadyInDB("DOC-R1"));
-                Assert.Equal("Wang Fang", Scalar("select customer_nme from bhf_customer_info where ref_number = 'DOC-R1'"));
-                Assert.Equal(6L, Scalar(@"select (select count(*) from bhf_center_loan where ref_number = 'DOC-R1') + (select count(*) from bhf_company_acc where ref_number = 'DOC-R1')
+                Assert.Equal("Wang Fang", DatabaseFixture.Scalar("select customer_nme from bhf_customer_info where ref_number = 'DOC-R1'"));
+                Assert.Equal(6L, DatabaseFixture.Scalar(@"select (select count(*) from bhf_center_loan where ref_number = 'DOC-R1') + (select count(*) from bhf_company_acc where ref_number = 'DOC-R1')
                     + (select count(*) from bhf_customer_info where ref_number = 'DOC-R1') + (select count(*) from bhf_loan_record where ref_number = 'DOC-R1')
                     + (select count(*) from bhf_record_inquiry where ref_number = 'DOC-R1') + (select count(*) from bhf_transaction_info where ref_number = 'DOC-R1')"));
 
@@ -56,7 +46,7 @@ namespace Cap.Tests
 
                 documents.DeleteExcelDocFromDB("DOC-R1");
                 Assert.False(documents.isDocumentalreadyInDB("DOC-R1"));
-                Assert.Equal(0L, Scalar("select count(*) from bhf_transaction_info where ref_number = 'DOC-R1'"));
+                Assert.Equal(0L, DatabaseFixture.Scalar("select count(*) from bhf_transaction_info where ref_number = 'DOC-R1'"));
             }
         }
 
@@ -85,7 +75,7 @@ namespace Cap.Tests
                 Assert.Equal(0, documents.Read("DOC-1").DataSource.Tables["DOCUMENT_UPLOADING"].Rows.Count);
 
                 documents.UpdateCMSDocumentInd("DOC-1", "Y");
-                Assert.Equal("Y", Scalar("select cms_document_ind from application where application_number = 'DOC-1'"));
+                Assert.Equal("Y", DatabaseFixture.Scalar("select cms_document_ind from application where application_number = 'DOC-1'"));
             }
         }
 
@@ -98,7 +88,7 @@ namespace Cap.Tests
             {
                 upload.Insert(doc);
             }
-            Assert.Equal("<report/>", Scalar("select xml_document from xml_upload where application_number = 'DOC-1'"));
+            Assert.Equal("<report/>", DatabaseFixture.Scalar("select xml_document from xml_upload where application_number = 'DOC-1'"));
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using System.Configuration;
 using Cap.Business.Components.ESB;
 using Cap.Business.Contracts.GenericInfos.IntelligentCallInterface;
 using CAP.Business.Contracts;
-using Npgsql;
 using Xunit;
 
 namespace Cap.Tests
@@ -22,16 +20,6 @@ namespace Cap.Tests
                 delete from intelligent_call_result where application_no = 'esb.1';
                 insert into application (application_number) values ('esb.1');
                 insert into applicant_type (application_number, identification_code, applicant_type) values ('esb.1', 1, 'P');");
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
         }
 
         [Fact]
@@ -78,8 +66,8 @@ namespace Cap.Tests
                 esb.ReadCallNumberSyncInfo("esb.1", 1, ref info);
                 Assert.Equal("C1", info.CALL_ID);
                 Assert.Equal("00", info.RESP_CODE);
-                Assert.Equal("ADDR,EMP", Scalar("select string_agg(checklist_cde, ',' order by checklist_cde) from intelligent_call_item where application_no = 'esb.1'"));
-                Assert.Equal("ADDR:X1", Scalar("select string_agg(checklist_cde || ':' || xml_cde, ',') from intelligent_call_item_xml where application_no = 'esb.1'"));
+                Assert.Equal("ADDR,EMP", DatabaseFixture.Scalar("select string_agg(checklist_cde, ',' order by checklist_cde) from intelligent_call_item where application_no = 'esb.1'"));
+                Assert.Equal("ADDR:X1", DatabaseFixture.Scalar("select string_agg(checklist_cde || ':' || xml_cde, ',') from intelligent_call_item_xml where application_no = 'esb.1'"));
 
                 request.Request.Identification_Code = 2;
                 Assert.Equal(0, esb.CheckIntelligentCallRequest(request));

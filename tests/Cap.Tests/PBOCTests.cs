@@ -1,7 +1,6 @@
 using System.Data;
 using Cap.Business.Components.PBOC;
 using Cap.Infrastructure.Entities.PBOC;
-using Npgsql;
 using Xunit;
 
 namespace Cap.Tests
@@ -95,12 +94,7 @@ namespace Cap.Tests
             response.Tables.Add(after);
 
             Assert.True(new ResponseSchemaBO().DumpResponse(response));
-            using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand("select string_agg(name, ',') from pboc_personal_info_segment where application_number = 'PBOC-3'", connection))
-            {
-                connection.Open();
-                Assert.Equal("Zhang San", command.ExecuteScalar());
-            }
+            Assert.Equal("Zhang San", DatabaseFixture.Scalar("select string_agg(name, ',') from pboc_personal_info_segment where application_number = 'PBOC-3'"));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using Cap.Business.Components.Proposal;
 using Cap.Infrastructure.Entities.Enum;
 using Cap.Infrastructure.Entities.Proposal;
-using Npgsql;
 using Xunit;
 
 namespace Cap.Tests
@@ -140,17 +139,8 @@ namespace Cap.Tests
                 Assert.Equal("Y", cp.UpdateInterfaceValues("PCP-1"));
                 cp.CreditBureauValues("PCP-1");
             }
-            Assert.Equal(1L, Scalar("select count(*) from credit_bureau_request where application_number = 'PCP-1'"));
+            Assert.Equal(1L, DatabaseFixture.Scalar("select count(*) from credit_bureau_request where application_number = 'PCP-1'"));
         }
 
-        private static object Scalar(string sql)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
     }
 }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Cap.Business.Components.Proposal;
 using Cap.Infrastructure.Entities.Proposal;
-using Npgsql;
 using Xunit;
 using Contract = CAP.Business.Contracts.Proposal;
 
@@ -33,16 +32,6 @@ namespace Cap.Tests
                 delete from vin_lookup where vin_nbr like 'PRP%';
                 delete from post_code where post_cde = 'PRP-100';
                 delete from affiliated_companies_details where dealerid = 9901;");
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
         }
 
         private static Contract.ProposalEntity NewContract(string status)
@@ -112,7 +101,7 @@ namespace Cap.Tests
                 Assert.Equal(number + "-R1", revision);
                 Assert.Equal(number + "-R2", bo.ReviseApplication(revision, "PRPB", bo.ReadGen(revision)));
                 Assert.Equal(2, bo.ReadGen(revision).CONTRACT_DETAIL.Count);
-                Assert.Equal("1 PRP Road", Scalar("select address_txt from applicant_address where application_number = '" + revision + "'"));
+                Assert.Equal("1 PRP Road", DatabaseFixture.Scalar("select address_txt from applicant_address where application_number = '" + revision + "'"));
 
                 Assert.Equal("QPRPB-000001", bo.InsertQuotation("PRPB", NewContract("05")));
                 string template = bo.InsertGen("PRPB", NewContract("98"));
@@ -150,7 +139,7 @@ namespace Cap.Tests
             {
                 string number = bo.Insert("PRPD", NewProposal());
                 Assert.Equal("PPRPD-000001", number);
-                Assert.Equal(new object[] { 450000m, number }, new[] { Scalar("select net_financed_amt from capexposure where application_number = 'PPRPD-000001'"), Scalar("select exp_application_number from capexposure where application_number = 'PPRPD-000001'") });
+                Assert.Equal(new object[] { 450000m, number }, new[] { DatabaseFixture.Scalar("select net_financed_amt from capexposure where application_number = 'PPRPD-000001'"), DatabaseFixture.Scalar("select exp_application_number from capexposure where application_number = 'PPRPD-000001'") });
                 Assert.Null(bo.Insert(null, NewProposal()));
 
                 ProposalEntity proposal = bo.Read(number);
@@ -164,12 +153,12 @@ namespace Cap.Tests
                 Add(proposal.ApplicationData.VehicleData.ContractDetail, "APPLICATION_NUMBER,IDENTIFICATION_CODE,FINANCED_AMOUNT", null, 3m, 1000m);
                 proposal.ApplicationData.VehicleData.ContractDetail.Rows[0].Delete();
                 bo.Update(proposal);
-                Assert.Equal(new object[] { "06", 151000m }, new[] { Scalar("select status_code from application where application_number = 'PPRPD-000001'"), Scalar("select sum(financed_amount) from contract_detail where application_number = 'PPRPD-000001'") });
+                Assert.Equal(new object[] { "06", 151000m }, new[] { DatabaseFixture.Scalar("select status_code from application where application_number = 'PPRPD-000001'"), DatabaseFixture.Scalar("select sum(financed_amount) from contract_detail where application_number = 'PPRPD-000001'") });
 
                 string revision = bo.ReviseProposal(number, "PRPD", bo.Read(number));
                 Assert.Equal(number + "-R1", revision);
-                Assert.Equal(new object[] { "06", 151000m }, new[] { Scalar("select status_code from application where application_number = 'PPRPD-000001-R1'"),
-                    Scalar("select sum(financed_amount) from contract_detail where application_number = 'PPRPD-000001-R1'") });
+                Assert.Equal(new object[] { "06", 151000m }, new[] { DatabaseFixture.Scalar("select status_code from application where application_number = 'PPRPD-000001-R1'"),
+                    DatabaseFixture.Scalar("select sum(financed_amount) from contract_detail where application_number = 'PPRPD-000001-R1'") });
             }
         }
 
@@ -187,15 +176,15 @@ namespace Cap.Tests
                 bo.UpdateExposure(proposal.ApplicationData.ApplicantData.ExposureData);
                 Add(proposal.ApplicationData.ApplicantData.ExposureData.ApplicantBlackList, "APPLICATION_NUMBER,IDENTIFICATION_CODE,LINE_NBR,BLACKLIST_ID", "PRP-E1", 1m, 1, 7);
                 bo.updateExposureAndBlackList(proposal.ApplicationData.ApplicantData.ExposureData);
-                Assert.Equal(new object[] { "T", 7 }, new[] { Scalar("select is_exposed_ind from capexposure where application_number = 'PRP-E1'"), Scalar("select blacklist_id from applicant_blacklist where application_number = 'PRP-E1'") });
+                Assert.Equal(new object[] { "T", 7 }, new[] { DatabaseFixture.Scalar("select is_exposed_ind from capexposure where application_number = 'PRP-E1'"), DatabaseFixture.Scalar("select blacklist_id from applicant_blacklist where application_number = 'PRP-E1'") });
 
                 bo.SubmitForApproval(proposal.ApplicationData);
                 proposal.ApplicationData.ApplicationData.Rows[0]["SUBMITTED_BY"] = "prp.boss";
                 bo.UpdateSubmittedBY(proposal.ApplicationData);
-                Assert.Equal(new object[] { "95", "prp.boss" }, new[] { Scalar("select status_code from application where application_number = 'PRP-E1'"), Scalar("select submitted_by from application where application_number = 'PRP-E1'") });
+                Assert.Equal(new object[] { "95", "prp.boss" }, new[] { DatabaseFixture.Scalar("select status_code from application where application_number = 'PRP-E1'"), DatabaseFixture.Scalar("select submitted_by from application where application_number = 'PRP-E1'") });
 
                 bo.CopyApplicantNCIIC("PRP-E1", "PRP-E2");
-                Assert.Equal("PRP-NC", Scalar("select id_card_no from applicant_nciic where application_number = 'PRP-E2'"));
+                Assert.Equal("PRP-NC", DatabaseFixture.Scalar("select id_card_no from applicant_nciic where application_number = 'PRP-E2'"));
                 Assert.Equal(new object[] { "East", "West" }, bo.ReadAddress("PRP-100").DataSource.Tables["POST_CODE"].Rows.Cast<DataRow>().Select(r => r["district_nme"]));
             }
         }
@@ -211,7 +200,7 @@ namespace Cap.Tests
                 Assert.Equal(new[] { "PPRPN-000001", "PPRPN-000002", "" }, new[] { bo.GetProposalNo("PRPN"), bo.GetProposalNo("PRPN"), bo.GetProposalNo("") });
                 Assert.Equal(new[] { "PPRPN-000003", "EXISTS", "EXISTS", "" },
                     new[] { bo.ConvertQuotationToProposal("PRP-Q1", "PRPN", "1"), bo.ConvertQuotationToProposal("PRP-Q1", "PRPN", "1"), bo.ConvertQuotationToProposal("PRP-Q2", "PRPN", "1"), bo.ConvertQuotationToProposal("PRP-Q9", "PRPN", "1") });
-                Assert.Equal("prp.u", Scalar("select user_name from application where application_number = 'PPRPN-000003'"));
+                Assert.Equal("prp.u", DatabaseFixture.Scalar("select user_name from application where application_number = 'PPRPN-000003'"));
                 Assert.Equal(new[] { "99018", "" }, new[] { bo.GetRequestID("PRP-X1"), bo.GetRequestID("PRP-X9") });
 
                 bo.UpdateExtensionNumber("PRP-X1", "8000041");
@@ -231,23 +220,23 @@ namespace Cap.Tests
             {
                 bo.ChangeProposalStatus("PRP-S1", "prp.u", "06", "05", "T");
                 bo.ChangeProposalStatus("PRP-S1", "prp.u", "08", "05", "F");
-                Assert.Equal(new[] { "06", "T", "T", "F", "P" }, new[] { (string)Scalar("select status_code from application where application_number = 'PRP-S1'"), bo.checkWRTStatus("PRP-S1"), bo.canCancel("PRP-S1"), bo.ValidToRevise("PRP-S1"), bo.CheckPsStatus("PRP-S1") });
+                Assert.Equal(new[] { "06", "T", "T", "F", "P" }, new[] { (string)DatabaseFixture.Scalar("select status_code from application where application_number = 'PRP-S1'"), bo.checkWRTStatus("PRP-S1"), bo.canCancel("PRP-S1"), bo.ValidToRevise("PRP-S1"), bo.CheckPsStatus("PRP-S1") });
                 bo.ChangeStatusToInProcess("PRP-S1", "prp.v", "89");
-                Assert.Equal("prp.v", Scalar("select status_changed_by from application where application_number = 'PRP-S1' and status_code = '89'"));
+                Assert.Equal("prp.v", DatabaseFixture.Scalar("select status_changed_by from application where application_number = 'PRP-S1' and status_code = '89'"));
                 bo.CancelRequest("PRP-S1", "05");
-                Assert.Equal(new[] { "04", "F", "T" }, new[] { (string)Scalar("select status_code from application where application_number = 'PRP-S1'"), bo.canCancel("PRP-S1"), bo.ValidToRevise("PRP-S2") });
+                Assert.Equal(new[] { "04", "F", "T" }, new[] { (string)DatabaseFixture.Scalar("select status_code from application where application_number = 'PRP-S1'"), bo.canCancel("PRP-S1"), bo.ValidToRevise("PRP-S2") });
 
                 bo.DecisionUponSumbission("PRP-S1");
                 bo.DecisionUponSumbission("PRP-S2");
-                Assert.Equal("04 01", Scalar("select string_agg(status_code, ' ' order by application_number) from application where application_number like 'PRP-S_'"));
+                Assert.Equal("04 01", DatabaseFixture.Scalar("select string_agg(status_code, ' ' order by application_number) from application where application_number like 'PRP-S_'"));
                 bo.UpdateAppSubmissionData("PRP-S1", "95", "prp.boss", new DateTime(2033, 1, 2), "prp.u");
                 bo.UpdateApplicationOpenTime("PRP-S1");
                 bo.UpdateAppExpRecalcInd("PRP-S1", 2);
-                Assert.Equal("95 prp.boss 2033-01-02 prp.u 2", Scalar("select concat_ws(' ', status_code, submitted_to, submitted_dte::date, submitted_by, exp_recalc_ind) from application where application_number = 'PRP-S1'"));
+                Assert.Equal("95 prp.boss 2033-01-02 prp.u 2", DatabaseFixture.Scalar("select concat_ws(' ', status_code, submitted_to, submitted_dte::date, submitted_by, exp_recalc_ind) from application where application_number = 'PRP-S1'"));
                 Assert.NotEqual(DBNull.Value, bo.ReadApplicationOpenTime("PRP-S1").Rows[0]["open_dte"]);
                 Assert.Equal(new[] { "A", "" }, new[] { bo.GetPrintAuthorization("PRP-S1", "prp.u"), bo.GetPrintAuthorization("PRP-S1", "prp.v") });
                 Assert.Equal(new[] { "Y", "" }, new[] { bo.Update_Third_Party_Contract_Status("PRP-S1", "Y"), bo.Update_Third_Party_Contract_Status("PRP-S2", "Y") });
-                Assert.Equal(2L, Scalar("select count(*) from contract_detail where application_number = 'PRP-S1' and third_party_contract_sts = 'Y'"));
+                Assert.Equal(2L, DatabaseFixture.Scalar("select count(*) from contract_detail where application_number = 'PRP-S1' and third_party_contract_sts = 'Y'"));
             }
         }
 
@@ -268,7 +257,7 @@ namespace Cap.Tests
 
                 bo.SubmitSettlementData("PRP-T1", "01");
                 bo.UpdateSettlementData("PRP-T1", "1", "PRPVIN", "E3", "Branch", "ACC3", "Y", "late");
-                Assert.Equal("01 E2 ACC2 Y", Scalar("select concat_ws(' ', request_status, engine_nbr, dd_account_nbr, doc_uploaded_ind) from settlement_request where application_number = 'PRP-T1'"));
+                Assert.Equal("01 E2 ACC2 Y", DatabaseFixture.Scalar("select concat_ws(' ', request_status, engine_nbr, dd_account_nbr, doc_uploaded_ind) from settlement_request where application_number = 'PRP-T1'"));
                 Assert.Single(history.Rows);
                 Assert.Equal("PRPVIN", bo.GetVehicleSettlementData("PRP-T1", "1").Tables[0].Rows.Cast<DataRow>().Single()["vin_nbr"]);
                 Assert.Equal("PRP bank", bo.GetDDBankSettlementData("PRP-T1", "1").Tables[0].Rows.Cast<DataRow>().Single()["bank_name"]);
@@ -356,10 +345,10 @@ namespace Cap.Tests
             {
                 bo.SetImage("PRP-C1", new byte[] { 1 }, 1, "I");
                 bo.SetImage("PRP-C1", new byte[] { 2, 3 }, 1, "I");
-                Assert.Equal(new byte[] { 2, 3 }, Scalar("select image from applicant_image where application_number = 'PRP-C1'"));
+                Assert.Equal(new byte[] { 2, 3 }, DatabaseFixture.Scalar("select image from applicant_image where application_number = 'PRP-C1'"));
                 bo.UpdateVehicleAndRentalDetail("PRP-C1", "T", "F");
                 bo.UpdateContractDetailLPR("PRP-C1");
-                Assert.Equal("T F 3.45", Scalar("select concat_ws(' ', v.vd_taken_ind, c.cont_disb_ind, c.lpr_rte) from vehicle_detail v join contract_detail c using (application_number, identification_code) where application_number = 'PRP-C1'"));
+                Assert.Equal("T F 3.45", DatabaseFixture.Scalar("select concat_ws(' ', v.vd_taken_ind, c.cont_disb_ind, c.lpr_rte) from vehicle_detail v join contract_detail c using (application_number, identification_code) where application_number = 'PRP-C1'"));
 
                 decimal dealer = 0;
                 VehicleEntity vehicle = bo.ReadApplicationCalculationParam("PRP-C1", ref dealer);
@@ -367,7 +356,7 @@ namespace Cap.Tests
                 vehicle.ContractDetail.Rows[0]["FINANCED_AMOUNT"] = 90000m;
                 vehicle.PMSRentalDetail.Rows.Add("PRP-C1", 1m, 1, 2500m);
                 bo.UpdateApplicationCalculationParam(vehicle);
-                Assert.Equal("90000 2500.00", Scalar("select concat_ws(' ', c.financed_amount, r.rental_amt) from contract_detail c join pms_rental_detail r using (application_number, identification_code) where application_number = 'PRP-C1'"));
+                Assert.Equal("90000 2500.00", DatabaseFixture.Scalar("select concat_ws(' ', c.financed_amount, r.rental_amt) from contract_detail c join pms_rental_detail r using (application_number, identification_code) where application_number = 'PRP-C1'"));
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using Cap.Business.Components.WorkQueue;
-using Npgsql;
 using Xunit;
 
 namespace Cap.Tests
@@ -25,16 +24,6 @@ namespace Cap.Tests
                 insert into application (application_number, status_code, company_id, inserted_dte) values
                     ('WQ-1', '93', 931, now() - interval '2 hours'), ('WQ-2', '93', 931, now() - interval '1 hour'),
                     ('WQ-3', '95', 931, now()), ('WQ-4', '93', 932, now() - interval '3 hours');");
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Cap"].ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
         }
 
         [Fact]
@@ -88,8 +77,8 @@ namespace Cap.Tests
 
                 wq.InsertNotification("APP", "09", "WQ-1", "wq.checker");
                 wq.RescoreUpdate("WQ-1", "wq.checker");
-                Assert.Equal(1L, Scalar("select count(*) from notification where application_number = 'WQ-1' and request_status = '09'"));
-                Assert.Equal("wq.checker", Scalar("select rescore_by from application where application_number = 'WQ-1'"));
+                Assert.Equal(1L, DatabaseFixture.Scalar("select count(*) from notification where application_number = 'WQ-1' and request_status = '09'"));
+                Assert.Equal("wq.checker", DatabaseFixture.Scalar("select rescore_by from application where application_number = 'WQ-1'"));
             }
         }
 
