@@ -67,7 +67,7 @@ namespace Cap.Persistence.Components
         /// <summary>
         /// Runs a statement and returns the number of rows it touched.
         /// </summary>
-        protected static int Execute(string sql, params object[] values)
+        protected internal static int Execute(string sql, params object[] values)
         {
             using (NpgsqlConnection connection = Open())
             using (NpgsqlCommand command = Command(connection, sql, values))

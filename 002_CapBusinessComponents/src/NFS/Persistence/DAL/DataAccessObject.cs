@@ -102,18 +102,6 @@ namespace NFS.Persistence.DAL
         }
 
         /// <summary>
-        /// Runs a statement whose values bind to @p0, @p1, ...
-        /// </summary>
-        protected static void Execute(string sql, params object[] values)
-        {
-            using (NpgsqlConnection connection = PersistenceObject.Open())
-            using (NpgsqlCommand command = PersistenceObject.Command(connection, sql, values))
-            {
-                command.ExecuteNonQuery();
-            }
-        }
-
-        /// <summary>
         /// The rows of the table or view named for the type that match the filter, as a List of it.
         /// </summary>
         private static IList ReadList(Type type, Hashtable filter)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CAP.Business.Contracts;
 using CAP.Business.Contracts.Proposal;
+using Cap.Persistence.Components;
 
 namespace NFS.Persistence.DAL.Proposal
 {
@@ -15,7 +16,7 @@ namespace NFS.Persistence.DAL.Proposal
 
         public void DeleteDDBankInfo(string applicationNumber)
         {
-            Execute("delete from bank_dd where application_number = @p0", applicationNumber);
+            PersistenceObject.Execute("delete from bank_dd where application_number = @p0", applicationNumber);
         }
 
         /// <summary>
@@ -25,7 +26,7 @@ namespace NFS.Persistence.DAL.Proposal
         {
             foreach (BANK_DD account in accounts)
             {
-                Execute("delete from bank_dd where application_number = @p0 and union_pay_ind is not distinct from @p1", account.APPLICATION_NUMBER, account.UNION_PAY_IND);
+                PersistenceObject.Execute("delete from bank_dd where application_number = @p0 and union_pay_ind is not distinct from @p1", account.APPLICATION_NUMBER, account.UNION_PAY_IND);
             }
             Write(accounts, false);
         }
