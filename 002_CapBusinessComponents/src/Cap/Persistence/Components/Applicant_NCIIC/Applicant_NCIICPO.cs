@@ -15,7 +15,7 @@ namespace Cap.Persistence.Components.Applicant_NCIIC
 
         public void Read_Applicant_TypeDetail(string applicationNumber, DataSet ds)
         {
-            Fill(ds, "APPLICANT_TYPE", "select * from applicant_type where application_number = @p0", applicationNumber);
+            new Proposal.ProposalApplicantTypePO().Read(applicationNumber, ds);
         }
 
         public override void Read(string applicationNumber, DataSet ds)

@@ -30,7 +30,7 @@ namespace Cap.Persistence.Components.WorkQueue
 
         public void ReadApplicantTypeInfo(string applicationNumber, DataSet ds)
         {
-            Fill(ds, "APPLICANT_TYPE", "select * from applicant_type where application_number = @p0", applicationNumber);
+            new Proposal.ProposalApplicantTypePO().Read(applicationNumber, ds);
         }
 
         /// <summary>
