@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using CAP.Business.Contracts;
+using Cap.Persistence.Components.ApplicationPortal;
 
 namespace Cap.Persistence.Components.User
 {
@@ -23,7 +24,7 @@ namespace Cap.Persistence.Components.User
         public void ReadPrivilages(string userName, ref BusinessRules bRules)
         {
             DataSet ds = new DataSet();
-            Fill(ds, "Privileges", "select privilege_cde from user_privilege where workflow_login_nme = @p0", userName);
+            new TreePO().ReadUserPrivileges(userName, null, ds);
             bRules = bRules ?? new BusinessRules();
             foreach (DataRow row in ds.Tables[0].Rows)
             {
