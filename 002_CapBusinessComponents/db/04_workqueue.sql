@@ -1,5 +1,5 @@
 -- The work queue: point scores, NCB requests, status-change reasons, workflow requests,
--- notifications, letters and the NFA amount.
+-- notifications and letters.
 
 create table point_score (
     application_number varchar(20) not null,
@@ -60,5 +60,3 @@ insert into letter values
     ('APPROVAL', 'Approval letter', '批准函'),
     ('CONDITION', 'Conditional approval letter', '有条件批准函'),
     ('REJECT', 'Rejection letter', '拒绝函');
-
-insert into config_parameters values ('NFA_AMOUNT', '50000');

@@ -19,6 +19,7 @@ namespace Cap.Tests
                 delete from notification where application_number like 'WQ-%';
                 delete from point_score where application_number like 'WQ-%';
                 delete from applicant_image where application_number like 'WQ-%';
+                delete from contract_detail where application_number like 'WQ-%';
                 delete from bp_sys_user where workflow_login_nme like 'wq.%';
                 insert into bp_sys_user (workflow_login_nme, role_id, company_id) values ('wq.checker', 31, 931), ('wq.scanner', 32, 932);
                 insert into application (application_number, status_code, company_id, inserted_dte) values
@@ -101,6 +102,7 @@ namespace Cap.Tests
                 DataTable scores = wq.ReadPointScoreHistory("WQ-1").DataSource.Tables["PointScore"];
                 Assert.Equal(new[] { "A", "B" }, scores.Rows.Cast<DataRow>().Select(r => (string)r["model_type"]));
                 Assert.Equal("S", wq.getImageData("WQ-1", 32).Rows.Cast<DataRow>().Single()["applicant_type"]);
+                DatabaseFixture.Execute("insert into contract_detail (application_number, identification_code, financed_amount) values ('WQ-1', 1, 30000), ('WQ-1', 2, 20000)");
                 Assert.Equal(50000m, wq.GetNFA("WQ-1"));
             }
         }

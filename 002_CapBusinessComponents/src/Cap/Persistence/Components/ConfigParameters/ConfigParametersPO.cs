@@ -9,11 +9,11 @@ namespace Cap.Persistence.Components.ConfigParameters
     public class ConfigParametersPO : PersistenceObject
     {
         /// <summary>
-        /// The configured NFA amount (parameter NFA_AMOUNT); 0 when none is set.
+        /// The net financed amount of the application: the financed amounts of its contracts.
         /// </summary>
         public decimal GetNFA(ref string applicationNumber, IDbTransaction tx)
         {
-            return Convert.ToDecimal(Scalar("select cast(parameter_value as numeric) from config_parameters where parameter_nme = 'NFA_AMOUNT'"));
+            return Convert.ToDecimal(Scalar("select coalesce(sum(financed_amount), 0) from contract_detail where application_number = @p0", applicationNumber));
         }
 
         /// <summary>
