@@ -14,7 +14,7 @@ namespace Cap.Tests
                 delete from asset_lookup where miocn_id like 'AST%';
                 insert into asset_lookup values
                     ('AST-1', 'AMK1', 'Astra', 'AB1', 'Astra Cars', 'AMD1', 'Zeta', 'CAR', 'Car', 'SED', 'Sedan', 1500),
-                    ('AST-2', 'AMK1', 'Astra', 'AB1', 'Astra Cars', 'AMD2', 'Alpha', 'CAR', 'Car', 'HAT', 'Hatchback', null),
+                    ('AST-2', 'AMK1', 'Astra', 'AB1', 'Astra Cars', 'AMD2', 'Alpha', 'CAR', 'Car', null, null, null),
                     ('AST-3', 'AMK2', 'Astro', 'AB2', 'Astro Trucks', 'AMD3', 'Hauler', 'TRK', 'Truck', 'PIK', 'Pickup', 800);
                 delete from financial_product where financial_product_id in (9501, 9502);
                 insert into financial_product values (9501, 'Lease', 'L'), (9502, 'Hire purchase', 'H');

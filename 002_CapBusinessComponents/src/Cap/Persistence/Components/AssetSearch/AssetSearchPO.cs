@@ -16,7 +16,7 @@ namespace Cap.Persistence.Components.AssetSearch
         /// </summary>
         public void SortAsset(string sort, string make, string model, string vehicleType, string subType, string modelCode, DataSet ds)
         {
-            Fill(ds, "AssetSearch", "select * from asset_lookup where asset_make_dsc ilike coalesce(@p0, '') || '%' and asset_model_dsc ilike coalesce(@p1, '') || '%' and vehicle_type_dsc ilike coalesce(@p2, '') || '%' and vehicle_subtyp_dsc ilike coalesce(@p3, '') || '%' and asset_model_cde ilike coalesce(@p4, '') || '%' order by "
+            Fill(ds, "AssetSearch", "select * from asset_lookup where coalesce(asset_make_dsc, '') ilike coalesce(@p0, '') || '%' and coalesce(asset_model_dsc, '') ilike coalesce(@p1, '') || '%' and coalesce(vehicle_type_dsc, '') ilike coalesce(@p2, '') || '%' and coalesce(vehicle_subtyp_dsc, '') ilike coalesce(@p3, '') || '%' and coalesce(asset_model_cde, '') ilike coalesce(@p4, '') || '%' order by "
                 + new NpgsqlCommandBuilder().QuoteIdentifier(sort.ToLower()), make, model, vehicleType, subType, modelCode);
         }
 
@@ -37,7 +37,7 @@ namespace Cap.Persistence.Components.AssetSearch
         public void SearchAsset(string businessPartnerId, string fpType, string financialProductId, string makeCode, string brandCode, string modelCode, string miocnId, string vehicleTypeCode, string vehicleSubtypeCode, DataSet ds)
         {
             Fill(ds, "AssetSearch", "select a.* from asset_lookup a where exists (select 1 from dealer_financial_product d join financial_product f on f.financial_product_id = d.financial_product_id where d.asset_make_cde = a.asset_make_cde and d.business_partner_id = coalesce(nullif(@p0, '')::int, d.business_partner_id) and f.fp_type = coalesce(nullif(@p1, ''), f.fp_type) and f.financial_product_id = coalesce(nullif(@p2, '')::int, f.financial_product_id))"
-                + " and a.asset_make_cde = coalesce(nullif(@p3, ''), a.asset_make_cde) and a.asset_brand_cde = coalesce(nullif(@p4, ''), a.asset_brand_cde) and a.asset_model_cde = coalesce(nullif(@p5, ''), a.asset_model_cde) and a.miocn_id = coalesce(nullif(@p6, ''), a.miocn_id) and a.vehicle_type_cde = coalesce(nullif(@p7, ''), a.vehicle_type_cde) and a.vehicle_subtyp_cde = coalesce(nullif(@p8, ''), a.vehicle_subtyp_cde) order by a.asset_make_dsc, a.asset_model_dsc, a.miocn_id",
+                + " and (nullif(@p3, '') is null or a.asset_make_cde = @p3) and (nullif(@p4, '') is null or a.asset_brand_cde = @p4) and (nullif(@p5, '') is null or a.asset_model_cde = @p5) and (nullif(@p6, '') is null or a.miocn_id = @p6) and (nullif(@p7, '') is null or a.vehicle_type_cde = @p7) and (nullif(@p8, '') is null or a.vehicle_subtyp_cde = @p8) order by a.asset_make_dsc, a.asset_model_dsc, a.miocn_id",
                 businessPartnerId, fpType, financialProductId, makeCode, brandCode, modelCode, miocnId, vehicleTypeCode, vehicleSubtypeCode);
         }
 
