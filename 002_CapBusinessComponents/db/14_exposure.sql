@@ -34,7 +34,8 @@ create view cap_exposure_source as
         t.is_inactive_ind as exp_inactive_ind,
         case when t.main_applicant = 'Y' then 'B' when t.applicant_type is not null then 'C' else 'G' end as exp_applicant_role_ind,
         'I' as exp_applicant_type_ind, d.id_card_nbr as exp_applicant_card_id, d.first_name_thai as exp_applicant_name,
-        c.financed_amount as net_financed_amt, d.employer_name, d.residence_telephone, d.mobile_telephone
+        c.financed_amount as net_financed_amt, d.employer_name, d.residence_telephone, d.mobile_telephone,
+        concat_ws(' ', d.first_name_eng, d.middle_name_eng, d.last_name_eng) as exp_applicant_name_eng
     from applicant_type t
     join applicant_detail d on d.application_number = t.application_number and d.identification_code = t.identification_code
     join application a on a.application_number = t.application_number
@@ -42,7 +43,7 @@ create view cap_exposure_source as
     union all
     select t.application_number, coalesce(a.status_code, ''), t.is_inactive_ind,
         case when t.main_applicant = 'Y' then 'B' when t.applicant_type is not null then 'C' else 'G' end,
-        'C', d.regestration_no, d.company_name_thai, c.financed_amount, null, null, null
+        'C', d.regestration_no, d.company_name_thai, c.financed_amount, null, null, null, d.company_name_eng
     from applicant_type t
     join company_detail d on d.application_number = t.application_number and d.identification_code = t.identification_code
     join application a on a.application_number = t.application_number

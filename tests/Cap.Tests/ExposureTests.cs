@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Cap.Business.Components.ApplicantFinancials;
 using Cap.Business.Components.Exposure;
 using CAP.Business.Contracts.Proposal;
@@ -26,18 +27,18 @@ namespace Cap.Tests
                 delete from cms_contract where contract_number like 'EXPC-%';
                 delete from capexposure where application_number like 'EXP-%';
                 delete from cmsexposure where application_number like 'EXP-%';
-                insert into application (application_number, status_code) values ('EXP-1', '05'), ('EXP-2', '01'), ('EXP-3', '01');
+                insert into application (application_number, status_code) values ('EXP-1', '05'), ('EXP-2', '01'), ('EXP-3', '01'), ('EXP-4', '01');
                 insert into applicant_type (application_number, identification_code, applicant_type, main_applicant, guarantor_type) values
                     ('EXP-1', 1, 'I', 'Y', null), ('EXP-1', 2, 'I', null, null), ('EXP-1', 3, null, null, 'C'),
-                    ('EXP-2', 1, 'I', 'Y', null), ('EXP-3', 1, 'I', 'Y', null), ('EXP-3', 2, null, null, 'I');
+                    ('EXP-2', 1, 'I', 'Y', null), ('EXP-2', 2, null, null, 'C'), ('EXP-3', 1, 'I', 'Y', null), ('EXP-3', 2, null, null, 'I'), ('EXP-4', 1, 'I', 'Y', null);
                 insert into applicant_detail (application_number, identification_code, id_card_nbr, id_card_typ, first_name_eng, last_name_eng, employer_name) values
                     ('EXP-1', 1, '110101198001010011', '00001', 'Black', 'Listed', null), ('EXP-1', 2, 'P-EXP-2', '00002', 'Open', 'Contract', null),
                     ('EXP-2', 1, 'P-EXP-2', '00002', null, null, null), ('EXP-3', 1, 'P-EXP-3', '00002', null, null, 'Acme Exposure Ltd'),
-                    ('EXP-3', 2, 'P-EXP-2', '00002', null, null, null);
-                insert into company_detail (application_number, identification_code, regestration_no, company_name_eng) values ('EXP-1', 3, 'REG-EXP-3', 'Clean Exposure Co');
+                    ('EXP-3', 2, 'P-EXP-2', '00002', null, null, null), ('EXP-4', 1, 'P-EXP-4', '00002', 'Open', 'Contract', null);
+                insert into company_detail (application_number, identification_code, regestration_no, company_name_eng) values ('EXP-1', 3, 'REG-EXP-3', 'Clean Exposure Co'), ('EXP-2', 2, 'REG-EXP-9', 'Other Exposure Co');
                 insert into blacklist values (9701, '110101800101001', null, null);
-                insert into cms_contract values ('EXPC-1', 'L', '01');
-                insert into cms_customer (contract_number, id_nbr, role_ind, customer_type_ind, mobile_telephone) values ('EXPC-1', 'P-EXP-2', 'B', 'I', '139-EXP-0001');
+                insert into cms_contract values ('EXPC-1', 'L', '01'), ('EXPC-2', 'L', '01');
+                insert into cms_customer (contract_number, id_nbr, role_ind, customer_type_ind, mobile_telephone) values ('EXPC-1', 'P-EXP-2', 'B', 'I', '139-EXP-0001'), ('EXPC-2', 'REG-EXP-9', 'B', 'C', null);
                 insert into capexposure (application_number, identification_code, line_nbr, exp_type_ind, exp_application_number) values ('EXP-1', 1, 1, 'N', 'EXP-1'), ('EXP-1', 1, 2, 'A', 'EXP-3');
                 insert into cmsexposure (application_number, identification_code, line_nbr, exp_type_ind, exp_application_number) values ('EXP-1', 1, 1, 'A', 'EXPC-1');");
         }
@@ -70,8 +71,10 @@ namespace Cap.Tests
                 ((APPLICANT_DETAILRow)applicants.ApplicantDetail.Select("IDENTIFICATION_CODE = 2")[0]).BLACKLIST_IND, ((COMPANY_DETAILRow)applicants.CompanyDetail.Rows[0]).BLACKLIST_IND });
             Assert.Equal("T", ((COMPANY_DETAILRow)applicants.CompanyDetail.Rows[0]).BLACKLIST_NORECORD_IND);
 
-            // The co-borrower borrows in EXP-2 (own debt) and guarantees in EXP-3 (contingent).
-            Assert.Equal(2, Rows(found.CAPExposure, "").Length);
+            // The co-borrower borrows in EXP-2 (own debt), guarantees in EXP-3 (contingent) and, found
+            // by English name alone, borrows in EXP-4.
+            Assert.Equal(3, Rows(found.CAPExposure, "").Length);
+            Assert.Single(Rows(found.CAPExposure, "EXP_APPLICATION_NUMBER = 'EXP-4'"));
             DataRow own = Rows(found.CAPExposure, "EXP_APPLICATION_NUMBER = 'EXP-2'")[0];
             DataRow guarantee = Rows(found.CAPExposure, "EXP_APPLICATION_NUMBER = 'EXP-3'")[0];
             Assert.Equal(new object[] { 2m, "C", "N", "P", "T", "T" }, new[] { own["IDENTIFICATION_CODE"], own["APPLICANT_ROLE_IND"], own["EXP_TYPE_IND"],
@@ -121,8 +124,9 @@ namespace Cap.Tests
                     individual.Tables["CMSEXPOSURE"].Rows[0]["identification_code"], individual.Tables["CMSEXPOSURE"].Rows[0]["contract_number"] });
 
                 DataSet company = new DataSet();
-                exposure.GetCompanyExposure("EXP-1", "REG-EXP-3", "", 3, company);
-                Assert.Equal(0, company.Tables["CAPEXPOSURE"].Rows.Count + company.Tables["CMSEXPOSURE"].Rows.Count);
+                exposure.GetCompanyExposure("EXP-1", "REG-EXP-9", "", 3, company);
+                Assert.Equal(new object[] { "EXP-2", "EXPC-2" }, new[] { Assert.Single(company.Tables["CAPEXPOSURE"].Rows.Cast<DataRow>())["exp_application_number"],
+                    Assert.Single(company.Tables["CMSEXPOSURE"].Rows.Cast<DataRow>())["contract_number"] });
 
                 List<CAPEXPOSURE> cap = exposure.SearchCAPAdditionalExposure(new AdditionalExposureRequest()).m_current.FindAll(x => x.APPLICATION_NUMBER == "EXP-1");
                 Assert.Equal("EXP-3", Assert.Single(cap).EXP_APPLICATION_NUMBER);

@@ -51,12 +51,12 @@ namespace Cap.Persistence.Components.Exposure
         }
 
         /// <summary>
-        /// The other applications with an applicant of this type, ID number or local name;
+        /// The other applications with an applicant of this type, ID number or local or English name;
         /// applicationToExclude "-1" excludes none.
         /// </summary>
         public void SearchCAPExposure(string applicationToExclude, string applicantTypeInd, string oldId, string newId, string name, string idType, DataSet ds, IDbTransaction tx)
         {
-            Fill(ds, "CAPEXPOSURE", "select " + CapColumns + "exp_applicant_type_ind = @p1 and exp_application_number <> @p0 and (exp_applicant_card_id in (@p2, @p3) or exp_applicant_name = nullif(@p4, ''))",
+            Fill(ds, "CAPEXPOSURE", "select " + CapColumns + "exp_applicant_type_ind = @p1 and exp_application_number <> @p0 and (exp_applicant_card_id in (@p2, @p3) or nullif(@p4, '') in (exp_applicant_name, exp_applicant_name_eng))",
                 applicationToExclude, applicantTypeInd, oldId, newId, name);
         }
 
