@@ -48,8 +48,7 @@ namespace Cap.Persistence.Components.FinancialAnalysis
         public bool Insert(DataSet ds, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, IDbConnection connection, IDbTransaction tx)
         {
             SaveWorksheet(ds, DataViewRowState.Added);
-            SaveDecision((string)ds.Tables["Financial_Analysis"].Rows[0]["APPLICATION_NUMBER"], userID, requestId, timeSpent, approveReqCode, recommendReqCode, true);
-            return true;
+            return SaveDecision((string)ds.Tables["Financial_Analysis"].Rows[0]["APPLICATION_NUMBER"], userID, requestId, timeSpent, approveReqCode, recommendReqCode, true);
         }
 
         /// <summary>
@@ -58,20 +57,20 @@ namespace Cap.Persistence.Components.FinancialAnalysis
         public bool Update(DataSet ds, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, IDbConnection connection, IDbTransaction tx, bool reviseRecommendation)
         {
             SaveWorksheet(ds, Changes);
-            SaveDecision((string)ds.Tables["Financial_Analysis"].Rows[0]["APPLICATION_NUMBER"], userID, requestId, timeSpent, approveReqCode, recommendReqCode, reviseRecommendation);
-            return true;
+            return SaveDecision((string)ds.Tables["Financial_Analysis"].Rows[0]["APPLICATION_NUMBER"], userID, requestId, timeSpent, approveReqCode, recommendReqCode, reviseRecommendation);
         }
 
         /// <summary>
         /// Stores the running work time and the approval request code (an empty code keeps the
         /// stored one) on the application, with the recommendation code, user and time when asked,
-        /// and who worked the workflow request and how long.
+        /// and who worked the workflow request and how long; false when there is no such application.
         /// </summary>
-        internal static void SaveDecision(string applicationNumber, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, bool recommendation)
+        internal static bool SaveDecision(string applicationNumber, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, bool recommendation)
         {
-            Execute("update application set work_time = @p2, req_sts_cde = coalesce(nullif(@p3, ''), req_sts_cde)" + (recommendation ? ", rcmd_sts_cde = nullif(@p4, ''), rcmd_user = @p1, rcmd_dte = now()" : "") + " where application_number = @p0",
-                applicationNumber, userID, timeSpent, approveReqCode, recommendReqCode);
+            bool saved = Execute("update application set work_time = @p2, req_sts_cde = coalesce(nullif(@p3, ''), req_sts_cde)" + (recommendation ? ", rcmd_sts_cde = nullif(@p4, ''), rcmd_user = @p1, rcmd_dte = now()" : "") + " where application_number = @p0",
+                applicationNumber, userID, timeSpent, approveReqCode, recommendReqCode) > 0;
             Execute("update workflow_request set processed_by = @p1, time_spent = @p2 where request_id = @p0", requestId, userID, timeSpent);
+            return saved;
         }
 
         /// <summary>

@@ -46,8 +46,7 @@ namespace NFS.Persistence.DAL.FinancialAnalysis
         {
             WriteEntity(entity, false);
             Financial_Analysis worksheet = entity.Financial_Analysis[0];
-            FinancialAnalysisPO.SaveDecision(worksheet.APPLICATION_NUMBER, userID, requestId, timeSpent, approveReqCode, recommendReqCode, worksheet.RECOMMENDATION_STATUS != oldRecommendationStatus);
-            return true;
+            return FinancialAnalysisPO.SaveDecision(worksheet.APPLICATION_NUMBER, userID, requestId, timeSpent, approveReqCode, recommendReqCode, worksheet.RECOMMENDATION_STATUS != oldRecommendationStatus);
         }
     }
 }
