@@ -153,7 +153,7 @@ create view capallusername as
 
 create view capmainusername as select workflow_login_nme as wkf_login_nme, user_nme from bp_sys_user;
 
-insert into config_parameters values ('MULTI_ASSET', 'T'), ('LPR_RATE', '3.45'), ('VAT_PCT', '13');
+insert into config_parameters values ('MULTI_ASSET', 'Y'), ('LPR_RATE', '3.45'), ('VAT_PCT', '13');
 
 -- The financial-analysis overview and summary comments of an application.
 create view faoverviewentity as

@@ -330,7 +330,7 @@ namespace Cap.Tests
                 Assert.Equal("sales@prp.test", bo.ReadMarketingPersonsRelation(9901));
                 Assert.Equal("PRP Leasing", bo.GetAffiliatedCompanies(9901m).Single().COMPANY_NME);
                 Assert.Equal("REG-1", bo.GetAffiliatedCompaniesDetails(9901m).Single().REGISTRATION_NO);
-                Assert.Equal(new object[] { "T", 13m }, new object[] { bo.ReadMultiAssetConfiguration(), bo.GetVatRate() });
+                Assert.Equal(new object[] { "Y", 13m }, new object[] { bo.ReadMultiAssetConfiguration(), bo.GetVatRate() });
                 Assert.InRange(bo.GetSysDateFromDB(), DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
             }
         }

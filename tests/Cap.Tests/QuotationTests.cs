@@ -20,7 +20,6 @@ namespace Cap.Tests
                 delete from quotation_rental_detail where quot_no like 'Q19%' or quot_no like 'QQTN%';
                 delete from number_sequence where seq_key like 'Q19%' or seq_key like 'QQTN%' or seq_key = 'PQTN';
                 delete from application where application_number like 'PQTN%';
-                delete from config_parameters where parameter_nme = 'QUOTATION_MULTI_ASSET';
                 delete from company where company_id = 1911;
                 delete from branch where bp_branch_id between 1912 and 1913;
                 delete from zone where zone_id = 1914;
@@ -53,8 +52,6 @@ namespace Cap.Tests
             {
                 Assert.Equal(new[] { "Q1921-000001", "Q1921-000002", "Q1922-000001", "Q1921-000001-R1" },
                     new[] { bo.GetQuotationNumber(1921, ""), bo.GetQuotationNumber(1921, ""), bo.GetQuotationNumber(1922, ""), bo.GetQuotationNumber(1921, "Q1921-000001") });
-                Assert.Equal("N", bo.ReadMultiAssetConfiguration());
-                DatabaseFixture.Execute("insert into config_parameters values ('QUOTATION_MULTI_ASSET', 'Y')");
                 Assert.Equal("Y", bo.ReadMultiAssetConfiguration());
             }
         }

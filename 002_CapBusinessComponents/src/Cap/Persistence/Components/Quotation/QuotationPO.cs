@@ -24,11 +24,11 @@ namespace Cap.Persistence.Components.Quotation
         }
 
         /// <summary>
-        /// "Y" when the parameter QUOTATION_MULTI_ASSET says so, otherwise "N".
+        /// The MULTI_ASSET setting ("Y" or "N"); "N" when none is set.
         /// </summary>
         public string ReadMultiAssetConfiguration()
         {
-            return (string)Scalar("select coalesce(max(parameter_value), 'N') from config_parameters where parameter_nme = 'QUOTATION_MULTI_ASSET'");
+            return (string)Scalar("select coalesce(max(parameter_value), 'N') from config_parameters where parameter_nme = 'MULTI_ASSET'");
         }
 
         public override void Read(string quotationNumber, DataSet ds)
