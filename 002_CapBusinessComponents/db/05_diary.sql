@@ -15,7 +15,7 @@ create table diary_entry (
     primary key (application_number, increment_number)
 );
 
-create view getdiaryentity as select * from diary_entry;
+create view getdiaryentity as select * from diary_entry order by application_number, increment_number;
 
 create table reminder (
     reminder_id numeric primary key,
@@ -30,4 +30,4 @@ create table reminder_attachment (
     primary key (reminder_id, file_nme)
 );
 
-create view reminderentity as select * from reminder;
+create view reminderentity as select * from reminder order by reminder_id;

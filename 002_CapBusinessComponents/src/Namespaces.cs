@@ -1,5 +1,4 @@
 // Namespaces that the files import and that hold no class yet.
-namespace Cap.Business.Components.ExternalInterfaces { }
 namespace Cap.Business.Contracts.CustomInfos { }
 namespace Cap.Business.Contracts.ExternalInterfaces { }
 namespace Cap.Business.Contracts.ExternalServices { }
@@ -26,7 +25,6 @@ namespace Cap.Persistence.Components.ExternalInterfaces { }
 namespace Cap.Persistence.Components.MTOFCalculator { }
 namespace Cap.Persistence.Components.PersistenceTM { }
 namespace Cap.Persistence.DataContracts { }
-namespace Cap.Utility { }
 namespace Cap.Utility.Exceptions { }
 namespace ELBEREN.Persistence.UnitOfWork { }
 namespace Infrastructure.Entities.DataTable { }

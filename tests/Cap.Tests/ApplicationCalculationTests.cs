@@ -89,11 +89,19 @@ namespace Cap.Tests
         {
             Contract("AC16-2", 1, "V", 4m, 6m, "M", "ARR", 0m, 72, "F", null);
             Contract("AC16-3", 1, "V", 9m, 3m, "M", "ARR", 0m, 36, "F", null);
+            Contract("AC16-4", 1, "V", 4m, 6m, "M", "ARR", 0m, 36, "F", null);
+            Contract("AC16-5", 1, "V", 4m, 6m, "M", "ARR", 0m, 36, "F", null);
+            Contract("AC16-6", 1, "V", 4m, 6m, "Q", "ARR", 0m, 37, "F", null);
+            Contract("AC16-7", 1, "V", 4m, 6m, "M", "ARR", 0m, 48, "T", 1601);
+            DatabaseFixture.Execute("update contract_detail set financed_amount = 600000, asset_cost_amt = 1000000 where application_number = 'AC16-4';"
+                + " update contract_detail set asset_cost_amt = 110000 where application_number = 'AC16-5'");
             ApplicationCalculation calculation = new ApplicationCalculation();
 
             Assert.Equal("_InvalidTerms", calculation.ExecuteCalculation("AC16-2", 0));
             Assert.Equal("InteresetRateChange", calculation.ExecuteCalculation("AC16-2", -1));
             Assert.Equal("_InvalidNFA", calculation.ExecuteCalculation("AC16-3", 0));
+            Assert.Equal(new[] { "_InvalidFinancedAmt", "_InvalidFinancedAmtPct", "_InvalidTerms", "_CompoundInterestChartNotFound" },
+                new[] { calculation.ExecuteCalculation("AC16-4", 0), calculation.ExecuteCalculation("AC16-5", 0), calculation.ExecuteCalculation("AC16-6", 0), calculation.ExecuteCalculation("AC16-7", 0) });
         }
     }
 }

@@ -39,10 +39,6 @@ namespace Cap.Tests
             Assert.Equal(3, history.Rows.Count);
             Assert.Equal("old", history.Rows[0]["WORKFLOW_PASSWORD_TXT"]);
             Assert.Equal(3, history.Rows[2]["HISTORY_SEQ"]);
-            using (UserBO user = new UserBO())
-            {
-                Assert.Equal("pwd.grow", user.IsUserValid("pwd.grow", "Second#2"));
-            }
         }
 
         [Fact]

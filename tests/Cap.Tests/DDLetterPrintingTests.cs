@@ -61,7 +61,7 @@ namespace Cap.Tests
                 Assert.Equal(2, applicants.Rows.Count);
 
                 dd.UpdateDDBranchName("9601", "1", "New name");
-                DatabaseFixture.Execute("select 1 / count(*) from dd_bank_branch where bank_id = 9601 and branch_nme = 'New name'"); // divides by zero unless renamed
+                Assert.Equal("New name", DatabaseFixture.Scalar("select branch_nme from dd_bank_branch where bank_id = 9601 and branch_id = 1"));
                 Assert.Equal(4100.50m, dd.ReadMaxRentalAmount("DDL-1"));
                 Assert.Equal(0m, dd.ReadMaxRentalAmount("DDL-none"));
                 Assert.Equal("F", dd.VerifyBankAssociationWithFC());

@@ -9,7 +9,7 @@ namespace Cap.Tests
 {
     /// <summary>
     /// Runs the NCIIC stand-in (stubs/NciicService, built beside the tests) with its registry on
-    /// the port that App.config's NCIICServiceURL names, while the tests of a class run.
+    /// port 18089, which App.config's NCIICServiceURL names, while the tests of a class run.
     /// </summary>
     public class NciicServiceFixture : IDisposable
     {

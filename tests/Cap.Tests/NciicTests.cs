@@ -15,7 +15,7 @@ namespace Cap.Tests
     {
         public NciicTests()
         {
-            DatabaseFixture.Execute("delete from nciic_response; delete from applicant_nciic;");
+            DatabaseFixture.Execute("delete from nciic_response where id_card_no like '1101011990010100%'; delete from applicant_nciic where application_number like 'NC-%';");
         }
 
         private static NCIICParams Pair(string id, string name)
@@ -79,7 +79,7 @@ namespace Cap.Tests
             using (NCIICLOCALBO cache = new NCIICLOCALBO())
             using (Applicant_NCIICBO applicants = new Applicant_NCIICBO())
             {
-                Assert.Equal("李四", cache.Read(nciic.BuildWhereClouse(both), new NCIICEntity()).NCIICResponse[0].NAME);
+                Assert.Equal("李四", Assert.Single(cache.Read(nciic.BuildWhereClouse(both), new NCIICEntity()).NCIICResponse.Rows.Cast<NCIIC_RESPONSERow>()).NAME);
                 Assert.Equal(1, applicants.Read("NC-1").DataSource.Tables["APPLICANT_NCIIC"].Rows.Count);
             }
         }

@@ -20,11 +20,11 @@ namespace NFS.Persistence.DAL
     /// </summary>
     public abstract class DataAccessObject : IDisposable
     {
-        protected readonly UserInfo User;
-
+        /// <summary>
+        /// The callers pass no user (null); the data layer does not read it.
+        /// </summary>
         protected DataAccessObject(UserInfo user)
         {
-            User = user;
         }
 
         protected TCollection Read<T, TCollection>(Hashtable filter)

@@ -28,7 +28,7 @@ namespace Cap.Persistence.Components.Proposal
         /// </summary>
         public void ReadAllUserName(DataSet ds, IDbTransaction tx, string userId)
         {
-            Fill(ds, "UserName", "select u.workflow_login_nme, u.user_nme from bp_sys_user u join bp_sys_user me on me.company_id = u.company_id where me.workflow_login_nme = @p0 order by u.workflow_login_nme", userId);
+            Fill(ds, "UserName", "select workflow_login_nme, user_nme from capallusername where wf_login_nme = @p0 order by workflow_login_nme", userId);
         }
     }
 }

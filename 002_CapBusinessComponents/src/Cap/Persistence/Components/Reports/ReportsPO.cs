@@ -36,8 +36,7 @@ namespace Cap.Persistence.Components.Reports
         /// </summary>
         public void ApplicationCount(string userName, int companyId, DateTime fromDate, DateTime toDate, ref DataSet ds)
         {
-            Fill(ds, "ApplicationCount", "select count(*) filter (where status_code = '08') as pending, count(*) filter (where status_code in ('01', '03', '54')) as approved, count(*) filter (where status_code = '02') as declined, count(*) filter (where status_code = '14') as draft from application where user_name = @p0 and company_id = @p1 and inserted_dte::date between @p2::date and @p3::date",
-                userName, companyId, fromDate, toDate);
+            ApplicationCount(userName, 1, companyId, "", fromDate, toDate, ref ds);
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections;
 using CAP.Business.Contracts;
 using CAP.Business.Contracts.WorkQueue;
-using Cap.Persistence.Components;
-using Npgsql;
 using SolvaBex.Core.Entities.Collection;
 
 namespace NFS.Persistence.DAL.WorkQueue
@@ -52,17 +50,7 @@ namespace NFS.Persistence.DAL.WorkQueue
         /// </summary>
         public void Insert(WorkQueueEntity entity)
         {
-            using (NpgsqlConnection connection = PersistenceObject.Open())
-            {
-                foreach (PhoneVerification row in entity.PhoneFaxVerification)
-                {
-                    using (NpgsqlCommand command = PersistenceObject.Command(connection, "insert into phoneverification values (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", new object[] {
-                        row.APPLICATION_NUMBER, row.IDENTIFICATION_CODE, row.IDENTIFICATION_NUMBER, row.PHONE_TYPE, row.PHONE_NUMBER, row.VERIFIED_IND, row.REMARKS }))
-                    {
-                        command.ExecuteNonQuery();
-                    }
-                }
-            }
+            Write(entity.PhoneFaxVerification, false);
         }
     }
 }
