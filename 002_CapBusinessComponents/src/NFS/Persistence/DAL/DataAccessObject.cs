@@ -37,15 +37,25 @@ namespace NFS.Persistence.DAL
         }
 
         /// <summary>
-        /// Fills each List&lt;&gt; property of a contract entity with the rows of the table of its
-        /// element type that match the filter.
+        /// A contract entity whose List&lt;&gt; properties hold the rows of the tables of their
+        /// element types that match the filter; the collection holds it only when its main list
+        /// has rows.
         /// </summary>
-        protected static void ReadEntity(object entity, Hashtable filter)
+        protected static TCollection ReadEntity<T, TCollection>(Hashtable filter, Func<T, IList> mainList)
+            where T : new()
+            where TCollection : GenericCollection<T>, new()
         {
-            foreach (PropertyInfo property in entity.GetType().GetProperties())
+            T entity = new T();
+            foreach (PropertyInfo property in typeof(T).GetProperties())
             {
                 property.SetValue(entity, ReadList(property.PropertyType.GetGenericArguments()[0], filter), null);
             }
+            TCollection result = new TCollection();
+            if (mainList(entity).Count > 0)
+            {
+                result.m_current.Add(entity);
+            }
+            return result;
         }
 
         /// <summary>

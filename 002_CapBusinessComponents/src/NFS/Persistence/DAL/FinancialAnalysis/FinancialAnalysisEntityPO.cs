@@ -22,14 +22,7 @@ namespace NFS.Persistence.DAL.FinancialAnalysis
         /// </summary>
         public GenericCollection<FinancialAnalysisEntity> Read(Hashtable filter)
         {
-            FinancialAnalysisEntity entity = new FinancialAnalysisEntity();
-            ReadEntity(entity, filter);
-            GenericCollection<FinancialAnalysisEntity> result = new GenericCollection<FinancialAnalysisEntity>();
-            if (entity.Financial_Analysis.Count > 0)
-            {
-                result.m_current.Add(entity);
-            }
-            return result;
+            return ReadEntity<FinancialAnalysisEntity, GenericCollection<FinancialAnalysisEntity>>(filter, entity => entity.Financial_Analysis);
         }
 
         public GenericCollection<FAOverviewEntity> ReadFAOverview(Hashtable filter)

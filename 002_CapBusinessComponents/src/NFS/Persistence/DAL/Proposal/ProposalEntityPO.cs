@@ -20,14 +20,7 @@ namespace NFS.Persistence.DAL.Proposal
         /// </summary>
         public GenericCollection<ProposalEntity> Read(Hashtable filter)
         {
-            ProposalEntity entity = new ProposalEntity();
-            ReadEntity(entity, filter);
-            GenericCollection<ProposalEntity> result = new GenericCollection<ProposalEntity>();
-            if (entity.APPLICATION.Count > 0)
-            {
-                result.m_current.Add(entity);
-            }
-            return result;
+            return ReadEntity<ProposalEntity, GenericCollection<ProposalEntity>>(filter, entity => entity.APPLICATION);
         }
 
         public void InsertEntity(ProposalEntity entity)

@@ -20,14 +20,7 @@ namespace NFS.Persistence.DAL.Quotation
         /// </summary>
         public GenericCollection<QuotationEntity> Read(Hashtable filter)
         {
-            QuotationEntity entity = new QuotationEntity();
-            ReadEntity(entity, filter);
-            GenericCollection<QuotationEntity> result = new GenericCollection<QuotationEntity>();
-            if (entity.QUOTATION_HEADER.Count > 0)
-            {
-                result.m_current.Add(entity);
-            }
-            return result;
+            return ReadEntity<QuotationEntity, GenericCollection<QuotationEntity>>(filter, entity => entity.QUOTATION_HEADER);
         }
 
         public void InsertEntity(QuotationEntity entity)
