@@ -55,21 +55,24 @@ namespace Cap.Tests
         {
             using (DocumentUploadingBO documents = new DocumentUploadingBO())
             {
+                DatabaseFixture.Execute("insert into document_uploading (application_number, file_name, document_file) values ('DOC-1', 'old-contract.pdf', '\\x09')");
                 DUT.DocumentUploading doc = documents.Read("DOC-1");
                 doc.DataSource.Tables["DOCUMENT_UPLOADING"].Rows.Add(null, "DOC-1", "id-card.pdf", new byte[] { 1, 2, 3 });
                 int number = documents.Insert(doc);
-                doc.DataSource.Tables["DOCUMENT_UPLOADING"].Rows[0]["FILE_NAME"] = "licence.pdf";
+                doc.DataSource.Tables["DOCUMENT_UPLOADING"].Rows.Add(null, "DOC-1", "licence.pdf", new byte[] { 4 });
                 documents.Insert(doc, true);
 
                 DataTable all = documents.Read("DOC-1").DataSource.Tables["DOCUMENT_UPLOADING"];
-                Assert.Equal(new object[] { number, "id-card.pdf", "N" }, new[] { all.Rows[0]["document_number"], all.Rows[0]["file_name"], all.Rows[0]["special_document_ind"] });
-                Assert.Equal(new object[] { "licence.pdf", "Y" }, new[] { all.Rows[1]["file_name"], all.Rows[1]["special_document_ind"] });
-                Assert.Equal(number, documents.GetDocumentUploading("DOC-1").DOCUMENT_NUMBER);
+                Assert.Equal(3, all.Rows.Count);
+                Assert.Equal(new object[] { number, "id-card.pdf", "N" }, new[] { all.Rows[1]["document_number"], all.Rows[1]["file_name"], all.Rows[1]["special_document_ind"] });
+                Assert.Equal(new object[] { "licence.pdf", "Y" }, new[] { all.Rows[2]["file_name"], all.Rows[2]["special_document_ind"] });
+                Assert.Equal(all.Rows[0]["file_name"], documents.GetDocumentUploading("DOC-1").FILE_NAME);
                 Assert.Null(documents.GetDocumentUploading("DOC-NONE").APPLICATION_NUMBER);
 
                 DUT.DocumentUploading one = documents.Read("DOC-1", number);
-                Assert.Equal(new byte[] { 1, 2, 3 }, one.DataSource.Tables["DOCUMENT_UPLOADING"].Rows[0]["document_file"]);
+                Assert.Equal(new object[] { "id-card.pdf", new byte[] { 1, 2, 3 } }, new[] { one.DataSource.Tables["DOCUMENT_UPLOADING"].Rows[0]["file_name"], one.DataSource.Tables["DOCUMENT_UPLOADING"].Rows[0]["document_file"] });
                 documents.Delete(one);
+                documents.DeleteIfExist("DOC-1", "old-contract.pdf");
                 documents.DeleteIfExist("DOC-1", "licence.pdf");
                 documents.DeleteIfExist("DOC-1", "missing.pdf");
                 Assert.Equal(0, documents.Read("DOC-1").DataSource.Tables["DOCUMENT_UPLOADING"].Rows.Count);

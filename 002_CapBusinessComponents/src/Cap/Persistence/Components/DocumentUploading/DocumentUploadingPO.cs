@@ -37,13 +37,20 @@ namespace Cap.Persistence.Components.DocumentUploading
         }
 
         /// <summary>
-        /// Inserts the first DOCUMENT_UPLOADING row and returns its new DOCUMENT_NUMBER.
+        /// Inserts the added DOCUMENT_UPLOADING rows, gives each its new DOCUMENT_NUMBER and returns
+        /// the last one.
         /// </summary>
         public int MyInsert(DataSet ds, IDbConnection connection, IDbTransaction transaction)
         {
-            DataRow row = ds.Tables[Table].Rows[0];
-            return Convert.ToInt32(Scalar("insert into document_uploading (application_number, file_name, document_file, special_document_ind) values (@p0, @p1, @p2, @p3) returning document_number",
-                row["APPLICATION_NUMBER"], row["FILE_NAME"], row["DOCUMENT_FILE"], specialDocument ? "Y" : "N"));
+            int documentNumber = 0;
+            foreach (DataRow row in ds.Tables[Table].Select(null, null, DataViewRowState.Added))
+            {
+                documentNumber = Convert.ToInt32(Scalar("insert into document_uploading (application_number, file_name, document_file, special_document_ind) values (@p0, @p1, @p2, @p3) returning document_number",
+                    row["APPLICATION_NUMBER"], row["FILE_NAME"], row["DOCUMENT_FILE"], specialDocument ? "Y" : "N"));
+                row["DOCUMENT_NUMBER"] = documentNumber;
+                row.AcceptChanges();
+            }
+            return documentNumber;
         }
 
         public virtual void Insert(DataSet ds, IDbConnection connection, IDbTransaction transaction)
