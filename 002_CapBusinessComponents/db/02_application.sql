@@ -86,7 +86,6 @@ create table applicant_image (
     identification_code numeric not null,
     applicant_type varchar(5) not null,
     image bytea,
-    inserted_by varchar(50),
     primary key (application_number, identification_code, applicant_type)
 );
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using Cap.Business.Components.Proposal;
 using Cap.Business.Components.WorkQueue;
 using Xunit;
 
@@ -84,13 +85,15 @@ namespace Cap.Tests
         }
 
         [Fact]
-        public void RequestLettersPointScoresImagesByRoleAndNfa()
+        public void RequestLettersPointScoresImagesAndNfa()
         {
             DatabaseFixture.Execute(@"
                 insert into workflow_request (request_id, application_number, request_dsc) values (90001, 'WQ-1', 'Credit check');
-                insert into point_score (application_number, seq_no, model_type, auto_approve) values ('WQ-1', 2, 'B', 'N'), ('WQ-1', 1, 'A', 'Y');
-                insert into applicant_image (application_number, identification_code, applicant_type, image, inserted_by)
-                    values ('WQ-1', 1, 'I', @p0, 'wq.checker'), ('WQ-1', 1, 'S', @p0, 'wq.scanner');", new byte[] { 1 });
+                insert into point_score (application_number, seq_no, model_type, auto_approve) values ('WQ-1', 2, 'B', 'N'), ('WQ-1', 1, 'A', 'Y');");
+            using (ProposalBO proposal = new ProposalBO())
+            {
+                proposal.SetImage("WQ-4", new byte[] { 7 }, 1, "A");
+            }
             using (WorkQueueProcessBO wq = new WorkQueueProcessBO())
             {
                 wq.UpdateWorkFlowNewRequestInd("WQ-1", 90001);
@@ -101,7 +104,9 @@ namespace Cap.Tests
 
                 DataTable scores = wq.ReadPointScoreHistory("WQ-1").DataSource.Tables["PointScore"];
                 Assert.Equal(new[] { "A", "B" }, scores.Rows.Cast<DataRow>().Select(r => (string)r["model_type"]));
-                Assert.Equal("S", wq.getImageData("WQ-1", 32).Rows.Cast<DataRow>().Single()["applicant_type"]);
+                DataRow image = wq.getImageData("WQ-4", 32).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "A", new byte[] { 7 } }, new[] { image["applicant_type"], image["image"] });
+                Assert.Empty(wq.getImageData("WQ-1", 32).Rows);
                 DatabaseFixture.Execute("insert into contract_detail (application_number, identification_code, financed_amount) values ('WQ-1', 1, 30000), ('WQ-1', 2, 20000)");
                 Assert.Equal(50000m, wq.GetNFA("WQ-1"));
             }

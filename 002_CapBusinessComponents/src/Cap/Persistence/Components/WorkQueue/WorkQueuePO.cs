@@ -180,12 +180,12 @@ namespace Cap.Persistence.Components.WorkQueue
         }
 
         /// <summary>
-        /// The application's images that users of the role put in.
+        /// The application's images. Nothing records who stored an image, so the role is not used.
         /// </summary>
         public void ReadImageData(string applicationNumber, int roleId, DataTable dt, IDbTransaction tx)
         {
             using (NpgsqlConnection connection = Open())
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(Command(connection, "select i.* from applicant_image i join bp_sys_user u on u.workflow_login_nme = i.inserted_by where i.application_number = @p0 and u.role_id = @p1", new object[] { applicationNumber, roleId })))
+            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(Command(connection, "select * from applicant_image where application_number = @p0", new object[] { applicationNumber })))
             {
                 adapter.Fill(dt);
             }
