@@ -27,7 +27,6 @@ namespace Cap.Tests
                 insert into applicant_detail (application_number, identification_code, first_name_eng, last_name_eng) values ('CTC-1', 1, 'Li', 'Lei');
                 insert into vehicle_detail values ('CTC-1', 'MK1', 'MD1');
                 insert into contract_detail (application_number, product_type) values ('CTC-1', 1);
-                insert into convert_to_contract values ('CTC-1', 'S1', 'P');
                 insert into ast_inventory_list (asset_id, application_number, model_cde, vin_number) values ('CTC-A1', 'CTC-1', 'MD1', 'VIN1');
                 insert into document_uploading (application_number, file_name) values ('CTC-1', 'contract.pdf');
                 insert into bank_dd (application_number, union_pay_ind, bank_name) values ('CTC-1', 'Y', 'Union bank'), ('CTC-1', 'N', 'Plain bank');");
@@ -43,7 +42,8 @@ namespace Cap.Tests
                 contract.ReadContractDocument(entity, "CTC-1");
                 Assert.Equal("VIN1", entity.DataSource.Tables["AST_INVENTORY_LIST"].Rows[0]["vin_number"]);
                 Assert.Equal("contract.pdf", entity.DataSource.Tables["DOCUMENT_UPLOADING"].Rows[0]["file_name"]);
-                entity.DataSource.Tables["CONVERT_TO_CONTRACT"].Rows[0]["CONTRACT_STAGE_CDE"] = "S2";
+                Assert.Equal("", contract.CheckContractStatus("CTC-1"));
+                entity.DataSource.Tables["CONVERT_TO_CONTRACT"].Rows.Add("CTC-1", "S2", "P");
                 entity.DataSource.Tables["CONTRACT_DETAIL"].Rows[0]["CONTRACT_DTE"] = new DateTime(2024, 6, 1);
                 contract.Update(entity);
 

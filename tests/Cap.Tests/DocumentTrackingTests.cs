@@ -20,8 +20,7 @@ namespace Cap.Tests
                 insert into document_category values ('DTR-C', 'Identity');
                 insert into document_list values ('DTR-ID', 'ID card', 'DTR-C', null), ('DTR-M1', 'M1 form', 'DTR-C', 'M1'), ('DTR-M2', 'M2 form', 'DTR-C', 'M2');
                 insert into document_list_header values ('DTR-1', 'DTR-ID', 'R', '2024-01-02'), ('DTR-1', 'DTR-M2', 'P', null);
-                insert into applicant_type (application_number, identification_code, applicant_type) values ('DTR-1', 1, 'I');
-                insert into datamodification values ('DTR-1', 'N', null, null);");
+                insert into applicant_type (application_number, identification_code, applicant_type) values ('DTR-1', 1, 'I');");
         }
 
         private static string[] Codes(DataTable table)
@@ -65,6 +64,11 @@ namespace Cap.Tests
         {
             DataModificationBO modification = new DataModificationBO();
             DataModification entity = modification.ReadDataModification("DTR-1");
+            entity.DataSource.Tables["DATAMODIFICATION"].Rows.Add("DTR-1", "Y", "Wrong name", "dtr.user");
+            modification.Update(entity);
+            Assert.Equal("Wrong name", modification.ReadData("DTR-1")[0].MODIFICATION_REASON);
+
+            entity = modification.ReadDataModification("DTR-1");
             entity.DataSource.Tables["DATAMODIFICATION"].Rows[0]["MODIFICATION_REASON"] = "Wrong address";
             modification.Update(entity);
             CAP.Business.Contracts.WorkQueue.DataModification record = modification.ReadData("DTR-1")[0];

@@ -61,7 +61,7 @@ namespace Cap.Persistence.Components.WorkQueue
 
         public override void Update(DataSet ds)
         {
-            Save(ds, "CONVERT_TO_CONTRACT", DataViewRowState.ModifiedCurrent);
+            Save(ds, "CONVERT_TO_CONTRACT", DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
         }
 
         public void InsertPrintAuthorization(string applicationNumber, string fromUser, string toUser, string actionCode, string requestReason)

@@ -14,7 +14,7 @@ namespace Cap.Persistence.Components.WorkQueue
 
         public override void Update(DataSet ds)
         {
-            Save(ds, "DATAMODIFICATION", DataViewRowState.ModifiedCurrent);
+            Save(ds, "DATAMODIFICATION", DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
         }
     }
 }
