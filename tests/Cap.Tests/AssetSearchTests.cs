@@ -19,7 +19,7 @@ namespace Cap.Tests
                 delete from financial_product where financial_product_id in (9501, 9502);
                 insert into financial_product values (9501, 'Lease', 'L'), (9502, 'Hire purchase', 'H');
                 delete from dealer_financial_product where business_partner_id = 9501;
-                insert into dealer_financial_product values (9501, 9501, 'AMK1'), (9501, 9502, 'AMK2');");
+                insert into dealer_financial_product values (9501, 9501, 'AMK1', null, null), (9501, 9502, 'AMK2', null, null), (9501, 9502, 'AMK1', null, '2020-12-31');");
         }
 
         private static string[] Ids(DataSet ds)
@@ -34,6 +34,7 @@ namespace Cap.Tests
             {
                 Assert.Equal(new[] { "AST-2", "AST-1", "AST-3" }, Ids(assets.ReadAllAssets().DataSource));
                 Assert.Equal(new[] { "AST-2", "AST-1" }, Ids(assets.SearchAllAssets("9501", "L").DataSource));
+                Assert.Equal(new[] { "AST-3" }, Ids(assets.SearchAllAssets("9501", "H").DataSource));
                 Assert.Equal(new[] { "AST-3" }, Ids(assets.SearchAssets("9501", "", "9502", "", "", "", "", "TRK", "").DataSource));
                 Assert.Empty(Ids(assets.SearchAssets("9501", "L", "", "AMK2", "", "", "", "", "").DataSource));
                 Assert.Equal(new[] { "AST-1" }, Ids(assets.SearchAssets("", "", "", "", "AB1", "AMD1", "AST-1", "CAR", "SED").DataSource));

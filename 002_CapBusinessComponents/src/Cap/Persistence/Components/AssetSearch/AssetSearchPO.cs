@@ -31,12 +31,12 @@ namespace Cap.Persistence.Components.AssetSearch
         }
 
         /// <summary>
-        /// Assets that the dealer finances under a financial product of the type (and id), matching
-        /// the asset codes.
+        /// Assets that the dealer finances today under a financial product of the type (and id),
+        /// matching the asset codes.
         /// </summary>
         public void SearchAsset(string businessPartnerId, string fpType, string financialProductId, string makeCode, string brandCode, string modelCode, string miocnId, string vehicleTypeCode, string vehicleSubtypeCode, DataSet ds)
         {
-            Fill(ds, "AssetSearch", "select a.* from asset_lookup a where exists (select 1 from dealer_financial_product d join financial_product f on f.financial_product_id = d.financial_product_id where d.asset_make_cde = a.asset_make_cde and d.business_partner_id = coalesce(nullif(@p0, '')::int, d.business_partner_id) and f.fp_type = coalesce(nullif(@p1, ''), f.fp_type) and f.financial_product_id = coalesce(nullif(@p2, '')::int, f.financial_product_id))"
+            Fill(ds, "AssetSearch", "select a.* from asset_lookup a where exists (select 1 from dealer_financial_product d join financial_product f on f.financial_product_id = d.financial_product_id where d.asset_make_cde = a.asset_make_cde and d.business_partner_id = coalesce(nullif(@p0, '')::int, d.business_partner_id) and f.fp_type = coalesce(nullif(@p1, ''), f.fp_type) and f.financial_product_id = coalesce(nullif(@p2, '')::int, f.financial_product_id) and current_date between coalesce(d.valid_from_dte, '-infinity') and coalesce(d.valid_to_dte, 'infinity'))"
                 + " and (nullif(@p3, '') is null or a.asset_make_cde = @p3) and (nullif(@p4, '') is null or a.asset_brand_cde = @p4) and (nullif(@p5, '') is null or a.asset_model_cde = @p5) and (nullif(@p6, '') is null or a.miocn_id = @p6) and (nullif(@p7, '') is null or a.vehicle_type_cde = @p7) and (nullif(@p8, '') is null or a.vehicle_subtyp_cde = @p8) order by a.asset_make_dsc, a.asset_model_dsc, a.miocn_id",
                 businessPartnerId, fpType, financialProductId, makeCode, brandCode, modelCode, miocnId, vehicleTypeCode, vehicleSubtypeCode);
         }
