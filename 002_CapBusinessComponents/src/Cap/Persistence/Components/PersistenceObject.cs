@@ -65,6 +65,19 @@ namespace Cap.Persistence.Components
         }
 
         /// <summary>
+        /// Fills the given table with the rows of the query and returns it.
+        /// </summary>
+        protected internal static DataTable Fill(DataTable dt, string sql, params object[] values)
+        {
+            using (NpgsqlConnection connection = Open())
+            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(Command(connection, sql, values)))
+            {
+                adapter.Fill(dt);
+            }
+            return dt;
+        }
+
+        /// <summary>
         /// Runs a statement and returns the number of rows it touched.
         /// </summary>
         protected internal static int Execute(string sql, params object[] values)

@@ -123,12 +123,7 @@ namespace NFS.Persistence.DAL
                 sql += (values.Count == 0 ? " where " : " and ") + entry.Key + " = @p" + values.Count;
                 values.Add(entry.Value);
             }
-            DataTable table = new DataTable();
-            using (NpgsqlConnection connection = PersistenceObject.Open())
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(PersistenceObject.Command(connection, sql, values.ToArray())))
-            {
-                adapter.Fill(table);
-            }
+            DataTable table = PersistenceObject.Fill(new DataTable(), sql, values.ToArray());
             IList result = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
             foreach (DataRow row in table.Rows)
             {

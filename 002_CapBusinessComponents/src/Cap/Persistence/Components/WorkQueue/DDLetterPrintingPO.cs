@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace Cap.Persistence.Components.WorkQueue
 {
@@ -10,19 +9,6 @@ namespace Cap.Persistence.Components.WorkQueue
     /// </summary>
     public class DDLetterPrintingPO : PersistenceObject
     {
-        /// <summary>
-        /// Fills the given table with the rows of the query and returns it.
-        /// </summary>
-        private static DataTable Fill(DataTable dt, string sql, params object[] values)
-        {
-            using (NpgsqlConnection connection = Open())
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(Command(connection, sql, values)))
-            {
-                adapter.Fill(dt);
-            }
-            return dt;
-        }
-
         /// <summary>
         /// Replaces the application's DD bank record of the union-pay indicator and returns its new
         /// DD code.

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 
 namespace Cap.Persistence.Components.WorkQueue
 {
@@ -184,11 +183,7 @@ namespace Cap.Persistence.Components.WorkQueue
         /// </summary>
         public void ReadImageData(string applicationNumber, int roleId, DataTable dt, IDbTransaction tx)
         {
-            using (NpgsqlConnection connection = Open())
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(Command(connection, "select * from applicant_image where application_number = @p0", new object[] { applicationNumber })))
-            {
-                adapter.Fill(dt);
-            }
+            Fill(dt, "select * from applicant_image where application_number = @p0", applicationNumber);
         }
 
         #endregion
