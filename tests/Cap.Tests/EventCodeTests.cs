@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Cap.Infrastructure.Entities.EventCode;
 using Xunit;
 
@@ -21,6 +22,15 @@ namespace Cap.Tests
             Assert.Equal("Application status changed", entity.GetEventDescription("00705"));
             Assert.Equal("申请状态已变更", entity.GetEventLocalDescription("00705"));
             Assert.Equal("", entity.GetEventDescription("99999"));
+        }
+
+        [Fact]
+        public void LookupsOfTwoCodesAtOnceEachGetTheirOwnDescription()
+        {
+            EventCodeEntity entity = EventCodeEntity.GetEventCodeEntity();
+            Task<int> status = Task.Run(() => Enumerable.Range(0, 3000).Count(i => entity.GetEventDescription("00705") != "Application status changed"));
+            Task<int> forwarded = Task.Run(() => Enumerable.Range(0, 3000).Count(i => entity.GetEventLocalDescription("00706") != "申请已转发"));
+            Assert.Equal(0, status.Result + forwarded.Result);
         }
     }
 }

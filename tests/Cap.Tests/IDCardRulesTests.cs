@@ -40,17 +40,19 @@ namespace Cap.Tests
         }
 
         [Fact]
-        public void CardNumberChecksLengthGenderAndCheckCharacter()
+        public void CardNumberChecksLengthBirthDateGenderAndCheckCharacter()
         {
-            DateTime anyDate = new DateTime(2000, 1, 1);
-            Assert.Equal(ProposalMessage.GenuineCardNumber, IDCardRules.ValidateCardNumber(Female2005, anyDate, "f", true));
-            Assert.Equal(ProposalMessage.GenuineCardNumber, IDCardRules.ValidateCardNumber(Male1980Old, anyDate, "M", true));
-            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Female2005, anyDate, "M", true));
-            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Male1980, anyDate, "F", true));
-            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Male1980, anyDate, "X", true));
-            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber("110105200506150041", anyDate, "F", true));
-            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber("12345", anyDate, "F", true));
-            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber(Female2005, anyDate, null, true));
+            DateTime born2005 = new DateTime(2005, 6, 15);
+            DateTime born1980 = new DateTime(1980, 2, 29);
+            Assert.Equal(ProposalMessage.GenuineCardNumber, IDCardRules.ValidateCardNumber(Female2005, born2005, "f", true));
+            Assert.Equal(ProposalMessage.GenuineCardNumber, IDCardRules.ValidateCardNumber(Male1980Old, born1980, "M", true));
+            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber(Female2005, born2005.AddDays(1), "F", true));
+            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Female2005, born2005, "M", true));
+            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Male1980, born1980, "F", true));
+            Assert.Equal(ProposalMessage.GenderMatch, IDCardRules.ValidateCardNumber(Male1980, born1980, "X", true));
+            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber("110105200506150041", born2005, "F", true));
+            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber("12345", born2005, "F", true));
+            Assert.Equal(ProposalMessage.InvalidCardNumber, IDCardRules.ValidateCardNumber(Female2005, born2005, null, true));
         }
 
         [Fact]

@@ -35,6 +35,10 @@ namespace Cap.Tests
             var login = LocalizationBO.ReadFormDetails(file, "Login");
             Assert.Equal("btnSignIn", login.Rows[0]["item_name"]);
             Assert.Equal("Sign in", login.Rows[0]["english_title"]);
+
+            File.WriteAllText(file, "<root><form name='Login'>");
+            Assert.ThrowsAny<System.Xml.XmlException>(() => LocalizationBO.ReadFormsList(file));
+            File.WriteAllText(file, "<root/>");
             Directory.Delete(dir, true);
         }
     }

@@ -93,7 +93,7 @@ namespace Cap.Tests
             after.Rows.Add("PBOC-3", "2", "Li Si", "110101199202021234");
             response.Tables.Add(after);
 
-            Assert.True(new ResponseSchemaBO().DumpResponse(response));
+            Assert.False(new ResponseSchemaBO().DumpResponse(response));
             Assert.Equal("Zhang San", DatabaseFixture.Scalar("select string_agg(name, ',') from pboc_personal_info_segment where application_number = 'PBOC-3'"));
         }
     }

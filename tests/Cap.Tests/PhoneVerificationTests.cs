@@ -45,6 +45,7 @@ namespace Cap.Tests
                 Assert.Equal("1", read.IDENTIFICATION_NUMBER);
                 Assert.Equal(3, read.PhoneFaxVerification.Count);
                 Assert.Equal("T", read.PhoneFaxVerification.Find(p => p.IDENTIFICATION_CODE == 1 && p.IDENTIFICATION_NUMBER == 1).VERIFIED_IND);
+                Assert.Empty(phone.ReadPhoneVerificationGEN("PHV-none").PhoneFaxVerification);
 
                 Assert.Equal("R", phone.ReadDTSHEader("PHV-1").DataSource.Tables["DOCUMENT_LIST_HEADER"].Rows[0]["document_status"]);
                 DataTable investigators = phone.ReadClosestFI("PHV-1");

@@ -76,6 +76,7 @@ namespace Cap.Tests
                 Assert.Equal(2, proposal.CONTRACT_DETAIL.Count);
                 Contract.CAPEXPOSURE own = proposal.CAPEXPOSURE.Single();
                 Assert.Equal(new[] { number, "T", "B", "Li Wei" }, new[] { own.EXP_APPLICATION_NUMBER, own.FACILITY_TYPE_IND, own.APPLICANT_ROLE_IND, own.EXP_APPLICANT_NAME });
+                Assert.Equal(150000m, own.NET_FINANCED_AMT);
                 Assert.Equal("A1", proposal.BANK_DD.Single().ACCOUNT_NUMBER);
                 Assert.Null(bo.ReadGen("PRP-NONE").APPLICATION);
 

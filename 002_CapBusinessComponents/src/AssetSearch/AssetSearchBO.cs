@@ -205,8 +205,7 @@ namespace Cap.Business.Components.AssetSearch
 
 
         /// <summary>
-        /// Returns 0 if the lookup fails, which reads the same as a free lease; callers cannot tell
-        /// the two apart.
+        /// A failed lookup reaches the caller through the handler, which rethrows.
         /// </summary>
         public double AssetLeaseServiceFee(string Make, string Model)
         {

@@ -132,28 +132,32 @@ namespace Cap.Business.Components.Common
         }
 
         /// <summary>
-        /// The birth-date fields are parsed, so non-digits give InvalidCardNumber. An even gender
-        /// digit with "M", an odd one with "F", or any other Gender returns GenderMatch. Only the
-        /// opposite pairings go on to GenuineCardNumber.
+        /// The birth-date fields are parsed, so non-digits give InvalidCardNumber, and must hold
+        /// dateOfBirth, or the result is InvalidCardNumber. An even gender digit with "M", an odd
+        /// one with "F", or any other Gender returns GenderMatch. Only the opposite pairings go on
+        /// to GenuineCardNumber.
         /// </summary>
         static public ProposalMessage ValidateCardNumber (String cardNumber, DateTime dateOfBirth, String Gender, bool validateExaminationCode)
         {
             try
             {
                 int genderCode;
+                int year;
+                int month;
+                int day;
                 if (cardNumber.Length == 15)
                 {
                     // A 15-character number is always read as a 19xx year.
-                    int year = int.Parse ("19" + cardNumber.Substring (6, 2));
-                    int month = int.Parse (cardNumber.Substring (8, 2));
-                    int day = int.Parse (cardNumber.Substring (10, 2));
+                    year = int.Parse ("19" + cardNumber.Substring (6, 2));
+                    month = int.Parse (cardNumber.Substring (8, 2));
+                    day = int.Parse (cardNumber.Substring (10, 2));
                     genderCode = int.Parse (cardNumber.Substring (14, 1));
                 }
                 else if (cardNumber.Length == 18)
                 {
-                    int year = int.Parse (cardNumber.Substring (6, 4));
-                    int month = int.Parse (cardNumber.Substring (10, 2));
-                    int day = int.Parse (cardNumber.Substring (12, 2));
+                    year = int.Parse (cardNumber.Substring (6, 4));
+                    month = int.Parse (cardNumber.Substring (10, 2));
+                    day = int.Parse (cardNumber.Substring (12, 2));
                     genderCode = int.Parse (cardNumber.Substring (16, 1));
                 }
                 else
@@ -161,6 +165,10 @@ namespace Cap.Business.Components.Common
 
                     return ProposalMessage.InvalidCardNumber;
 
+                }
+                if (year != dateOfBirth.Year || month != dateOfBirth.Month || day != dateOfBirth.Day)
+                {
+                    return ProposalMessage.InvalidCardNumber;
                 }
                 // A null Gender throws here, and the catch turns that into InvalidCardNumber.
                 Gender = Gender.ToUpper ();

@@ -31,9 +31,10 @@ namespace Cap.Business.Components.Localization
 		//Read forms list in a selected xml language file
 		public static ArrayList ReadFormsList(string xmlFileName)
 		{
+			XmlTextReader xReader = null;
 			try
 			{
-				XmlTextReader xReader = new XmlTextReader(xmlFileName);
+				xReader = new XmlTextReader(xmlFileName);
 				xReader.XmlResolver = null;
 				string formName;
 				ArrayList formsList = new ArrayList();
@@ -57,6 +58,14 @@ namespace Cap.Business.Components.Localization
 			catch ( Exception ex )
 			{
 				ExceptionHandler.HandleException ( ex ,"BusinessPolicy");
+			}
+			finally
+			{
+				// A file that fails to parse is closed too, so later saves of it are not refused.
+				if(xReader != null)
+				{
+					xReader.Close();
+				}
 			}
 			return null;
 		}

@@ -22,8 +22,7 @@ namespace Cap.Business.Components.PBOC
 	    {
 	        try
 	        {
-	            // A failure stops the loop; tables already inserted stay, and the result is still
-	            // true.
+	            // A failure stops the loop; tables already inserted stay, and the result is false.
 	            foreach (DataTable dt in dsResponse.Tables)
 	            {
 	                PO.Insert(dt, "CAP_" + TruncateTableName(dt.TableName, 20) + "Insert");
@@ -31,6 +30,7 @@ namespace Cap.Business.Components.PBOC
 	        }
 	        catch (Exception)
 	        {
+	            return false;
             }
             return true;
 	    }

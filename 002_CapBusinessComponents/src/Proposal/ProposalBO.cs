@@ -667,8 +667,7 @@ namespace Cap.Business.Components.Proposal
             {
                 ExceptionHandler.HandleException(exp, "BusinessPolicy");
             }
-            // Returns the number read from the entity even when the update failed and the
-            // exception was handled.
+            // A failed update reaches the caller through the handler, which rethrows.
             return objProposal.APPLICATION[0].APPLICATION_NUMBER;
         }
 
@@ -1118,13 +1117,12 @@ namespace Cap.Business.Components.Proposal
                 drExpCAP.NO_OF_TERMS = (long)objProposal.CONTRACT_DETAIL[0].TERMS;
             }
 
-            // The last contract row with a non-null FINANCED_AMOUNT wins. Earlier rows are
-            // overwritten, not summed. The cast to int drops any fraction; for example, 250000.75
-            // becomes 250000.
-            int finamt = 0;
+            // The total FINANCED_AMOUNT of the contract rows, as the DataSet Insert puts it on its
+            // exposure row; for example, 300000 and 150000.50 give 450000.50.
+            decimal finamt = 0;
             foreach (CAP.Business.Contracts.Proposal.CONTRACT_DETAIL cd in objProposal.CONTRACT_DETAIL)
             {
-                if (!cd.IsFINANCED_AMOUNTNull) finamt = (int)cd.FINANCED_AMOUNT;
+                if (!cd.IsFINANCED_AMOUNTNull) finamt += (decimal)cd.FINANCED_AMOUNT;
             }
 
             drExpCAP.NET_FINANCED_AMT = finamt;

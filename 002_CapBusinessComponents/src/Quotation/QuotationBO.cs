@@ -189,9 +189,8 @@ namespace Cap.Business.Components.Quotation
                 {
                     objRow["QUOT_NO"] = _quotNo;
                 }
-                // An empty number from a failed lookup is not "-1", so the insert still runs in
-                // that case.
-                if (_quotNo != "-1")
+                // Nothing is inserted when no number was issued.
+                if (_quotNo != "")
                 {
                     this.PO.Insert(objQuote.DataSource);
 
@@ -205,8 +204,7 @@ namespace Cap.Business.Components.Quotation
 
             }
 
-            // The caller receives the number even if the insert then fails, because the failure is
-            // handled above.
+            // A failed insert reaches the caller through the handler, which rethrows.
             return _quotNo;
 
         }

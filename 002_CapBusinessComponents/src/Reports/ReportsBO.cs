@@ -345,12 +345,11 @@ namespace Cap.Business.Components.Reports
 			{
 				foreach (DataRow rowItem in resultsDataTable.Rows)
 				{
-                    // Unlike the overload above, this throws on a NULL column instead of reading
-                    // it as 0.
-                    pending = Convert.ToInt32(rowItem["Pending"]);
-                    approved = Convert.ToInt32(rowItem["Approved"]);
-                    declined = Convert.ToInt32(rowItem["Declined"]);
-                    draft = Convert.ToInt32(rowItem["Draft"]);
+                    // As in the overload above, a NULL column reads as 0.
+                    pending = rowItem.IsNull("Pending") ? 0 : Convert.ToInt32(rowItem["Pending"]);
+                    approved = rowItem.IsNull("Approved") ? 0 : Convert.ToInt32(rowItem["Approved"]);
+                    declined = rowItem.IsNull("Declined") ? 0 : Convert.ToInt32(rowItem["Declined"]);
+                    draft = rowItem.IsNull("Draft") ? 0 : Convert.ToInt32(rowItem["Draft"]);
 				}
 			}
 			if(reportsPo!=null)

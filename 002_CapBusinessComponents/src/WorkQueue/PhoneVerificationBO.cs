@@ -67,9 +67,8 @@ namespace Cap.Business.Components.WorkQueue
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
 
-                // Indexes the first result without a count check; an empty result, or a failed
-                // read whose handler does not rethrow, leaves an empty collection here.
-                return coll[0];
+                // With no matching record the caller gets a new, empty entity.
+                return coll.HasRows ? coll[0] : new WorkQueueEntity();
         }
         private void UpdateWorkQueue(string Application_Number)
         {

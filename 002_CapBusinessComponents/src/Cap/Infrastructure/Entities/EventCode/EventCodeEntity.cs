@@ -1039,22 +1039,25 @@ namespace Cap.Infrastructure.Entities.EventCode
 			string filterExpression = "EVENT_CDE = '" + (eventCode ?? string.Empty).Replace("'", "''") + "'";			
 			// This reads the first table of the cached DataSet, not the table by name, so the
 			// lookup table must stay at index 0. DefaultView is one view shared by the table, so
-			// the filter set here is seen by every other reader of that view until it is cleared.
+			// the lookup holds the view's lock from setting the filter to clearing it.
 			DataView dataView = ds.Tables[0].DefaultView ;
-			dataView.RowFilter = filterExpression ;
-			
 			string description = string.Empty;
-			// If no row matches, the result stays an empty string, never null. When duplicate rows
-			// share a code, only the first row in view order is used.
-			if(dataView.Count > 0 )
+			lock(dataView)
 			{
-				description = dataView[0]["EVENT_DSC"].ToString();
+				dataView.RowFilter = filterExpression ;
+			
+				// If no row matches, the result stays an empty string, never null. When duplicate rows
+				// share a code, only the first row in view order is used.
+				if(dataView.Count > 0 )
+				{
+					description = dataView[0]["EVENT_DSC"].ToString();
+				}
+				// Clearing the filter puts the shared default view back to all rows. Without this,
+				// later readers of DefaultView, or of the DataSet returned by GetEventCodes, would see
+				// only the last code looked up. If an exception is thrown between setting and
+				// clearing, the filter stays in place.
+				dataView.RowFilter = string.Empty ;
 			}
-			// Clearing the filter puts the shared default view back to all rows. Without this,
-			// later readers of DefaultView, or of the DataSet returned by GetEventCodes, would see
-			// only the last code looked up. If an exception is thrown between setting and
-			// clearing, the filter stays in place.
-			dataView.RowFilter = string.Empty ;
 			return description;
 		}
 
@@ -1067,19 +1070,22 @@ namespace Cap.Infrastructure.Entities.EventCode
 			// Uses the same quoting as GetEventDescription, where each single quote is doubled and
 			// null becomes empty, so both lookups match the same rows for the same input.
 			string filterExpression = "EVENT_CDE = '" + (eventCode ?? string.Empty).Replace("'", "''") + "'";
-			// Like GetEventDescription, this works on the shared default view of table 0, so the
-			// two lookups must not run over each other on one instance.
+			// Like GetEventDescription, this works on the shared default view of table 0 under
+			// the view's lock, so the two lookups do not run over each other on one instance.
 			DataView dataView = ds.Tables[0].DefaultView ;
-			dataView.RowFilter = filterExpression;
 			string localDescription = string.Empty;
-			// A missing code gives an empty string. A DBNull local description also gives an empty
-			// string through ToString.
-			if(dataView.Count > 0)
+			lock(dataView)
 			{
-				localDescription = dataView[0]["EVENT_LOCAL_DSC"].ToString();
+				dataView.RowFilter = filterExpression;
+				// A missing code gives an empty string. A DBNull local description also gives an empty
+				// string through ToString.
+				if(dataView.Count > 0)
+				{
+					localDescription = dataView[0]["EVENT_LOCAL_DSC"].ToString();
+				}
+				// The filter is reset so the shared view shows all rows again for the next caller.
+				dataView.RowFilter = string.Empty;
 			}
-			// The filter is reset so the shared view shows all rows again for the next caller.
-			dataView.RowFilter = string.Empty;
 			return localDescription;
 		}
 

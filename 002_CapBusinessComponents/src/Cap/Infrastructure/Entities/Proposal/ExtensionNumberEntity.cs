@@ -128,10 +128,13 @@ namespace Cap.Infrastructure.Entities.Proposal
 
         public static string GetExtensionNumber()
         {
-            // The single instance is created on first use, which loads the queue from the
-            // database.
-            if (extNumber == null)
-                extNumber = new ExtensionNumberEntity();
+            // The single instance is created on first use, under the lock, which loads the queue
+            // from the database once.
+            lock (lockObject)
+            {
+                if (extNumber == null)
+                    extNumber = new ExtensionNumberEntity();
+            }
             Object obj = DeQueue();
             // Callers receive the string -1 when no number could be dequeued.
             if (obj == null)
