@@ -8,6 +8,7 @@ namespace Cap.Exceptions
     /// Application-level communication error. The Key value is fixed per type rather than per
     /// instance, so callers can tell this failure apart without parsing the message text.
     /// </summary>
+    [Serializable]
     public class ComCommunicationException : BaseApplicationException
     {
         /// <summary>

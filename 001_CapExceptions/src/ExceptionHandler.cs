@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using log4net;
 
 namespace Cap.Exceptions
@@ -13,7 +14,8 @@ namespace Cap.Exceptions
 
         /// <summary>
         /// Logs only when the policy string is exactly "BusinessPolicy" (case-sensitive), then
-        /// always rethrows, so this call never returns normally.
+        /// always rethrows with the exception's original stack trace, so this call never returns
+        /// normally.
         /// </summary>
         public static void HandleException(Exception ex, String policy)
         {
@@ -21,7 +23,7 @@ namespace Cap.Exceptions
             {
                 log.Error(policy + DateTime.Now.ToString(), ex);
             }
-            throw ex;
+            ExceptionDispatchInfo.Capture(ex).Throw();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ namespace Cap.Exceptions
     /// if a missing resource needs different handling, such as falling back to a default language.
     /// The serialization constructor is kept so the protected chain to the base stays intact.
     /// </summary>
+    [Serializable]
     public class LanguageResourceNotFoundException : BaseApplicationException
     {
         #region Constructors

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Cap.Exceptions;
 using log4net.Appender;
 using log4net.Config;
@@ -23,6 +24,15 @@ namespace Cap.Tests
             var events = appender.GetEvents();
             Assert.Equal("Exception", events.Single(e => e.ExceptionObject == logged).LoggerName);
             Assert.DoesNotContain(events, e => e.ExceptionObject == notLogged);
+
+            Exception caught = Assert.Throws<InvalidOperationException>(() => ThrowFromHere());
+            Assert.Contains(nameof(ThrowFromHere), Assert.Throws<InvalidOperationException>(() => ExceptionHandler.HandleException(caught, "BusinessPolicy")).StackTrace);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ThrowFromHere()
+        {
+            throw new InvalidOperationException("where it failed");
         }
     }
 }
