@@ -195,8 +195,9 @@ namespace Cap.Business.Components.Exposure
                     drs[i]["APPLICATION_NUMBER"] = SearchParams.ApplicationNumber;
                     drs[i]["IDENTIFICATION_CODE"] = SearchParams.IdentificationCode;
                     // For applicant 1 the new CAP rows are numbered from the current maximum plus
-                    // 2, not plus 1. With a maximum of 4, three rows get 6, 7 and 8. The other
-                    // applicants, and the CMS and blacklist tables, start at maximum plus 1.
+                    // 2, not plus 1: line 1 is the application's own facility row (FACILITY_TYPE_IND
+                    // "T"), added when the proposal is saved. The other applicants, and the CMS and
+                    // blacklist tables, start at maximum plus 1.
                     drs[i]["LINE_NBR"] = lineNbr + i + 2;
                     drs[i]["APPLICANT_TYPE_IND"] = SearchParams.ApplicantTypeInd;
                     drs[i]["APPLICANT_ROLE_IND"] = SearchParams.ApplicantRoleInd;

@@ -1373,7 +1373,8 @@ namespace Cap.Infrastructure.Entities.StatusCode
                 // first in it must be the status table with the REQUEST_STATUS_CODE,
                 // APPLICATION_STATUS_CODE, DESCRIPTION, DESCRIPTION_LOCAL, COLOR and
                 // STATUS_CODE_TYPE columns.
-                this.ds = dsStatusCodes.DataSource;
+                if (dsStatusCodes != null)
+                    this.ds = dsStatusCodes.DataSource;
             }
 
         }
