@@ -233,10 +233,11 @@ namespace Cap.Business.Components.Reports
 
 				foreach(DataRow item in modelTypes.Rows)
 				{
+					// previousID starts afresh for each model type, so a RULEID that ended the
+					// previous type is still taken under this one.
+					previousID = string.Empty;
 					foreach(DataRow rowItem in dt.Select("MODELTYPE ='" + item["MODELTYPE"].ToString() + "'"))
 					{
-						// previousID is not reset per model type, so the same RULEID repeated
-						// under the next type is skipped if it directly follows.
 						if(previousID != rowItem["RULEID"].ToString())
 						{
 							previousID = rowItem["RULEID"].ToString();
