@@ -1,6 +1,7 @@
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Cap.Infrastructure.Entities.StatusCode;
 using Xunit;
 
@@ -29,6 +30,10 @@ namespace Cap.Tests
             Assert.Equal("Withdrawn", entity.GetApplicationStatusCodeDescription("11"));
             Assert.Equal("新建", entity.GetRequestStatusCodeLocalDescription("06"));
             Assert.Equal("Red", entity.GetRequestStatusCodeColor("02"));
+
+            Task<int> withdrawn = Task.Run(() => Enumerable.Range(0, 3000).Count(i => entity.GetApplicationStatusCodeDescription("11") != "Withdrawn"));
+            Task<int> red = Task.Run(() => Enumerable.Range(0, 3000).Count(i => entity.GetRequestStatusCodeColor("02") != "Red"));
+            Assert.Equal(0, withdrawn.Result + red.Result);
         }
 
         [Fact]

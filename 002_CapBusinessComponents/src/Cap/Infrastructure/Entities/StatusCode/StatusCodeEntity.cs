@@ -1560,13 +1560,16 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string filterExpression = " REQUEST_STATUS_CODE = '" + requestStatusCode + "' ";
             // This sets RowFilter on the table's DefaultView, which is shared by every lookup in
             // this class, and the filter stays in place after the method returns. Each lookup sets
-            // its own filter before reading, so the result depends on that order.
+            // its own filter and reads under the view's lock, so lookups do not run over each other.
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["APPLICATION_STATUS_CODE"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["APPLICATION_STATUS_CODE"].ToString();
+                }
             }
 
             return ret;
@@ -1581,11 +1584,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " APPLICATION_STATUS_CODE = '" + applicationStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["REQUEST_STATUS_CODE"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["REQUEST_STATUS_CODE"].ToString();
+                }
             }
 
             return ret;
@@ -1599,15 +1605,18 @@ namespace Cap.Infrastructure.Entities.StatusCode
         {
             string filterExpression = " REQUEST_STATUS_CODE = '" + statusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                // Both sides are lowercased, so 'final_status' and 'FINAL_STATUS' in the table
-                // both match.
-                if (StatusCodeType.FINAL_STATUS.ToString().ToLower().Equals(dataView[0]["STATUS_CODE_TYPE"].ToString().ToLower()))
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
                 {
-                    return true;
+                    // Both sides are lowercased, so 'final_status' and 'FINAL_STATUS' in the table
+                    // both match.
+                    if (StatusCodeType.FINAL_STATUS.ToString().ToLower().Equals(dataView[0]["STATUS_CODE_TYPE"].ToString().ToLower()))
+                    {
+                        return true;
+                    }
                 }
             }
 
@@ -1625,13 +1634,16 @@ namespace Cap.Infrastructure.Entities.StatusCode
             // code gives false.
             string filterExpression = " APPLICATION_STATUS_CODE = '" + applicationStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                if (StatusCodeType.FINAL_STATUS.ToString().ToLower().Equals(dataView[0]["STATUS_CODE_TYPE"].ToString().ToLower()))
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
                 {
-                    return true;
+                    if (StatusCodeType.FINAL_STATUS.ToString().ToLower().Equals(dataView[0]["STATUS_CODE_TYPE"].ToString().ToLower()))
+                    {
+                        return true;
+                    }
                 }
             }
 
@@ -1700,11 +1712,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " REQUEST_STATUS_CODE = '" + requestStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["COLOR"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["COLOR"].ToString();
+                }
             }
 
             return ret;
@@ -1718,11 +1733,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " APPLICATION_STATUS_CODE = '" + applicationStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["COLOR"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["COLOR"].ToString();
+                }
             }
 
             return ret;
@@ -1737,11 +1755,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " APPLICATION_STATUS_CODE = '" + applicationStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["DESCRIPTION"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["DESCRIPTION"].ToString();
+                }
             }
 
             return ret;
@@ -1755,11 +1776,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " REQUEST_STATUS_CODE = '" + requestStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["DESCRIPTION"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["DESCRIPTION"].ToString();
+                }
             }
 
             return ret;
@@ -1774,11 +1798,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " APPLICATION_STATUS_CODE = '" + applicationStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["DESCRIPTION_LOCAL"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["DESCRIPTION_LOCAL"].ToString();
+                }
             }
 
             return ret;
@@ -1793,11 +1820,14 @@ namespace Cap.Infrastructure.Entities.StatusCode
             string ret = string.Empty;
             string filterExpression = " REQUEST_STATUS_CODE = '" + requestStatusCode + "' ";
             DataView dataView = this.ds.Tables[0].DefaultView;
-            dataView.RowFilter = filterExpression;
-
-            if (dataView.Count > 0)
+            lock (dataView)
             {
-                ret = dataView[0]["DESCRIPTION_LOCAL"].ToString();
+                dataView.RowFilter = filterExpression;
+
+                if (dataView.Count > 0)
+                {
+                    ret = dataView[0]["DESCRIPTION_LOCAL"].ToString();
+                }
             }
 
             return ret;
