@@ -52,7 +52,6 @@ namespace Cap.Business.Components.Localization
 						}
 					}
 				}
-				xReader.Close();
 				return formsList;
 			}
 			catch ( Exception ex )
