@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Cap.Infrastructure.Entities.WorkQueue;
 using Cap.Persistence.Components.WorkQueue;
 using Cap.Exceptions;
@@ -49,18 +50,16 @@ namespace Cap.Business.Components.WorkQueue
         public WorkQueueEntity ReadPhoneVerificationGEN(string application_number)
         {
             GenericCollection<WorkQueueEntity> coll = new GenericCollection<WorkQueueEntity>();
-            // This local shadows the PO field, so the read uses the generic work-queue PO, not the
-            // phone verification PO.
-            WorkQueueEntityPO PO = new WorkQueueEntityPO(null);
+            WorkQueueEntityPO workQueuePO = new WorkQueueEntityPO(null);
 
             try
             {
-                HashTable hashTable = new HashTable();
+                Hashtable hashTable = new Hashtable();
 
                 hashTable.Add("APPLICATION_NUMBER", application_number);
                 hashTable.Add("IDENTIFICATION_CODE", "1");
                 hashTable.Add("IDENTIFICATION_NUMBER", "1");
-                coll = PO.Read(hashTable);
+                coll = workQueuePO.Read(hashTable);
             }
             catch (Exception ex)
             {
@@ -83,7 +82,6 @@ namespace Cap.Business.Components.WorkQueue
 
             try
             {
-                HashTable hashTable = new HashTable();
                 phoneFaxPO.Insert(phFax);
                 if (phFax.PhoneFaxVerification.Count > 0)
                 {
