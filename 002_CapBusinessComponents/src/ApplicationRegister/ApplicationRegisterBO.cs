@@ -78,19 +78,19 @@ namespace Cap.Business.Components.ApplicationRegister
         public DataTable Read(ApplicationRegisterSearchOpts pPCPOptions, bool isAuthorizedUser)
         {
             // If the read throws, the caller gets this new empty table instead of null.
-            var proposalControlPanel = new DataTable();
+            var applicationRegister = new DataTable();
 
             try
             {
                 // The read returns a new table that replaces the empty default.
-                proposalControlPanel = ((ApplicationRegisterPO)this.PO).Read(pPCPOptions, isAuthorizedUser);
+                applicationRegister = ((ApplicationRegisterPO)this.PO).Read(pPCPOptions, isAuthorizedUser);
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
 
-            return proposalControlPanel;
+            return applicationRegister;
         }
 
         public GenericCollection<Capproposalcplookup> ReadCP(ProposalCPSearchOpts pPCPOptions, bool isAuthorizedUser)
@@ -482,14 +482,14 @@ namespace Cap.Business.Components.ApplicationRegister
         /// <summary>
         /// Returns "" on failure; a non-empty result is whatever the persistence layer reports.
         /// </summary>
-        public string UpdateInterfaceValues(string atrApplicationNo) {
+        public string UpdateInterfaceValues(string strApplicationNo) {
 
             this.InterfacePO = new InterfaceTablePO();
 
             string result = "";
             try
             {
-                result = this.InterfacePO.UpdateWKIndicator(atrApplicationNo);
+                result = this.InterfacePO.UpdateWKIndicator(strApplicationNo);
             }
             catch (Exception ex)
             {
@@ -624,8 +624,8 @@ namespace Cap.Business.Components.ApplicationRegister
             try
             {
                 // Never disposed here.
-                OccupationCodePO POoccu = new OccupationCodePO();
-                result = POoccu.OccupationCode(appNo);
+                OccupationCodePO occupationCodePO = new OccupationCodePO();
+                result = occupationCodePO.OccupationCode(appNo);
             }
             catch (Exception ex)
             {
@@ -660,12 +660,12 @@ namespace Cap.Business.Components.ApplicationRegister
         /// </summary>
         public MiniProposalResult ValidateMiniProposal(string applicationNumber)
         {
-            int str = 0;
+            int editStatus = 0;
             try
             {
-                str = ((ProposalControlPanelPO)PO).GetMiniProposalEditStatus(applicationNumber);
+                editStatus = ((ProposalControlPanelPO)PO).GetMiniProposalEditStatus(applicationNumber);
                 // Any code outside 1 to 6 falls through to Error, the same result as an exception.
-                switch (str)
+                switch (editStatus)
                 {
                     case 1:
                         return MiniProposalResult.Editable ;

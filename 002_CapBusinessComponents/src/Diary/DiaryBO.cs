@@ -24,12 +24,12 @@ namespace Cap.Business.Components.Diary
                 // Reads through a separate DiaryEntityPO built with null, not through PO. Only the
                 // first returned row is kept, and any further rows are ignored.
                 var diaryPo = new NFS.Persistence.DAL.Diary.DiaryEntityPO (null);
-                System.Collections.Hashtable parameteres = new System.Collections.Hashtable ();
-                parameteres.Add ("APPLICATION_NUMBER", applicationNumber);
-                SolvaBex.Core.Entities.Collection.GenericCollection<Cap.Business.Contracts.Diary.GetDiaryEntity> hashtable = diaryPo.ReadDiary (parameteres);
-                if (hashtable.HasRows)
+                System.Collections.Hashtable parameters = new System.Collections.Hashtable ();
+                parameters.Add ("APPLICATION_NUMBER", applicationNumber);
+                SolvaBex.Core.Entities.Collection.GenericCollection<Cap.Business.Contracts.Diary.GetDiaryEntity> diaries = diaryPo.ReadDiary (parameters);
+                if (diaries.HasRows)
                 {
-                    diaryEntity = hashtable[0];
+                    diaryEntity = diaries[0];
                 }
             }
             catch (System.Exception ex)
@@ -46,12 +46,12 @@ namespace Cap.Business.Components.Diary
             try
             {
                 var diaryPo = new NFS.Persistence.DAL.Diary.DiaryEntityPO (null);
-                System.Collections.Hashtable parameteres = new System.Collections.Hashtable ();
-                parameteres.Add ("USER_NME", UserName);
-                SolvaBex.Core.Entities.Collection.GenericCollection<Cap.Business.Contracts.ReminderEntity> hashtable = diaryPo.ReadReminder (parameteres);
-                if (hashtable.HasRows)
+                System.Collections.Hashtable parameters = new System.Collections.Hashtable ();
+                parameters.Add ("USER_NME", UserName);
+                SolvaBex.Core.Entities.Collection.GenericCollection<Cap.Business.Contracts.ReminderEntity> reminders = diaryPo.ReadReminder (parameters);
+                if (reminders.HasRows)
                 {
-                    reminderEntity = hashtable[0];
+                    reminderEntity = reminders[0];
                 }
             }
             catch (System.Exception ex)

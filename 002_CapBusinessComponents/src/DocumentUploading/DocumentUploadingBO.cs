@@ -63,13 +63,13 @@ namespace Cap.Business.Components.DocumentUploading
         /// <summary>
         /// Returns the persistence layer's MyInsert result, or 0 when the insert throws.
         /// </summary>
-        public int Insert(DUT.DocumentUploading documentTracking)
+        public int Insert(DUT.DocumentUploading documentUploading)
         {
             int response = 0;
             try
             {
                
-                response = ((DocumentUploadingPO)PO).MyInsert(documentTracking.DataSource, null, null);
+                response = ((DocumentUploadingPO)PO).MyInsert(documentUploading.DataSource, null, null);
             }
             catch (Exception ex)
             {
@@ -82,12 +82,12 @@ namespace Cap.Business.Components.DocumentUploading
         /// Uses a separate DocumentUploadingPO built with the flag, not the shared PO, and does not
         /// dispose it.
         /// </summary>
-        public void Insert(DUT.DocumentUploading documentTracking, bool SpecialDocFlag)
+        public void Insert(DUT.DocumentUploading documentUploading, bool SpecialDocFlag)
         {
             try
             {
                 DocumentUploadingPO DUPO = new DocumentUploadingPO(SpecialDocFlag);
-                DUPO.Insert(documentTracking.DataSource, null, null);
+                DUPO.Insert(documentUploading.DataSource, null, null);
             }
             catch (Exception ex)
             {
@@ -95,11 +95,11 @@ namespace Cap.Business.Components.DocumentUploading
             }
         }
 
-        public void Delete(DUT.DocumentUploading documentTracking)
+        public void Delete(DUT.DocumentUploading documentUploading)
         {
             try
             {
-                ((DocumentUploadingPO)PO).Delete(documentTracking.DataSource, null, null);
+                ((DocumentUploadingPO)PO).Delete(documentUploading.DataSource, null, null);
             }
             catch (Exception ex)
             {
@@ -116,13 +116,13 @@ namespace Cap.Business.Components.DocumentUploading
             CAP.Business.Contracts.DocumentUploading.DocumentUploadingEntity documentUploading = new CAP.Business.Contracts.DocumentUploading.DocumentUploadingEntity();
             try
             {
-                DocumentUploadingEntityPO Myobj = new DocumentUploadingEntityPO(null);
+                DocumentUploadingEntityPO entityPO = new DocumentUploadingEntityPO(null);
                 Hashtable Filters = new Hashtable();
                 Filters.Add("APPLICATION_NUMBER", applicationNumber);
-                SolvaBex.Core.Entities.Collection.GenericCollection<CAP.Business.Contracts.DocumentUploading.DocumentUploadingEntity> _DocumentUploading = Myobj.Read(Filters);
-                if (_DocumentUploading.HasRows)
+                SolvaBex.Core.Entities.Collection.GenericCollection<CAP.Business.Contracts.DocumentUploading.DocumentUploadingEntity> documentUploadings = entityPO.Read(Filters);
+                if (documentUploadings.HasRows)
                 {
-                    documentUploading = _DocumentUploading[0];
+                    documentUploading = documentUploadings[0];
                 }
             }
             catch (Exception ex)

@@ -95,9 +95,9 @@ namespace Cap.Business.Components.Localization
 				{
 					DataRow formRowItem= formsDetail.NewRow();
 					formRowItem["item_name"] = part.Attributes["name"].InnerText;
-					foreach(XmlNode chipCode in part.ChildNodes)
+					foreach(XmlNode itemField in part.ChildNodes)
 					{
-						formRowItem[chipCode.Name]= chipCode.InnerText;
+						formRowItem[itemField.Name]= itemField.InnerText;
 					}
 					formsDetail.Rows.Add(formRowItem);
 				}
@@ -126,9 +126,9 @@ namespace Cap.Business.Components.Localization
 				{
 					part.Attributes["name"].InnerText = formItemRecord[0].ToString();
 					int i=1;
-					foreach(XmlNode chipCode in part.ChildNodes)
+					foreach(XmlNode itemField in part.ChildNodes)
 					{
-						chipCode.InnerText = formItemRecord[i].ToString();
+						itemField.InnerText = formItemRecord[i].ToString();
 						i++;
 					}
 				}
@@ -157,9 +157,9 @@ namespace Cap.Business.Components.Localization
 					foreach(XmlNode formPart in xDoc.SelectNodes("root/form[@name='"+ formName +"']/item[@name='"+ part["item_name"] +"']"))
 					{
 						int j=1;
-						foreach(XmlNode chipCode in formPart.ChildNodes)
+						foreach(XmlNode itemField in formPart.ChildNodes)
 						{
-							chipCode.InnerText = formItemsData.Rows[i][j].ToString();
+							itemField.InnerText = formItemsData.Rows[i][j].ToString();
 							j++;
 						}
 					}

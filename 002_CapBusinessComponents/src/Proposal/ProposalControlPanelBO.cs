@@ -431,7 +431,7 @@ namespace Cap.Business.Components.Proposal
             return taskCount;
         }
 
-        public string UpdateInterfaceValues(string atrApplicationNo)
+        public string UpdateInterfaceValues(string strApplicationNo)
         {
             InterfacePO = new InterfaceTablePO();
             string result = "";
@@ -439,7 +439,7 @@ namespace Cap.Business.Components.Proposal
             {
                 // Returns the interface PO's result string as is, or an empty string if the update
                 // throws.
-                result = InterfacePO.UpdateWKIndicator(atrApplicationNo, null);
+                result = InterfacePO.UpdateWKIndicator(strApplicationNo, null);
             }
             catch (Exception ex)
             {

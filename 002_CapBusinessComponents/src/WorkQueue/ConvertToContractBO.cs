@@ -60,30 +60,30 @@ namespace Cap.Business.Components.WorkQueue
 		/// <returns>returns output containing Asset Acceptance Report data</returns>
 		public ContractPrintingEntity ReadAssetAcceptanceDevDoc(string applicationNumber)
 		{
-			ContractPrintingEntity productOutput = new ContractPrintingEntity();
+			ContractPrintingEntity contractPrinting = new ContractPrintingEntity();
 			try
 			{
 				// A new data-access object is built on each call with a null argument, separate
 				// from the persistence object held by this instance.
-				WorkQueueEntityPO productDAL = new WorkQueueEntityPO(null);
-				Hashtable productInput = new Hashtable();
+				WorkQueueEntityPO workQueueDAL = new WorkQueueEntityPO(null);
+				Hashtable filter = new Hashtable();
 				// The key must be "APPLICATION_NUMBER", since the data-access method looks its
 				// input up by this name.
-				productInput.Add("APPLICATION_NUMBER", applicationNumber);
-				GenericCollection<ContractPrintingEntity> productOutputCollection = productDAL.ReadAssetAcceptanceDevDoc(productInput);
+				filter.Add("APPLICATION_NUMBER", applicationNumber);
+				GenericCollection<ContractPrintingEntity> contractPrintings = workQueueDAL.ReadAssetAcceptanceDevDoc(filter);
 
 				// Only the first row is used, and if there are no rows the empty entity created
 				// above is returned.
-				if (productOutputCollection.HasRows == true)
+				if (contractPrintings.HasRows == true)
 				{
-					productOutput = productOutputCollection[0];
+					contractPrinting = contractPrintings[0];
 				}
 			}
 			catch(Exception exp)
 			{
 				ExceptionHandler.HandleException(exp, "BusinessPolicy");
 			}
-			return productOutput;
+			return contractPrinting;
 		}
 
 		//this function interacts in DAL
@@ -95,26 +95,26 @@ namespace Cap.Business.Components.WorkQueue
 		/// <returns>returns output containing Contract Printing Report data</returns>
 		public ContractPrintingEntity ReadContractPrinting(string applicationNumber)
 		{
-			ContractPrintingEntity productOutput = new ContractPrintingEntity();
+			ContractPrintingEntity contractPrinting = new ContractPrintingEntity();
 			try
 			{
 				// The lookup pattern and the key are the same as in the asset acceptance read.
 				// Only the first row is kept, and an empty result leaves a blank entity.
-				WorkQueueEntityPO productDAL = new WorkQueueEntityPO(null);
-				Hashtable productInput = new Hashtable();
-				productInput.Add("APPLICATION_NUMBER", applicationNumber);
-				GenericCollection<ContractPrintingEntity> productOutputCollection = productDAL.ReadContractPrinting(productInput);
+				WorkQueueEntityPO workQueueDAL = new WorkQueueEntityPO(null);
+				Hashtable filter = new Hashtable();
+				filter.Add("APPLICATION_NUMBER", applicationNumber);
+				GenericCollection<ContractPrintingEntity> contractPrintings = workQueueDAL.ReadContractPrinting(filter);
 
-				if (productOutputCollection.HasRows == true)
+				if (contractPrintings.HasRows == true)
 				{
-					productOutput = productOutputCollection[0];
+					contractPrinting = contractPrintings[0];
 				}
 			}
 			catch(Exception exp)
 			{
 				ExceptionHandler.HandleException(exp, "BusinessPolicy");
 			}
-			return productOutput;
+			return contractPrinting;
 		}
 
 		//this function interacts in DAL
@@ -127,28 +127,28 @@ namespace Cap.Business.Components.WorkQueue
 		/// <returns>returns output containing DD Letter Printing Report data</returns>
 		public ContractPrintingEntity ReadDDLetterPrinting(string applicationNumber, string union_pay_ind)
 		{
-			ContractPrintingEntity productOutput = new ContractPrintingEntity();
+			ContractPrintingEntity contractPrinting = new ContractPrintingEntity();
 			try
 			{
-				WorkQueueEntityPO productDAL = new WorkQueueEntityPO(null);
-				Hashtable productInput = new Hashtable();
-				productInput.Add("APPLICATION_NUMBER", applicationNumber);
+				WorkQueueEntityPO workQueueDAL = new WorkQueueEntityPO(null);
+				Hashtable filter = new Hashtable();
+				filter.Add("APPLICATION_NUMBER", applicationNumber);
 				// The union pay indicator is passed as given, with no check, under the key
 				// "UNION_PAY_IND".
-				productInput.Add("UNION_PAY_IND", union_pay_ind);
-				GenericCollection<ContractPrintingEntity> productOutputCollection = productDAL.ReadDDLetterPrinting(productInput);
+				filter.Add("UNION_PAY_IND", union_pay_ind);
+				GenericCollection<ContractPrintingEntity> contractPrintings = workQueueDAL.ReadDDLetterPrinting(filter);
 
-				if (productOutputCollection.HasRows == true)
+				if (contractPrintings.HasRows == true)
 				{
 					// When several rows come back only the first one reaches the caller.
-					productOutput = productOutputCollection[0];
+					contractPrinting = contractPrintings[0];
 				}
 			}
 			catch(Exception exp)
 			{
 				ExceptionHandler.HandleException(exp, "BusinessPolicy");
 			}
-			return productOutput;
+			return contractPrinting;
 		}
 
 		/// <summary>

@@ -99,7 +99,6 @@ namespace Cap.Business.Components.WorkQueue
 
         public void insertSignOffRequest(string BATCH_NO, string APPLICATION_NUMBER, string DOC_DESC, string DOC_ID, string Response_received, string fileHash, string type, decimal identificationCde, string IS_APP_FORM, string IS_PRE_LOAN)
         {
-            DataTable dtSignOff = new DataTable();
             try
             {
 				((DDLetterPrintingPO)this.PO).insertSignOffRequest(BATCH_NO, APPLICATION_NUMBER, DOC_DESC, DOC_ID, Response_received, fileHash, type, identificationCde, IS_APP_FORM, IS_PRE_LOAN);
@@ -224,11 +223,11 @@ namespace Cap.Business.Components.WorkQueue
         /// Read DD Bank Data
         /// </summary>
         /// <param name="objDDBank"></param>
-        public DDBank ReadBankData(DDBank objDDBank, string aplication_number)
+        public DDBank ReadBankData(DDBank objDDBank, string application_number)
         {
             try
             {
-                ((DDLetterPrintingPO)this.PO).ReadBankDataPO(objDDBank.DataSource, aplication_number);
+                ((DDLetterPrintingPO)this.PO).ReadBankDataPO(objDDBank.DataSource, application_number);
             }
             catch (Exception exp)
             {
@@ -243,11 +242,11 @@ namespace Cap.Business.Components.WorkQueue
 		/// Read DD Letter Document Data
 		/// </summary>
 		/// <param name="objDDBankDoc"></param>
-		public DDLetterDocument ReadDDletterDocument(DDLetterDocument objDDBankDoc, string aplication_number)
+		public DDLetterDocument ReadDDletterDocument(DDLetterDocument objDDBankDoc, string application_number)
 		{
             try
             {
-                ((DDLetterPrintingPO)this.PO).ReadDDLetterDocument(aplication_number, objDDBankDoc.DataSource);
+                ((DDLetterPrintingPO)this.PO).ReadDDLetterDocument(application_number, objDDBankDoc.DataSource);
             }
             catch (Exception exp)
             {

@@ -69,10 +69,10 @@ namespace Cap.Business.Components.WorkQueue
 			{
 				// The Backend alias keeps this DAL class apart from the persistence object of the
 				// same name imported through the using directive.
-				Backend::WorkQueue.DataModificationPO productDAL = new Backend::WorkQueue.DataModificationPO(null);
-				Hashtable productInput = new Hashtable();
-				productInput.Add("APPLICATION_NUMBER", applicationNumber);
-				return productDAL.ReadDataModification(productInput);
+				Backend::WorkQueue.DataModificationPO dataModificationDAL = new Backend::WorkQueue.DataModificationPO(null);
+				Hashtable filter = new Hashtable();
+				filter.Add("APPLICATION_NUMBER", applicationNumber);
+				return dataModificationDAL.ReadDataModification(filter);
 			}
 			catch(Exception exp)
 			{

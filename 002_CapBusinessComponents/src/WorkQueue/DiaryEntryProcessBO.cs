@@ -133,18 +133,18 @@ namespace Cap.Business.Components.WorkQueue
         /// </summary>
         private void ReadEventIncrementalNo(DiaryEntry objDiary)
         {
-            int evnt_number = 0;
+            int incrementNumber = 0;
             try
             {
-                evnt_number = ((DiaryEntryProcessPO)PO).GetEventIncrementNumber(objDiary.DiaryEntryData[0].APPLICATION_NUMBER);
-                if (evnt_number != 0)
+                incrementNumber = ((DiaryEntryProcessPO)PO).GetEventIncrementNumber(objDiary.DiaryEntryData[0].APPLICATION_NUMBER);
+                if (incrementNumber != 0)
                 {
-                    objDiary.DiaryEntryData[0].INCREMENT_NUMBER = evnt_number;
+                    objDiary.DiaryEntryData[0].INCREMENT_NUMBER = incrementNumber;
                 }
-                else if (evnt_number == 0)
+                else if (incrementNumber == 0)
                 {
-                    evnt_number = evnt_number + 1;
-                    objDiary.DiaryEntryData[0].INCREMENT_NUMBER = evnt_number;
+                    incrementNumber = incrementNumber + 1;
+                    objDiary.DiaryEntryData[0].INCREMENT_NUMBER = incrementNumber;
                 }
             }
             catch (Exception ex)
@@ -155,7 +155,6 @@ namespace Cap.Business.Components.WorkQueue
 
         private void ReadEventMessageText(DiaryEntry objDiary)
         {
-            String text = null;
             try
             {
 
@@ -163,10 +162,7 @@ namespace Cap.Business.Components.WorkQueue
                 // text the caller set.
                 if (objDiary.DiaryEntryData[0].EVENT_TYPE == "A")
                 {
-                    // EVENT_NUMBER is cast to int for the lookup, so a fractional or out-of-range
-                    // value does not pass through unchanged.
-                    text = ((DiaryEntryProcessPO)PO).GetEventMessageText((int)objDiary.DiaryEntryData[0].EVENT_NUMBER);
-                    objDiary.DiaryEntryData[0].USER_MESSAGE_TEXT = text;
+                    objDiary.DiaryEntryData[0].USER_MESSAGE_TEXT = ((DiaryEntryProcessPO)PO).GetEventMessageText(objDiary.DiaryEntryData[0].EVENT_NUMBER);
                 }
             }
             catch (Exception ex)

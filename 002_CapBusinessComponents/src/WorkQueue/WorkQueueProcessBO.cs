@@ -34,7 +34,7 @@ namespace Cap.Business.Components.WorkQueue
     public class WorkQueueProcessBO : BusinessObject, IDisposable
     {
         private FinancialAnalysisStatusPO objFA;
-        private ConfigParametersPO configPramPO;
+        private ConfigParametersPO configParamPO;
         #region Constructor
         public WorkQueueProcessBO()
         {
@@ -128,14 +128,13 @@ namespace Cap.Business.Components.WorkQueue
             decimal NFA ;
             NFA = 0;
            
-             DataSet inqDS= new DataSet();
-            configPramPO = new ConfigParametersPO();
+            configParamPO = new ConfigParametersPO();
             try
             {
 
                 // The application number is passed by ref, so the callee may change the local
                 // copy; the caller's string is never affected.
-                NFA = configPramPO.GetNFA(ref applicationNumber,null);
+                NFA = configParamPO.GetNFA(ref applicationNumber,null);
             }
             catch (Exception exception)
             {
@@ -145,8 +144,8 @@ namespace Cap.Business.Components.WorkQueue
             {
                 // The field is set to null once it is disposed, so Dispose(true) later skips it
                 // and does not dispose it twice.
-                configPramPO.Dispose();
-                configPramPO = null;
+                configParamPO.Dispose();
+                configParamPO = null;
             }
             return NFA;
         }
@@ -160,16 +159,16 @@ namespace Cap.Business.Components.WorkQueue
         {
             // A new, empty DataSet is returned even when the read fails, so callers should check
             // for missing tables and not for null.
-            DataSet inqDS= new DataSet();
+            DataSet descriptionDS= new DataSet();
             try
             {
-                ((WorkQueuePO)PO).ReadApplicationDescription(requestId, inqDS,null);
+                ((WorkQueuePO)PO).ReadApplicationDescription(requestId, descriptionDS,null);
             }
             catch (Exception exception)
             {
                 ExceptionHandler.HandleException(exception, "BusinessPolicy");
             }
-            return inqDS;
+            return descriptionDS;
         }
 
         /// <summary>
@@ -347,23 +346,21 @@ namespace Cap.Business.Components.WorkQueue
         }
 
         /// <summary>
-        /// Always returns 0. The WorkQueuePO created here is not used.
+        /// Always returns 0.
         /// </summary>
         public int GetCheckingPoolCount()
         {
             int count = 0;
-            WorkQueuePO wqPO = new WorkQueuePO();
 
             return count;
         }
 
         /// <summary>
-        /// Always returns 0. The WorkQueuePO created here is not used.
+        /// Always returns 0.
         /// </summary>
         public int GetApprovalPoolCount()
         {
             int count = 0;
-            WorkQueuePO wqPO = new WorkQueuePO();
 
             return count;
         }
@@ -551,10 +548,10 @@ namespace Cap.Business.Components.WorkQueue
                     objFA.Dispose();
                     objFA = null;
                 }
-                if (configPramPO != null)
+                if (configParamPO != null)
                 {
-                    configPramPO.Dispose();
-                    configPramPO = null;
+                    configParamPO.Dispose();
+                    configParamPO = null;
                 }
             }
         }
