@@ -60,10 +60,9 @@ namespace Cap.Business.Components.AssetSearch
             {
                 // The cast assumes the constructor's AssetSearchPO is still in place; after
                 // Dispose, PO is null and the call fails inside the try.
-                AssetSearchPO AssetPO = (AssetSearchPO)PO;
                 // The persistence layer fills the entity's DataSource in place; nothing is
                 // returned.
-                AssetPO.SortAsset(assetSortDescription, assetMakeDescription, assetModelDescription,
+                ((AssetSearchPO)PO).SortAsset(assetSortDescription, assetMakeDescription, assetModelDescription,
                                   vehicleTypeDescription, assetSubtypeDescription, assetModelcodeDescription, AssetEntity.DataSource);
 
             }

@@ -95,7 +95,7 @@ namespace Cap.Business.Components.Exposure
 		        return drAppType.GUARANTOR_TYPE;
         }
 
-        private void SetNormalExposureParames(ExposureSearchParams SearchParams, 
+        private void SetNormalExposureParams(ExposureSearchParams SearchParams, 
             ref string oldIdNumber, 
             ref string newIdNumber,
             ref string name,
@@ -386,7 +386,7 @@ namespace Cap.Business.Components.Exposure
 		        string oldIdNumber=string.Empty,newIdNumber=string.Empty,name=string.Empty;
                 string applicantTypeInd = string.Empty, idType = string.Empty;
 
-		        this.SetNormalExposureParames(SearchParams, ref oldIdNumber,
+		        this.SetNormalExposureParams(SearchParams, ref oldIdNumber,
 			        ref newIdNumber,
 			        ref name,
 			        ref applicantTypeInd,
@@ -707,9 +707,9 @@ namespace Cap.Business.Components.Exposure
         {
             try
             {
-                CMSEXPOSUREPO CapExp = new CMSEXPOSUREPO(null);
+                CMSEXPOSUREPO CmsExp = new CMSEXPOSUREPO(null);
                 Hashtable codes = new Hashtable();
-                return CapExp.SearchCMSAdditionalExposure(codes);
+                return CmsExp.SearchCMSAdditionalExposure(codes);
             
                 
             }
@@ -745,7 +745,7 @@ namespace Cap.Business.Components.Exposure
             if (disposing) 
             {
                 // Setting PO to null after disposing makes a repeated Dispose call do nothing.
-                if((ExposureSearchPO)this.PO != null) 
+                if(this.PO != null) 
                 {
                     ((ExposureSearchPO)this.PO).Dispose();
                     this.PO = null;

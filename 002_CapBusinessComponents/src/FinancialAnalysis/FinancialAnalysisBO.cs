@@ -130,7 +130,7 @@ namespace Cap.Business.Components.FinancialAnalysis
         /// </summary>
         public bool Insert(Cap.Infrastructure.Entities.FinancialAnalysis.FinancialAnalysis financialAnalysis, string applicationId, long requestId, string teamLead, string userID, long timeSpent)
         {
-            bool flag = false;
+            bool inserted = false;
             try
             {
                 // The work time stored for applicationId is added to the caller's elapsed time, so
@@ -158,13 +158,13 @@ namespace Cap.Business.Components.FinancialAnalysis
                 SetApplicationIDInEntity(applicationId, financialAnalysis);
                 // The result of this call is what the method returns. If any earlier step throws,
                 // HandleException receives the exception and the method returns false.
-                flag = ((FinancialAnalysisPO)PO).Insert(financialAnalysis.DataSource, userID, requestId, timeSpent, getApproveStatus, getRecommendationStatus, null, null);
+                inserted = ((FinancialAnalysisPO)PO).Insert(financialAnalysis.DataSource, userID, requestId, timeSpent, getApproveStatus, getRecommendationStatus, null, null);
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
-            return flag;
+            return inserted;
         }
 
         public int ValidateINS(string appNo, string new_rec_status, string new_approval_status, string FA_TYPE)
@@ -193,7 +193,7 @@ namespace Cap.Business.Components.FinancialAnalysis
         /// </summary>
         public bool InsertGEN(FinancialAnalysisEntity financialAnalysis, string applicationId, long requestId, string teamLead, string userID, long timeSpent, string oldCurrentApprovedStatus, string oldCurrentRecommendationStatus, string existingStatusCode)
         {
-            bool flag = false;
+            bool inserted = false;
             try
             {
                 timeSpent = timeSpent + (new ConfigParametersPO()).GetWorkTime(applicationId, null);
@@ -203,10 +203,10 @@ namespace Cap.Business.Components.FinancialAnalysis
 
                 // The typed entity is read at index 0, so Financial_Analysis must have at least
                 // one element. Trim throws if either status is null.
-                recommendationStatus = ((FinancialAnalysisEntity)(financialAnalysis)).Financial_Analysis[0].RECOMMENDATION_STATUS.Trim();
+                recommendationStatus = financialAnalysis.Financial_Analysis[0].RECOMMENDATION_STATUS.Trim();
                 string getRecommendationStatus = StatusCodeEntity.GetStatusCodeEntity().GetRequestStatusCode(recommendationStatus);
 
-                approvedStatus = ((FinancialAnalysisEntity)(financialAnalysis)).Financial_Analysis[0].APPROVED_STATUS.Trim();
+                approvedStatus = financialAnalysis.Financial_Analysis[0].APPROVED_STATUS.Trim();
                 string getApproveStatus = StatusCodeEntity.GetStatusCodeEntity().GetRequestStatusCode(approvedStatus);
 
                 // This calls the public reflection overload, so every generic list on the entity
@@ -215,14 +215,14 @@ namespace Cap.Business.Components.FinancialAnalysis
                 // A fresh entity persistence object with no user info is made for each call. Note
                 // that the recommendation code is passed before the approve code here, the reverse
                 // of the DataSet insert.
-                NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO financialAnalysisEntityPO = new NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO((CAP.Business.Contracts.UserInfo)null);
-                flag = financialAnalysisEntityPO.Insert(financialAnalysis, userID, requestId, timeSpent, oldCurrentApprovedStatus, oldCurrentRecommendationStatus, getRecommendationStatus, getApproveStatus, existingStatusCode);
+                NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO financialAnalysisEntityPO = new NFS.Persistence.DAL.FinancialAnalysis.FinancialAnalysisEntityPO(null);
+                inserted = financialAnalysisEntityPO.Insert(financialAnalysis, userID, requestId, timeSpent, oldCurrentApprovedStatus, oldCurrentRecommendationStatus, getRecommendationStatus, getApproveStatus, existingStatusCode);
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
-            return flag;
+            return inserted;
         }
         /// <summary>
         /// This has the same preconditions as Insert. Row 0 of Financial_Analysis must exist, and
@@ -230,7 +230,7 @@ namespace Cap.Business.Components.FinancialAnalysis
         /// </summary>
         public bool Update(Cap.Infrastructure.Entities.FinancialAnalysis.FinancialAnalysis financialAnalysis, string applicationId, long requestId, string teamLead, string userID, long timeSpent, bool reviseRecommendation)
         {
-            bool flag = false;
+            bool updated = false;
             try
             {
                 timeSpent = timeSpent + (new ConfigParametersPO()).GetWorkTime(applicationId, null);
@@ -246,14 +246,14 @@ namespace Cap.Business.Components.FinancialAnalysis
                 SetApplicationIDInEntity(applicationId, financialAnalysis);
                 // reviseRecommendation is handed to persistence unchanged. The status and time
                 // steps match Insert, so both paths save the same codes for the same row values.
-                flag = ((FinancialAnalysisPO)PO).Update(financialAnalysis.DataSource, userID, requestId, timeSpent, getApproveStatus, getRecommendationStatus, null, null, reviseRecommendation);
+                updated = ((FinancialAnalysisPO)PO).Update(financialAnalysis.DataSource, userID, requestId, timeSpent, getApproveStatus, getRecommendationStatus, null, null, reviseRecommendation);
 
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
-            return flag;
+            return updated;
         }
         public void Update(Cap.Infrastructure.Entities.FinancialAnalysis.FinancialAnalysis objFinancialAnalysis)
         {
@@ -368,10 +368,10 @@ namespace Cap.Business.Components.FinancialAnalysis
                 // IEnumerable would fail at the cast below.
                 if (prop.PropertyType.IsGenericType)
                 {
-                    object propertValue = obj.GetType().GetProperty(prop.Name).GetValue(obj, null);
-                    if (propertValue != null)
+                    object propertyValue = obj.GetType().GetProperty(prop.Name).GetValue(obj, null);
+                    if (propertyValue != null)
                     {
-                        foreach (var elem in (System.Collections.IEnumerable)propertValue)
+                        foreach (var elem in (System.Collections.IEnumerable)propertyValue)
                         {
                             // GetProperty returns null when an element has no property of this
                             // name, and the following SetValue then throws. So every element of
@@ -392,13 +392,13 @@ namespace Cap.Business.Components.FinancialAnalysis
         /// returns false only for an exactly empty appNo. It returns true even when HandleException
         /// took an exception raised part way through, so some lists may be stamped and others not.
         /// </summary>
-        public bool SetApplicationIDInEntity(String appNo, CAP.Business.Contracts.FinancialAnalysis.FinancialAnalysisEntity objProposal)
+        public bool SetApplicationIDInEntity(String appNo, CAP.Business.Contracts.FinancialAnalysis.FinancialAnalysisEntity objFinancialAnalysis)
         {
             try
             {
                 if (appNo != "")
                 {
-                    SetValue(objProposal, "APPLICATION_NUMBER", appNo);
+                    SetValue(objFinancialAnalysis, "APPLICATION_NUMBER", appNo);
                 }
                 else
                 {
@@ -423,10 +423,8 @@ namespace Cap.Business.Components.FinancialAnalysis
             {
                 if (appNo != "")
                 {
-                    DataTable dt;
-                    foreach (DataTable objDT in objFinancialAnalysis.DataSource.Tables)
+                    foreach (DataTable dt in objFinancialAnalysis.DataSource.Tables)
                     {
-                        dt = objDT;
                         // Stamp the application number on every row that is not deleted
                         if (dt.Columns.Contains("APPLICATION_NUMBER"))
                         {

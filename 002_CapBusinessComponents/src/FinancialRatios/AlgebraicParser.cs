@@ -72,22 +72,22 @@ namespace Cap.Business.Components.FinancialRatios
 		
 			string str = String.Empty;
 			Stack st = new Stack();
-			char[] tokenHolder = tblPrecedence.getKeys();
+			char[] operatorChars = tblPrecedence.getKeys();
 			//Splits expression into tokens without considering space
-			string[] tokensTmp = expression.Split(tokenHolder);
+			string[] operandTokens = expression.Split(operatorChars);
 
 			//Remove empty tokens and populate Dictionary of tokens
-			for(int j=0;j<tokensTmp.Length;j++)
+			for(int j=0;j<operandTokens.Length;j++)
 			{
-				if((!objPf.hashOperandsInExp.ContainsKey(tokensTmp[j].Trim())) && tokensTmp[j].Trim()!="")
+				if((!objPf.hashOperandsInExp.ContainsKey(operandTokens[j].Trim())) && operandTokens[j].Trim()!="")
 				{
-					objPf.hashOperandsInExp[tokensTmp[j].Trim()] = tokensTmp[j].Trim();
+					objPf.hashOperandsInExp[operandTokens[j].Trim()] = operandTokens[j].Trim();
 				}
 			}
 
 			Regex regExp = new Regex(@"([\+\-\*\/\(\)\^\\])");
 			string[] Tokens = regExp.Split(expression);
-			string temp = string.Empty;
+			string poppedOperator = string.Empty;
 			for( int i = 0; i < Tokens.Length; i++)
 			{
 				str = Tokens[i].Trim();
@@ -101,13 +101,13 @@ namespace Cap.Business.Components.FinancialRatios
 
 						sb.Append(str);
 						//add the symbol to queue
-						objPf.qAlgebraicExpExpr.Enqueue(str as string);
+						objPf.qAlgebraicExpExpr.Enqueue(str);
 					}
 					else if(str == "(")
 					{
 
 						//push to stack
-						st.Push(str as string);
+						st.Push(str);
 					}
 					else if(str== ")")
 					{
@@ -115,10 +115,10 @@ namespace Cap.Business.Components.FinancialRatios
 						while(((st.Count > 0) && (st.Peek() as string != "(")))
 						{
 							//pop the elemt
-							temp = (string)st.Pop();
-							sb.Append(temp);
+							poppedOperator = (string)st.Pop();
+							sb.Append(poppedOperator);
 							// and put it in the queue
-							objPf.qAlgebraicExpExpr.Enqueue(temp as string);
+							objPf.qAlgebraicExpExpr.Enqueue(poppedOperator);
 						}
 						if(st.Count == 0)
 						{
@@ -144,13 +144,13 @@ namespace Cap.Business.Components.FinancialRatios
 							while( (stackNode != null) && (((ptNode.Associativity == Associativity.Left2Right) && (ptNode.Precedence <= stackNode.Precedence)) ||
 								((ptNode.Associativity == Associativity.Right2Left) && (ptNode.Precedence < stackNode.Precedence))) )
 							{
-								temp = (string)st.Pop();
-								sb.Append(temp);
-								objPf.qAlgebraicExpExpr.Enqueue(temp as string);
+								poppedOperator = (string)st.Pop();
+								sb.Append(poppedOperator);
+								objPf.qAlgebraicExpExpr.Enqueue(poppedOperator);
 								stackNode = (st.Count > 0) ? tblPrecedence.getNode(st.Peek()) : null;
 							}
 						}
-						st.Push(str as string);
+						st.Push(str);
 					}
 				}
 			}
@@ -162,9 +162,9 @@ namespace Cap.Business.Components.FinancialRatios
 					Errors.Add(new ErrorMessageStructure(string.Empty, string.Format("Incorrect Formula for [{0}], Please Contact Administrator!", ReadDescriptionFromCode(strFrCode)), strFrCode));
 					return null;
 				}
-				temp = (string)st.Pop();
-				sb.Append(temp);
-				objPf.qAlgebraicExpExpr.Enqueue(temp as string);
+				poppedOperator = (string)st.Pop();
+				sb.Append(poppedOperator);
+				objPf.qAlgebraicExpExpr.Enqueue(poppedOperator);
 			}
 
 			return objPf;
@@ -176,7 +176,7 @@ namespace Cap.Business.Components.FinancialRatios
 			double operand2 = 0;
 			double operand1 = 0;
 
-			double tmp;
+			double operandValue;
 			string str = String.Empty;
 			Stack st = new Stack();
 			// Tokens are numeric literals up to the limit or financial references; any other token
@@ -191,11 +191,11 @@ namespace Cap.Business.Components.FinancialRatios
 					if(pfExpression.hashOperandsInExp.ContainsKey(str))
 					{
 						System.Globalization.NumberFormatInfo myNumberFormatInfo = new System.Globalization.NumberFormatInfo();
-						if(Double.TryParse(str, System.Globalization.NumberStyles.Float, myNumberFormatInfo, out tmp))
+						if(Double.TryParse(str, System.Globalization.NumberStyles.Float, myNumberFormatInfo, out operandValue))
 						{
-							if(tmp <= maxDoubleValue)
+							if(operandValue <= maxDoubleValue)
 							{
-								st.Push(tmp);
+								st.Push(operandValue);
 							}
 							else
 							{
@@ -204,8 +204,8 @@ namespace Cap.Business.Components.FinancialRatios
 						}
 						else
 						{
-							tmp = parseOperand(str);
-							st.Push(tmp);
+							operandValue = parseOperand(str);
+							st.Push(operandValue);
 						}
 					}
 					else
@@ -279,8 +279,8 @@ namespace Cap.Business.Components.FinancialRatios
 		private double parseOperand(string operand)
 		{
 			double operandValue = 0;
-			string operandstyle = string.Empty;
-			string appRoleInd = string.Empty;
+			string applicantRoleInd = string.Empty;
+			string applicantIndex = string.Empty;
 			string query = string.Empty;
 			string code = string.Empty;
 			string identifier = string.Empty;
@@ -290,13 +290,13 @@ namespace Cap.Business.Components.FinancialRatios
 			{
 				Regex regExp= new Regex(@"(B|C|G)(\[\d+\]){0,1}");
 				Match matchOperand = regExp.Match(strOperand[0]);
-				operandstyle = matchOperand.Groups[1].Value;
-				appRoleInd = matchOperand.Groups[2].Value;
+				applicantRoleInd = matchOperand.Groups[1].Value;
+				applicantIndex = matchOperand.Groups[2].Value;
 
 				regExp = new Regex(@"(\w|\d){5}");
 				identifier = regExp.Match(strOperand[1]).Groups[0].Value;					
 			
-				if(operandstyle == "" || identifier == "")
+				if(applicantRoleInd == "" || identifier == "")
 				{
 					throw new Exception();
 				}
@@ -305,7 +305,7 @@ namespace Cap.Business.Components.FinancialRatios
 					// Throws when the identifier is unknown; the caller turns this into an
 					// incorrect-calculation error for the formula.
 					code = Financial_Details.Select("Identifier = '" + identifier + "'")[0]["Code"] as string;
-					query = "CODE = '" + code + "' AND APPLICANT_ROLE_IND = '" + operandstyle + "'";
+					query = "CODE = '" + code + "' AND APPLICANT_ROLE_IND = '" + applicantRoleInd + "'";
 
 					if(ApplicantFinancials.Select(query).Length != 0)
 					{
@@ -326,7 +326,7 @@ namespace Cap.Business.Components.FinancialRatios
 
 		public ArrayList CalculateFinancialRatios()
 		{
-			string strWhereClouse = String.Empty;
+			string strWhereClause = String.Empty;
 			double dRatio = 0;
 			
 			// Every formula row is processed; only active ones are evaluated and written to the
@@ -364,15 +364,15 @@ namespace Cap.Business.Components.FinancialRatios
 				APPLICATION_FINANCIALRATIOSDataTable pAppFinancialRatio = ApplicationFinancialRatio;
 				if(pAppFinancialRatio != null)
 				{
-					strWhereClouse = "CODE = '" + Convert.ToString(drRow["Code"]) + "'";
+					strWhereClause = "CODE = '" + Convert.ToString(drRow["Code"]) + "'";
 					// An existing result row is updated only if both it and the formula are
 					// active; otherwise a new row is added for active formulas.
-					if(pAppFinancialRatio.Select(strWhereClouse).Length == 1)
+					if(pAppFinancialRatio.Select(strWhereClause).Length == 1)
 					{
-						if((pAppFinancialRatio.Select(strWhereClouse)[0]["Active_ind"] as string) == "T" && Convert.ToString(drRow["Active_ind"]) == "T")
+						if((pAppFinancialRatio.Select(strWhereClause)[0]["Active_ind"] as string) == "T" && Convert.ToString(drRow["Active_ind"]) == "T")
 						{
-							pAppFinancialRatio.Select(strWhereClouse)[0]["Eval_Result"] = dRatio;
-							pAppFinancialRatio.Select(strWhereClouse)[0]["APPLICATION_NUMBER"] = Application_Number;
+							pAppFinancialRatio.Select(strWhereClause)[0]["Eval_Result"] = dRatio;
+							pAppFinancialRatio.Select(strWhereClause)[0]["APPLICATION_NUMBER"] = Application_Number;
 						}
 					}
 					else

@@ -90,7 +90,7 @@ namespace Cap.Business.Components.FinancialRatios
         {
             // This array lists the same eight characters that the constructor adds as keys and
             // must be kept in step with it whenever an operator is added or removed.
-            return new char[8] {')','(','-','+','%','/','*','^'};
+            return new char[intTotalKeys] {')','(','-','+','%','/','*','^'};
         }
         /// <summary>
         /// Returns null for any key that is not one of the eight operator strings, including a char

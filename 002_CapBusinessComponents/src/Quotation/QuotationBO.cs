@@ -44,8 +44,8 @@ namespace Cap.Business.Components.Quotation
         private ConfigParametersPO objConfigParametersPO;
         private DDLBranchPO objBranchPO;
         private DDLZonePO objZonePO;
-        private DDLShowroomPO Showroom;
-        private DDLMarketingPersonPO marketingPerson;
+        private DDLShowroomPO objShowroomPO;
+        private DDLMarketingPersonPO objMarketingPersonPO;
         private QuotationToProposalConverter QToPCpo;
         #endregion
         #region Constructors
@@ -373,14 +373,14 @@ namespace Cap.Business.Components.Quotation
 
             // Holds the proposal number returned by ProposalBO. It stays empty if the conversion
             // fails.
-            string hiddenFieldValue = "";
+            string proposalNumber = "";
             try
             {
                 // A new ProposalBO is created and disposed for each conversion. It does not reuse
                 // this object's PO.
                 using (ProposalBO proposalBo = new ProposalBO())
                 {
-                    hiddenFieldValue = proposalBo.ConvertQuotationToProposal(quotationNumber, companyCode, identificationCode);
+                    proposalNumber = proposalBo.ConvertQuotationToProposal(quotationNumber, companyCode, identificationCode);
 
                 }
             }
@@ -388,7 +388,7 @@ namespace Cap.Business.Components.Quotation
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
-            return hiddenFieldValue;
+            return proposalNumber;
         }
         public QuotationDDL GetAllDDls()
         {
@@ -557,10 +557,10 @@ namespace Cap.Business.Components.Quotation
         public ShowRoomDDLEntity GetShowroomList(string dealerId)
         {
             ShowRoomDDLEntity ddlShowroom = new ShowRoomDDLEntity();
-            Showroom = new DDLShowroomPO();
+            objShowroomPO = new DDLShowroomPO();
             try
             {
-                Showroom.Read(dealerId, ddlShowroom.DataSource);
+                objShowroomPO.Read(dealerId, ddlShowroom.DataSource);
 
             }
             catch (Exception ex)
@@ -571,8 +571,8 @@ namespace Cap.Business.Components.Quotation
             }
             finally
             {
-                Showroom.Dispose();
-                Showroom = null;
+                objShowroomPO.Dispose();
+                objShowroomPO = null;
             }
             return ddlShowroom;
         }
@@ -580,10 +580,10 @@ namespace Cap.Business.Components.Quotation
         public MarketingPersonDDLEntity GetMarketingPersonList(string zoneId)
         {
             MarketingPersonDDLEntity ddlMarketingPerson = new MarketingPersonDDLEntity();
-            marketingPerson = new DDLMarketingPersonPO();
+            objMarketingPersonPO = new DDLMarketingPersonPO();
             try
             {
-                marketingPerson.Read(zoneId, ddlMarketingPerson.DataSource);
+                objMarketingPersonPO.Read(zoneId, ddlMarketingPerson.DataSource);
 
             }
             catch (Exception ex)
@@ -594,8 +594,8 @@ namespace Cap.Business.Components.Quotation
             }
             finally
             {
-                marketingPerson.Dispose();
-                marketingPerson = null;
+                objMarketingPersonPO.Dispose();
+                objMarketingPersonPO = null;
             }
             return ddlMarketingPerson;
         }
@@ -677,15 +677,15 @@ namespace Cap.Business.Components.Quotation
                     objZonePO.Dispose();
                     objZonePO = null;
                 }
-                if (this.Showroom != null)
+                if (this.objShowroomPO != null)
                 {
-                    Showroom.Dispose();
-                    Showroom = null;
+                    objShowroomPO.Dispose();
+                    objShowroomPO = null;
                 }
-                if (this.marketingPerson != null)
+                if (this.objMarketingPersonPO != null)
                 {
-                    marketingPerson.Dispose();
-                    marketingPerson = null;
+                    objMarketingPersonPO.Dispose();
+                    objMarketingPersonPO = null;
                 }
             }
         }
