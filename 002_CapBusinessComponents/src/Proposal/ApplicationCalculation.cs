@@ -25,7 +25,7 @@ namespace Cap.Business.Components.Proposal
         {
             string strMessageCode = string.Empty;
             decimal BusinessPartnerId = 0;
-            decimal ConversionRate = 0;
+            decimal PBOCRate = 0;
             int returnValue = 0;
 
             this.proposalBO = new ProposalBO();
@@ -50,9 +50,9 @@ namespace Cap.Business.Components.Proposal
                     // Looks up the current benchmark rate for the contract's term. A change is
                     // detected only when it differs from the rate stored on the contract as
                     // PBOC_RTE.
-                    objConfigParametersPO.GetPBOCRate(Convert.ToInt32(drContract.TERMS), ref ConversionRate, null);
+                    objConfigParametersPO.GetPBOCRate(Convert.ToInt32(drContract.TERMS), ref PBOCRate, null);
 
-                    if (drContract.PBOC_RTE != ConversionRate)
+                    if (drContract.PBOC_RTE != PBOCRate)
                     {
                         // Stays the result even if later steps succeed, so the caller can tell
                         // that at least one contract was recalculated. An empty string means no
@@ -68,7 +68,7 @@ namespace Cap.Business.Components.Proposal
                         // below.
                         if (configType != -1)
                         {
-                            returnValue = objProposalRule.SetProposalConfigration(ref vehicleEntity, param, configType);
+                            returnValue = objProposalRule.SetProposalConfiguration(ref vehicleEntity, param, configType);
                             // Both -5 and -8 map to InvalidTerms. Any of these codes stops the
                             // whole run, and contracts already saved earlier in the loop stay
                             // saved.
@@ -91,20 +91,19 @@ namespace Cap.Business.Components.Proposal
                         // calculated and the legal status stays empty for the structured step.
                         if (returnValue > 0 && !(BusinessPartnerId == 0))
                         {
-                            DataView dvDealerInfo = CacheManager.loopkups.GetDealerLookUpDataView("BUSINESS_PARTNER_ID = " + BusinessPartnerId + "", "", DataViewRowState.OriginalRows);
+                            DataView dvDealerInfo = CacheManager.lookups.GetDealerLookUpDataView("BUSINESS_PARTNER_ID = " + BusinessPartnerId + "", "", DataViewRowState.OriginalRows);
                             strLegalStat = dvDealerInfo[0]["LEGAL_STATUS_CDE"].ToString();
 
                             // To Calculate Rental
 
                             decimal PlanPaymentAmount = BusinessPartnerId;
-                            string strIdentificationCode = string.Empty;
                             string filterExpression = string.Empty;
 
                             if (!(drContract.IsPRODUCT_TYPENull()))
                             {
                                 filterExpression = "FP_GROUP_ID = '" + drContract.PRODUCT_GROUP.ToString() + "'";
                                 filterExpression = filterExpression + " And FINANCIAL_PRODUCT_ID = '" + drContract.PRODUCT_TYPE + "'";
-                                DataView dvfpTypesLookups = CacheManager.loopkups.GetProductTypeAllLookUpDataView(filterExpression, "", DataViewRowState.OriginalRows);
+                                DataView dvfpTypesLookups = CacheManager.lookups.GetProductTypeAllLookUpDataView(filterExpression, "", DataViewRowState.OriginalRows);
                                 // "F" marks products that require a non-zero interest rate.
                                 if (dvfpTypesLookups.Count > 0 && dvfpTypesLookups[0]["ZERO_INTERESTRTE_IND"].ToString() == "F")
                                 {
@@ -283,10 +282,10 @@ namespace Cap.Business.Components.Proposal
             drContract.CALC_SUBSIDY_AMT = FPParamStruct.decSubsidyAmount;
             drContract.CALC_SUBSIDY_RTE = FPParamStruct.decSubsidyRate;
 
-            string[] strArray = new string[2];
-            strArray[0] = ApplicationNo;
-            strArray[1] = drContract.IDENTIFICATION_CODE.ToString();
-            objProposalRule.setRentalDetail(ref vehicleEntity, strArray, ref FPParamStruct, ref RentalDetailStruct);
+            string[] rentalParam = new string[2];
+            rentalParam[0] = ApplicationNo;
+            rentalParam[1] = drContract.IDENTIFICATION_CODE.ToString();
+            objProposalRule.setRentalDetail(ref vehicleEntity, rentalParam, ref FPParamStruct, ref RentalDetailStruct);
 
 
             return 1;
@@ -297,12 +296,12 @@ namespace Cap.Business.Components.Proposal
         /// Rows are marked deleted, not removed, so the save can delete them in the database. A
         /// null table is ignored.
         /// </summary>
-        public void DeleteRentalDetail(Cap.Infrastructure.Entities.TypedDataSets.Proposal.PMS_RENTAL_DETAILDataTable dtTemp, decimal idCode)
+        public void DeleteRentalDetail(Cap.Infrastructure.Entities.TypedDataSets.Proposal.PMS_RENTAL_DETAILDataTable dtRentalDetail, decimal idCode)
         {
 
-            if (dtTemp != null)
+            if (dtRentalDetail != null)
             {
-                foreach (DataRow dr in dtTemp.Select("IDENTIFICATION_CODE = '" + idCode.ToString() + "'"))
+                foreach (DataRow dr in dtRentalDetail.Select("IDENTIFICATION_CODE = '" + idCode.ToString() + "'"))
                 {
                     dr.Delete();
                 }

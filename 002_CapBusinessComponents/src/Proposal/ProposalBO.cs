@@ -399,8 +399,7 @@ namespace Cap.Business.Components.Proposal
             DataTable ret = new DataTable();
             try
             {
-                ProposalPO proposalTempPO = new ProposalPO();
-                ret = proposalTempPO.EngineVinAvailable(aPPLICATION_NUMBER);
+                ret = new ProposalPO().EngineVinAvailable(aPPLICATION_NUMBER);
             }
             catch (Exception exp)
             {
@@ -610,14 +609,14 @@ namespace Cap.Business.Components.Proposal
             return retVal;
         }
 
-        public string ReviseApplication(string prosalNO, string compCode, CAP.Business.Contracts.Proposal.ProposalEntity objProposal)
+        public string ReviseApplication(string proposalNo, string compCode, CAP.Business.Contracts.Proposal.ProposalEntity objProposal)
         {
             string retVal = null;
             try
             {
                 // Passing the existing number asks the converter for a revision number based on
                 // it, not for a fresh one.
-                retVal = SetProposalNo(prosalNO, compCode, objProposal);
+                retVal = SetProposalNo(proposalNo, compCode, objProposal);
 
                 using (ProposalEntityPO objBaseEntity = new ProposalEntityPO(null))
                 {
@@ -627,7 +626,7 @@ namespace Cap.Business.Components.Proposal
                         // CopyProposalData then copies related data from the old number to the new
                         // one.
                         objBaseEntity.InsertEntity(objProposal);
-                        ((ProposalPO)PO).CopyProposalData(prosalNO, retVal);
+                        ((ProposalPO)PO).CopyProposalData(proposalNo, retVal);
                     }
                     else return "-1";
                 }
@@ -683,7 +682,7 @@ namespace Cap.Business.Components.Proposal
                 {
                     // Puts the total of every contract's FINANCED_AMOUNT on that row. For example,
                     // 300000 and 150000 give 450000. With no contract rows, Compute yields DBNull.
-                    dr[0]["NET_FINANCED_AMT"] = ((DataTable)objProposal.ApplicationData.VehicleData.ContractDetail).Compute("Sum(FINANCED_AMOUNT)", "");
+                    dr[0]["NET_FINANCED_AMT"] = objProposal.ApplicationData.VehicleData.ContractDetail.Compute("Sum(FINANCED_AMOUNT)", "");
                     // Marks the row with the "-1" placeholder. SetProposalIDInEntity later swaps
                     // that placeholder for the real number, so this step must run before
                     // numbering.
@@ -704,7 +703,7 @@ namespace Cap.Business.Components.Proposal
                     retVal = SetProposalNo(null, compCode, objProposal);
                 }
 
-                compCode = ((DataTable)objProposal.ApplicationData.ApplicationData).Rows[0]["BP_BRANCH_ID"].ToString();
+                compCode = objProposal.ApplicationData.ApplicationData.Rows[0]["BP_BRANCH_ID"].ToString();
                 // SetProposalNo and SetTemplateNo return null when no number was issued. Nothing
                 // is saved unless a number came back.
                 if ((retVal != null) && (retVal != "-1"))
@@ -747,23 +746,23 @@ namespace Cap.Business.Components.Proposal
             return result;
         }
 
-        public string ReviseProposal(string prosalNO, string branchCode, Cap.Infrastructure.Entities.Proposal.ProposalEntity objProposal)
+        public string ReviseProposal(string proposalNo, string branchCode, Cap.Infrastructure.Entities.Proposal.ProposalEntity objProposal)
         {
             string retVal = null;
             try
             {
                 RemoveFilter(objProposal);
-                // Revision numbering is derived from prosalNO and branchCode.
-                retVal = SetProposalNo(prosalNO, branchCode, objProposal);
+                // Revision numbering is derived from proposalNo and branchCode.
+                retVal = SetProposalNo(proposalNo, branchCode, objProposal);
 
                 // Unlike Insert, this checks only for null. A null result returns null, and
                 // nothing is inserted or copied.
                 if (retVal != null)
                 {
                     // The insert under the new number must come before CopyProposalData, which
-                    // copies data from prosalNO to retVal.
+                    // copies data from proposalNo to retVal.
                     PO.Insert(objProposal.DataSource);
-                    ((ProposalPO)PO).CopyProposalData(prosalNO, retVal);
+                    ((ProposalPO)PO).CopyProposalData(proposalNo, retVal);
                 }
                 else return null;
             }
@@ -777,7 +776,7 @@ namespace Cap.Business.Components.Proposal
         {
             try
             {
-                ((ProposalPO)PO).CopyApplicantNCIIICData(oldAppNo, newAppNo);
+                ((ProposalPO)PO).CopyApplicantNCIICData(oldAppNo, newAppNo);
             }
             catch (Exception exp)
             {
@@ -1071,11 +1070,9 @@ namespace Cap.Business.Components.Proposal
         /// </summary>
         public CAPEXPOSURE AddThisCAPExposure(CAPEXPOSURE drExpCAP, string appNo, CAP.Business.Contracts.Proposal.ProposalEntity objProposal)
         {
-            int identCode = 1;
-
             drExpCAP.APPLICATION_NUMBER = appNo;
             drExpCAP.EXP_APPLICATION_NUMBER = appNo;
-            drExpCAP.IDENTIFICATION_CODE = identCode;
+            drExpCAP.IDENTIFICATION_CODE = 1;
             drExpCAP.LINE_NBR = 1;
             drExpCAP.APPLICATION_STATUS_CDE = "05";
             drExpCAP.EXP_TYPE_IND = "N";
@@ -1213,8 +1210,7 @@ namespace Cap.Business.Components.Proposal
                         // the proposal data. If the list is null, no row is created.
                         if (objProposal.CAPEXPOSURE.Count == 0)
                         {
-                            CAPEXPOSURE exp = new CAPEXPOSURE();
-                            objProposal.CAPEXPOSURE.Add(AddThisCAPExposure(exp, appNo, objProposal));
+                            objProposal.CAPEXPOSURE.Add(AddThisCAPExposure(new CAPEXPOSURE(), appNo, objProposal));
                         }
 
                         // This overload picks exposure rows by FACILITY_TYPE_IND = "T", not by the
@@ -1319,8 +1315,7 @@ namespace Cap.Business.Components.Proposal
         /// </summary>
         public static void SetValue(object obj, string propertyName, string value)
         {
-            PropertyInfo[] props = obj.GetType().GetProperties();
-            foreach (PropertyInfo prop in props)
+            foreach (PropertyInfo prop in obj.GetType().GetProperties())
             {
                 if (prop.PropertyType.IsGenericType)
                 {
@@ -1663,8 +1658,7 @@ namespace Cap.Business.Components.Proposal
         {
             try
             {
-                PersistenceObject poTemp = new ProposalApplicationPO();
-                poTemp.Update(objApplication.DataSource);
+                new ProposalApplicationPO().Update(objApplication.DataSource);
                 
             }
             catch (Exception exp)
@@ -1680,8 +1674,7 @@ namespace Cap.Business.Components.Proposal
             DataSet ds = new DataSet();
             try
             {
-                PersistenceObject poTemp = new ProposalVehiclePO();
-                poTemp.Read(applicationNumber, ds);
+                new ProposalVehiclePO().Read(applicationNumber, ds);
             }
             catch (Exception exp)
             {
@@ -1692,16 +1685,12 @@ namespace Cap.Business.Components.Proposal
 
         public string checkWRTStatus(string appNo)
         {
-            Cap.Persistence.Components.Proposal.ProposalPO oPo = (ProposalPO)PO;
-            string checkWRTStatus = oPo.checkWRTStatus(appNo);
-            return checkWRTStatus;
+            return ((ProposalPO)PO).checkWRTStatus(appNo);
         }
 
         public DataTable ReadActiveModels(string makeCde, string brandCde, string typeCde, string subTypeCde, decimal decAccessory_price, decimal MIOCN_ID)
         {
-            Cap.Persistence.Components.Proposal.ProposalPO oPo = (ProposalPO)PO;
-            DataTable dtTemp = oPo.ReadActiveModels(makeCde, brandCde, typeCde, subTypeCde, decAccessory_price, MIOCN_ID);
-            return dtTemp;
+            return ((ProposalPO)PO).ReadActiveModels(makeCde, brandCde, typeCde, subTypeCde, decAccessory_price, MIOCN_ID);
         }     
 
         public string GetPrintAuthorization(string appNo, string userName)
@@ -1855,8 +1844,7 @@ namespace Cap.Business.Components.Proposal
             DataTable dtDetailsFinanced = new DataTable();
             try
             {
-                Cap.Persistence.Components.Proposal.ProposalPO poPO = new ProposalPO();
-                dtDetailsFinanced = poPO.ReadFP_FinanceAmts(fpList);
+                dtDetailsFinanced = new ProposalPO().ReadFP_FinanceAmts(fpList);
             }
             catch (Exception exp)
             {
@@ -2039,10 +2027,10 @@ namespace Cap.Business.Components.Proposal
         {
             try
             {
-                AFFILIATED_COMPANY_LOOKUPPO obj = new AFFILIATED_COMPANY_LOOKUPPO(null);
+                AFFILIATED_COMPANY_LOOKUPPO objPo = new AFFILIATED_COMPANY_LOOKUPPO(null);
                 Hashtable ht = new Hashtable();
                 ht.Add("DEALERID", dealerId);
-                return obj.ReadList(ht);
+                return objPo.ReadList(ht);
 
             }
             catch (Exception ex)
@@ -2059,10 +2047,10 @@ namespace Cap.Business.Components.Proposal
         {
             try
             {
-                AFFILIATED_COMPANIES_DETAILSPO obj = new AFFILIATED_COMPANIES_DETAILSPO(null);
+                AFFILIATED_COMPANIES_DETAILSPO objPo = new AFFILIATED_COMPANIES_DETAILSPO(null);
                 Hashtable ht = new Hashtable();
                 ht.Add("DEALERID", dealerId);
-                return obj.ReadList(ht);
+                return objPo.ReadList(ht);
 
             }
             catch (Exception ex)

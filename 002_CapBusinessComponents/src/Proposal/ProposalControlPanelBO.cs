@@ -215,13 +215,13 @@ namespace Cap.Business.Components.Proposal
 
         public ProposalControlPanel ReadApplicationStatus()
         {
-            ProposalControlPanel proposalControlpanleEntity = new ProposalControlPanel();
+            ProposalControlPanel proposalControlPanelEntity = new ProposalControlPanel();
             // A new drop-down PO is built for each list read because the previous one was disposed
             // and nulled in finally.
             proposalControlPanelDDLPO = new ProposalControlPanelDDLPO();
             try
             {
-                proposalControlPanelDDLPO.ReadAllRequestStatus(proposalControlpanleEntity.DataSource, null);
+                proposalControlPanelDDLPO.ReadAllRequestStatus(proposalControlPanelEntity.DataSource, null);
             }
             catch (Exception ex)
             {
@@ -232,16 +232,16 @@ namespace Cap.Business.Components.Proposal
                 proposalControlPanelDDLPO.Dispose();
                 proposalControlPanelDDLPO = null;
             }
-            return proposalControlpanleEntity;
+            return proposalControlPanelEntity;
         }
 
         public ProposalControlPanel ReadVehicleTypes()
         {
             proposalControlPanelDDLPO = new ProposalControlPanelDDLPO();
-            ProposalControlPanel proposalControlpanleEntity = new ProposalControlPanel();
+            ProposalControlPanel proposalControlPanelEntity = new ProposalControlPanel();
             try
             {
-                proposalControlPanelDDLPO.ReadAllVehicleTypes(proposalControlpanleEntity.DataSource, null);
+                proposalControlPanelDDLPO.ReadAllVehicleTypes(proposalControlPanelEntity.DataSource, null);
             }
             catch (Exception ex)
             {
@@ -252,16 +252,16 @@ namespace Cap.Business.Components.Proposal
                 proposalControlPanelDDLPO.Dispose();
                 proposalControlPanelDDLPO = null;
             }
-            return proposalControlpanleEntity;
+            return proposalControlPanelEntity;
         }
 
         public ProposalControlPanel ReadUserName(string userID)
         {
             proposalControlPanelDDLPO = new ProposalControlPanelDDLPO();
-            ProposalControlPanel proposalControlpanleEntity = new ProposalControlPanel();
+            ProposalControlPanel proposalControlPanelEntity = new ProposalControlPanel();
             try
             {
-                proposalControlPanelDDLPO.ReadAllUserName(proposalControlpanleEntity.DataSource, null, userID);
+                proposalControlPanelDDLPO.ReadAllUserName(proposalControlPanelEntity.DataSource, null, userID);
             }
             catch (Exception ex)
             {
@@ -272,15 +272,15 @@ namespace Cap.Business.Components.Proposal
                 proposalControlPanelDDLPO.Dispose();
                 proposalControlPanelDDLPO = null;
             }
-            return proposalControlpanleEntity;
+            return proposalControlPanelEntity;
         }
         public ProposalControlPanel ReadProductTypes()
         {
             proposalControlPanelDDLPO = new ProposalControlPanelDDLPO();
-            ProposalControlPanel proposalControlpanleEntity = new ProposalControlPanel();
+            ProposalControlPanel proposalControlPanelEntity = new ProposalControlPanel();
             try
             {
-                proposalControlPanelDDLPO.ReadAllProductType(proposalControlpanleEntity.DataSource, null);
+                proposalControlPanelDDLPO.ReadAllProductType(proposalControlPanelEntity.DataSource, null);
             }
             catch (Exception ex)
             {
@@ -291,7 +291,7 @@ namespace Cap.Business.Components.Proposal
                 proposalControlPanelDDLPO.Dispose();
                 proposalControlPanelDDLPO = null;
             }
-            return proposalControlpanleEntity;
+            return proposalControlPanelEntity;
         }
 
         /// <summary>
@@ -513,10 +513,10 @@ namespace Cap.Business.Components.Proposal
         {
             // Holds whatever string GetApplicationInfo returns; the empty string stands for a
             // failed read.
-            string prApplicationDAte = string.Empty;
+            string applicationDate = string.Empty;
             try
             {
-                prApplicationDAte = ((ProposalControlPanelPO)PO).GetApplicationInfo(appNo);
+                applicationDate = ((ProposalControlPanelPO)PO).GetApplicationInfo(appNo);
 
             }
             catch (Exception ex)
@@ -524,7 +524,7 @@ namespace Cap.Business.Components.Proposal
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
 
-            return prApplicationDAte;
+            return applicationDate;
         }
 
         public string GetPrintAuthorization(string appNo, string userName)

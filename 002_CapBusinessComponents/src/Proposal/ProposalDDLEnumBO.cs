@@ -286,12 +286,10 @@ namespace Cap.Business.Components.Proposal
         /// </summary>
         public DataView GetFPs(string strDealerID, string strGroupID, string strProductID, string strAssetMake, string strAssetModel, DateTime applicationDate, string strAssetCondition)
         {
-            DDLProductTypePO bo = null;
             try
             {
                 DataSet ds = new DataSet();
-                bo = new DDLProductTypePO();
-                bo.Read2(strDealerID, strGroupID, strProductID, strAssetMake, strAssetModel, applicationDate,strAssetCondition, ds, null);
+                new DDLProductTypePO().Read2(strDealerID, strGroupID, strProductID, strAssetMake, strAssetModel, applicationDate,strAssetCondition, ds, null);
                 return ds.Tables["Product_TypeLookUp"].DefaultView;
             }
             catch (Exception ex)
@@ -303,12 +301,10 @@ namespace Cap.Business.Components.Proposal
 
         public DataView GetFPsCopy(string strDealerID, string strGroupID, string strProductID, string strAssetMake, string strAssetModel, DateTime applicationDate, string strAssetCondition)
         {
-            DDLProductTypePO bo = null;
             try
             {
                 DataSet ds = new DataSet();
-                bo = new DDLProductTypePO();
-                bo.Read2(strDealerID, strGroupID, strProductID, strAssetMake, strAssetModel, applicationDate, strAssetCondition, ds, null);
+                new DDLProductTypePO().Read2(strDealerID, strGroupID, strProductID, strAssetMake, strAssetModel, applicationDate, strAssetCondition, ds, null);
                 return ds.Tables["Product_TypeLookUp"].DefaultView;
             }
             catch (Exception ex)
@@ -324,12 +320,10 @@ namespace Cap.Business.Components.Proposal
         /// </summary>
         public DataView GetFilteredFPsCopy(string strDealerID, string strProductID, string strAssetMake, string strAssetModel, DateTime applicationDate, string strAssetCondition)
         {
-            DDLProductTypePO bo = null;
             try
             {
                 DataSet ds = new DataSet();
-                bo = new DDLProductTypePO();
-                bo.ReadFilter2(strDealerID, strProductID, strAssetMake, strAssetModel, applicationDate, strAssetCondition, ds, null);
+                new DDLProductTypePO().ReadFilter2(strDealerID, strProductID, strAssetMake, strAssetModel, applicationDate, strAssetCondition, ds, null);
                 return ds.Tables["FilteredFPs"].DefaultView;
             }
             catch (Exception ex)

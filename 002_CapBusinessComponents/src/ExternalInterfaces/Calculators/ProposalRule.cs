@@ -24,10 +24,10 @@ namespace Cap.Business.Components.ExternalInterfaces.Calculators
         /// of the asset cost, -8 terms not whole payment periods, -19 a structured chart that is
         /// not one of the product's charts for the terms. configType is not read.
         /// </summary>
-        public int SetProposalConfigration(ref VehicleEntity vehicleEntity, string[] param, int configType)
+        public int SetProposalConfiguration(ref VehicleEntity vehicleEntity, string[] param, int configType)
         {
             CONTRACT_DETAILRow contract = Contract(vehicleEntity, param);
-            DataRowView product = CacheManager.loopkups.GetProductTypeAllLookUpDataView("FINANCIAL_PRODUCT_ID = '" + contract.PRODUCT_TYPE + "'", "", DataViewRowState.OriginalRows)[0];
+            DataRowView product = CacheManager.lookups.GetProductTypeAllLookUpDataView("FINANCIAL_PRODUCT_ID = '" + contract.PRODUCT_TYPE + "'", "", DataViewRowState.OriginalRows)[0];
             decimal financed = Convert.ToDecimal(contract["FINANCED_AMOUNT"]);
             if (contract.TERMS < Convert.ToDecimal(product["MIN_TERMS"]) || contract.TERMS > Convert.ToDecimal(product["MAX_TERMS"])) { return -5; }
             if (financed < Convert.ToDecimal(product["MIN_FINANCE_AMT"]) || financed > Convert.ToDecimal(product["MAX_FINANCE_AMT"])) { return -6; }

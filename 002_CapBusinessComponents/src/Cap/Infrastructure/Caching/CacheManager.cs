@@ -9,7 +9,7 @@ namespace Cap.Infrastructure.Caching
     /// </summary>
     public class CacheManager
     {
-        public static readonly CacheManager loopkups = new CacheManager();
+        public static readonly CacheManager lookups = new CacheManager();
 
         private readonly DataSet ds = new DataSet();
 

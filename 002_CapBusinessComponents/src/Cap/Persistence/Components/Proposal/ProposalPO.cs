@@ -102,7 +102,7 @@ namespace Cap.Persistence.Components.Proposal
                 applicationNumber, revisionNumber);
         }
 
-        public void CopyApplicantNCIIICData(string applicationNumber, string newApplicationNumber)
+        public void CopyApplicantNCIICData(string applicationNumber, string newApplicationNumber)
         {
             Execute("insert into applicant_nciic (application_number, identification_code, id_card_no, name) select @p1, identification_code, id_card_no, name from applicant_nciic where application_number = @p0",
                 applicationNumber, newApplicationNumber);
