@@ -62,7 +62,7 @@ namespace Cap.Business.Components.ApplicationPortal
             LoginConfiguration objLogin = new LoginConfiguration();
             string encUserPassword = null;
 
-            int Sequenc = 1;
+            int historySeq = 1;
 
             Cap.Infrastructure.Entities.TypedDataSets.LoginConfiguration.BP_SYS_USER_HTRRow resultDataRow = null;
             System.Data.DataView DvHistoryPasswords = null;
@@ -87,7 +87,7 @@ namespace Cap.Business.Components.ApplicationPortal
                         {
                             if (objLogin.BP_SYS_USER_HTR.Rows.Count < objLogin.BP_SYS_USER[0].PASSWORD_HISTORY_MSR)
                             {
-                                Sequenc = Convert.ToInt32("0" + objLogin.BP_SYS_USER_HTR.Compute("max(HISTORY_SEQ)", "")) + 1;
+                                historySeq = Convert.ToInt32("0" + objLogin.BP_SYS_USER_HTR.Compute("max(HISTORY_SEQ)", "")) + 1;
                                 resultDataRow = objLogin.BP_SYS_USER_HTR.NewBP_SYS_USER_HTRRow();
                                 objLogin.BP_SYS_USER_HTR.AddBP_SYS_USER_HTRRow(resultDataRow);
                                 DvHistoryPasswords = new System.Data.DataView(objLogin.BP_SYS_USER_HTR, "", "", System.Data.DataViewRowState.Added);
@@ -96,7 +96,7 @@ namespace Cap.Business.Components.ApplicationPortal
                             {
                                 DvHistoryPasswords = objLogin.BP_SYS_USER_HTR.DefaultView;
                                 DvHistoryPasswords.RowFilter = "Execution_DTE = ' " + Convert.ToDateTime(objLogin.BP_SYS_USER_HTR.Compute("min(EXECUTION_DTE)", "")).ToString() + "'";
-                                Sequenc = Convert.ToInt32(DvHistoryPasswords[0]["HISTORY_SEQ"]);
+                                historySeq = Convert.ToInt32(DvHistoryPasswords[0]["HISTORY_SEQ"]);
                             }
                         }
                         else
@@ -106,7 +106,7 @@ namespace Cap.Business.Components.ApplicationPortal
                             DvHistoryPasswords = objLogin.BP_SYS_USER_HTR.DefaultView;
                         }
                         DvHistoryPasswords[0]["WORKFLOW_LOGIN_NME"] = loginName;
-                        DvHistoryPasswords[0]["HISTORY_SEQ"] = Sequenc;
+                        DvHistoryPasswords[0]["HISTORY_SEQ"] = historySeq;
                         DvHistoryPasswords[0]["WORKFLOW_PASSWORD_TXT"] = encUserPassword;
                         DvHistoryPasswords[0]["EXECUTION_DTE"] = System.DateTime.Now.Date;
                     }
@@ -130,21 +130,19 @@ namespace Cap.Business.Components.ApplicationPortal
 
             try
             {
-                int len = input.Length;
                 chArray = input.ToCharArray();
 
                 for (int i = 0; i < chArray.Length; i++)
                 {
                     ch = (char)(chArray[i] + i + 1);
-                    Encrresult = Encrresult + ((char)(ch)).ToString();
+                    Encrresult = Encrresult + ch.ToString();
                 }
             }
             catch (Exception)
             {
             }
 
-            Encrresult = ReverseString(Encrresult);
-            return Encrresult;
+            return ReverseString(Encrresult);
         }
 
         public static string ReverseString(string s)

@@ -91,7 +91,6 @@ namespace Cap.Business.Components.ApplicationPortal
         ///</summary>
         public int ReadNoOfExpiryDays(string UserName)
         {
-            Tree objTree = new Tree();
             try
             {
                 return ((TreePO)PO).GetNoOfExpiryDays(UserName);

@@ -25,15 +25,15 @@ namespace Cap.Business.Components.ApplicationRequiredFields
         {
             // No try/catch here, unlike the other business objects, so persistence errors reach
             // the caller.
-            DataSet dsNews = new DataSet();
+            DataSet dsRequiredFields = new DataSet();
 
             // Kept in a field only while loading, so Dispose can release it if a second thread
             // calls it in the meantime.
             requiredFieldsPO = new RequiredFieldsPO();
 
-            requiredFieldsPO.ReadAll(dsNews);
+            requiredFieldsPO.ReadAll(dsRequiredFields);
             // The entity is built from the filled DataSet before the PO is released.
-            var requiredFields = new RequiredFields(dsNews);
+            var requiredFields = new RequiredFields(dsRequiredFields);
             // Skipped if ReadAll throws, leaving the PO in the field for Dispose to release.
             requiredFieldsPO.Dispose();
             requiredFieldsPO = null;

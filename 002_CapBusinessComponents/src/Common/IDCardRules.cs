@@ -25,19 +25,19 @@ namespace Cap.Business.Components.Common
 
         static private string CheckCode (string cardNumber)
         {
-            int Result = 0;
-            int[] Const = { 7, 9, 10, 5, 8, 4, 2, 1, 6, 3, 7, 9, 10, 5, 8, 4, 2 };
-            string ConstCode = "10X98765432";
+            int weightedSum = 0;
+            int[] weights = { 7, 9, 10, 5, 8, 4, 2, 1, 6, 3, 7, 9, 10, 5, 8, 4, 2 };
+            string checkCharacters = "10X98765432";
             // Weighted sum of the first 17 digits, with the check character picked by sum mod 11.
             // For example, a sum of 255 gives 255 % 11 = 2, which selects 'X'.
             for (int i = 0; i < 17; i++)
             {
-                Result += int.Parse (cardNumber.Substring (i, 1)) * Const[i];
+                weightedSum += int.Parse (cardNumber.Substring (i, 1)) * weights[i];
             }
 
-            int iMod = Result % 11;
+            int iMod = weightedSum % 11;
 
-            return ConstCode.Substring (iMod, 1);
+            return checkCharacters.Substring (iMod, 1);
         }
 
         static public string ConvertToOldCardNumber (string newCardNumber)

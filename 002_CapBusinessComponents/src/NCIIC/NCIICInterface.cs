@@ -135,7 +135,7 @@ namespace Cap.Business.Components.NCIIC
 			string strXmlResponse = string.Empty;
 			
 			//Clear Data Set contained in NCIICEntity
-			(NCIICEntity as  Cap.Infrastructure.Entities.BusinessEntity).DataSource.Clear();
+			NCIICEntity.DataSource.Clear();
 			//Read and populate form  local db table NCIIC_Response
 			objNCIICLocalBO.Read( BuildWhereClouse( p_NCIICParams ), NCIICEntity  );			
             //compare    
@@ -237,7 +237,6 @@ namespace Cap.Business.Components.NCIIC
 
 		public string PrepareXMLRequest(NCIICParams[] p_NCIICParams )
 		{
-			string strAppType = string.Empty;		
 		    StringWriter stWriteRequest  = new StringWriter();
 		    XmlTextWriter xwRequest = new XmlTextWriter(stWriteRequest);
 
@@ -299,10 +298,9 @@ namespace Cap.Business.Components.NCIIC
                     doc.XmlResolver = null;
 					doc.LoadXml(responseString);
 					XmlNodeList rowNodeList = doc.GetElementsByTagName("ROW");
-					int nCount=0;
 					foreach(System.Xml.XmlNode rowNode in rowNodeList)
 					{
-                        NCIIC_RESPONSERow respRow = (NCIIC_RESPONSERow)(NCIICEntity.NCIICResponse.NewNCIIC_RESPONSERow());
+                        NCIIC_RESPONSERow respRow = NCIICEntity.NCIICResponse.NewNCIIC_RESPONSERow();
 						foreach(System.Xml.XmlNode childNode in rowNode.ChildNodes)
 						{
 							//Process Input Nodes
@@ -338,16 +336,15 @@ namespace Cap.Business.Components.NCIIC
 									XmlNodeList outputNodes = childNode.ChildNodes;
 									string sRetCd  = outputNodes[0].InnerText.ToString().Trim();
 									string sISRetCd = outputNodes[1].InnerText.ToString().Trim();
-									string stPhoot = outputNodes[2].InnerText.ToString();
+									string strPhoto = outputNodes[2].InnerText.ToString();
 									
 									if(sRetCd.Equals("一致") && sISRetCd.Equals("一致"))
 									{
-										if(stPhoot!=string.Empty)
+										if(strPhoto!=string.Empty)
 										{
 											respRow.NCIIC_RESPONSE_CDE = "00001";
 											//Populate image logic comes here
-											byte[]  Image= System.Convert.FromBase64String( stPhoot );
-											respRow.IMAGE = Image;
+											respRow.IMAGE = System.Convert.FromBase64String( strPhoto );
 										}
 										else
 										{
@@ -368,14 +365,14 @@ namespace Cap.Business.Components.NCIIC
 								}
 								else if(childNode.ChildNodes.Count<3)
 								{
-									XmlNodeList bankingNodes = rowNode.ChildNodes;
-									if(bankingNodes[0].LocalName.ToLower().Equals("input" ) && bankingNodes[1].LocalName.ToLower().Equals("output"))
+									XmlNodeList rowChildNodes = rowNode.ChildNodes;
+									if(rowChildNodes[0].LocalName.ToLower().Equals("input" ) && rowChildNodes[1].LocalName.ToLower().Equals("output"))
 									{
-										respRow.ID_CARD_NO = bankingNodes[0].ChildNodes[0].InnerText.Trim();
-										respRow.NAME = bankingNodes[0].ChildNodes[1].InnerText.Trim();
+										respRow.ID_CARD_NO = rowChildNodes[0].ChildNodes[0].InnerText.Trim();
+										respRow.NAME = rowChildNodes[0].ChildNodes[1].InnerText.Trim();
 										respRow.NCIIC_RESPONSE_CDE= "00004";
 										respRow.SetIMAGENull();
-										objErrorList.AddError(new ErrorNode(true,bankingNodes[1].ChildNodes[0].InnerText.ToString(),bankingNodes[1].ChildNodes[1].InnerText.ToString(),respRow.ID_CARD_NO.ToString(), respRow.NAME.ToString()));
+										objErrorList.AddError(new ErrorNode(true,rowChildNodes[1].ChildNodes[0].InnerText.ToString(),rowChildNodes[1].ChildNodes[1].InnerText.ToString(),respRow.ID_CARD_NO.ToString(), respRow.NAME.ToString()));
 									}
 								}
 							}
@@ -392,7 +389,6 @@ namespace Cap.Business.Components.NCIIC
 						respRow.INQUIRY_DATETIME = System.DateTime.Now;
                          
 						NCIICEntity.NCIICResponse.Rows.Add(respRow);
-						nCount++;
 					}					
 				}
 				// Results are stored only when no service error was recorded, so a failing batch
@@ -403,7 +399,7 @@ namespace Cap.Business.Components.NCIIC
 					objNCIICLocalBO.Insert(NCIICEntity);
 
 					//Clear Data Set contained in NCIICEntity	
-					(NCIICEntity as  Cap.Infrastructure.Entities.BusinessEntity).DataSource.Clear();
+					NCIICEntity.DataSource.Clear();
 					//Read and populate form  local db table NCIIC_Response
 					objNCIICLocalBO.Read( BuildWhereClouse( p_NCIICParams ), NCIICEntity  );
 				}
@@ -418,7 +414,6 @@ namespace Cap.Business.Components.NCIIC
 		public string BuildWhereClouse( NCIICParams[] p_NCIICParams )
 		{
 			StringBuilder strSQL = new StringBuilder();
-			StringBuilder strSQLWhereClouse = new StringBuilder();
 			strSQL.Append("select *  from NCIIC_Response where ");
 			for(int i=0;i<p_NCIICParams.Length;i++)
 			{
@@ -439,8 +434,7 @@ namespace Cap.Business.Components.NCIIC
 		{
 			try
 			{
-				string queryFilter = "";
-				objApplicantNCIICEntityBO.Delete(queryFilter);
+				objApplicantNCIICEntityBO.Delete("");
 				objNCIICLocalBO.Delete(p_NCIICParams);
 			}
 			catch(Exception ex)

@@ -23,7 +23,7 @@ namespace Cap.Business.Components.NCIIC
 		{
 			try
 			{
-				((NCIICLOCALPO)PO).ReadNCIIC(WhereClouse, (objNCIICEntity as  Cap.Infrastructure.Entities.BusinessEntity).DataSource, null);
+				((NCIICLOCALPO)PO).ReadNCIIC(WhereClouse, objNCIICEntity.DataSource, null);
 			}
 			catch (Exception ex)
 			{
@@ -35,7 +35,7 @@ namespace Cap.Business.Components.NCIIC
 		{
 			try
 			{
-				((NCIICLOCALPO)this.PO).Insert((objNCIICEntity as  Cap.Infrastructure.Entities.BusinessEntity).DataSource, null, null);
+				((NCIICLOCALPO)this.PO).Insert(objNCIICEntity.DataSource, null, null);
 			}
 			catch (Exception ex)
 			{
@@ -74,7 +74,7 @@ namespace Cap.Business.Components.NCIIC
 		{
 			try
 			{
-				((NCIICLOCALPO)this.PO).Update((objNCIICEntity as  Cap.Infrastructure.Entities.BusinessEntity).DataSource, null, null);
+				((NCIICLOCALPO)this.PO).Update(objNCIICEntity.DataSource, null, null);
 			}
 			catch (Exception ex)
 			{

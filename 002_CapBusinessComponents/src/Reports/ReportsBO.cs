@@ -184,28 +184,28 @@ namespace Cap.Business.Components.Reports
 			try
 			{
                 
-				DataRow[] dr1 = dt.Select("AutoApprove <> ''");
-				foreach(var drn in dr1)
+				DataRow[] decidedRows = dt.Select("AutoApprove <> ''");
+				foreach(var decidedRow in decidedRows)
 				{
 					// The ModelType value is concatenated without quotes, so it must be numeric
 					// text for Select to parse it.
-					DataRow[] dr3 = dt.Select("ModelType = "+ drn["ModelType"].ToString() +" AND AutoApprove IS NULL");
-					foreach(var drs3 in dr3)
+					DataRow[] typeUndecidedRows = dt.Select("ModelType = "+ decidedRow["ModelType"].ToString() +" AND AutoApprove IS NULL");
+					foreach(var undecidedRow in typeUndecidedRows)
 					{
-						drs3["AutoApprove"] = drn["AutoApprove"];
-						drs3["BRStatus"] = drn["BRStatus"];
-						drs3["IRStatus"] = drn["IRStatus"];
+						undecidedRow["AutoApprove"] = decidedRow["AutoApprove"];
+						undecidedRow["BRStatus"] = decidedRow["BRStatus"];
+						undecidedRow["IRStatus"] = decidedRow["IRStatus"];
 					}
 				}
 
 				// Runs after the copy step, so only model types with no decided row fall back to
 				// "D".
-				DataRow[] dr2 = dt.Select("AutoApprove IS NULL");
-				foreach(var drs in dr2)
+				DataRow[] undecidedRows = dt.Select("AutoApprove IS NULL");
+				foreach(var undecidedRow in undecidedRows)
 				{
-					drs["AutoApprove"] = "D";
-					drs["BRStatus"] = "D";
-					drs["IRStatus"] = "D";
+					undecidedRow["AutoApprove"] = "D";
+					undecidedRow["BRStatus"] = "D";
+					undecidedRow["IRStatus"] = "D";
 				}
 			}
 			catch(Exception ex)
@@ -241,20 +241,20 @@ namespace Cap.Business.Components.Reports
 						if(previousID != rowItem["RULEID"].ToString())
 						{
 							previousID = rowItem["RULEID"].ToString();
-							foreach(DataRow rowItem1 in dt.Select("MODELTYPE ='" + item["MODELTYPE"].ToString() + "' and RULEID ='" + previousID + "'"))
+							foreach(DataRow ruleRow in dt.Select("MODELTYPE ='" + item["MODELTYPE"].ToString() + "' and RULEID ='" + previousID + "'"))
 							{
 								if(item["MODELTYPE"].ToString() == "1")
 								{
-									if(rowItem1["RULEAPPLIED"].ToString() == "1" && Convert.ToInt16(rowItem1["EXESCORE"]) == Convert.ToInt16(rowItem1["MIN_SCORE"]))
+									if(ruleRow["RULEAPPLIED"].ToString() == "1" && Convert.ToInt16(ruleRow["EXESCORE"]) == Convert.ToInt16(ruleRow["MIN_SCORE"]))
 									{
-										customReport.Rows.Add(rowItem1.ItemArray);
+										customReport.Rows.Add(ruleRow.ItemArray);
 									}
 								}
 								else
 								{
-									if(rowItem1["RULEAPPLIED"].ToString() == "1")
+									if(ruleRow["RULEAPPLIED"].ToString() == "1")
 									{
-										customReport.Rows.Add(rowItem1.ItemArray);
+										customReport.Rows.Add(ruleRow.ItemArray);
 									}
 								}
 							}
@@ -278,44 +278,44 @@ namespace Cap.Business.Components.Reports
 						
 							if(customReport.Select("MODELTYPE='" + rl[1].Trim() + "'").Length == 0)
 							{
-								DataRow crw1 = customReport.NewRow();
+								DataRow placeholderRow = customReport.NewRow();
 								// The placeholder starts as a copy of the first source row, and
 								// then its identifying columns are overwritten.
-								crw1.ItemArray = drs[0].ItemArray;
+								placeholderRow.ItemArray = drs[0].ItemArray;
 								// Types 3, 1 and 2 get ModelOrder 1, 2 and 3, so type 3 sorts
 								// first.
 								if(rl[1].Trim().Equals("3"))
 								{
-									crw1["MODELORDER"] = "1";
+									placeholderRow["MODELORDER"] = "1";
 									if (IsLocalCulture)
-								        crw1["RULEINFOCOMMENTS"] = "无规则被应用";
+								        placeholderRow["RULEINFOCOMMENTS"] = "无规则被应用";
 									else
-								        crw1["RULEINFOCOMMENTS"] = "No Rule Applied";
+								        placeholderRow["RULEINFOCOMMENTS"] = "No Rule Applied";
 
 								}
 								else if (rl[1].Trim().Equals("1"))
 								{
-									crw1["MODELORDER"] = "2";
+									placeholderRow["MODELORDER"] = "2";
 									if (IsLocalCulture)
-								        crw1["RULEINFOCOMMENTS"] = "无最低分规则被应用";
+								        placeholderRow["RULEINFOCOMMENTS"] = "无最低分规则被应用";
 									else
-								        crw1["RULEINFOCOMMENTS"] = "No rule with minimum score is applied.";
+								        placeholderRow["RULEINFOCOMMENTS"] = "No rule with minimum score is applied.";
 
 								}
 								else if(rl[1].Trim().Equals("2"))
 								{
-									crw1["MODELORDER"] = "3";
+									placeholderRow["MODELORDER"] = "3";
 									if (IsLocalCulture)
-								        crw1["RULEINFOCOMMENTS"] = "无规则被应用";
+								        placeholderRow["RULEINFOCOMMENTS"] = "无规则被应用";
 									else
-								        crw1["RULEINFOCOMMENTS"] = "No Rule Applied";
+								        placeholderRow["RULEINFOCOMMENTS"] = "No Rule Applied";
 								}
-								crw1["MODELTYPE"] = rl[1].Trim();
-								crw1["NAME"] = rl[0].Trim();
-								crw1["RULESETDESCRIPTION"] = "NA";
-								crw1["RULEINFOID"] = "NA";
-								crw1["RULEAPPLIED"] = "0";
-								customReport.Rows.Add(crw1);
+								placeholderRow["MODELTYPE"] = rl[1].Trim();
+								placeholderRow["NAME"] = rl[0].Trim();
+								placeholderRow["RULESETDESCRIPTION"] = "NA";
+								placeholderRow["RULEINFOID"] = "NA";
+								placeholderRow["RULEAPPLIED"] = "0";
+								customReport.Rows.Add(placeholderRow);
 							}
 							
 						}
@@ -364,10 +364,10 @@ namespace Cap.Business.Components.Reports
         {
             // Uses a fresh ReportsPO that is never disposed here, not the inherited PO.
             var reportsPo = new ReportsPO();
-            var strDbEntity = new DashboardEntity();
+            var dashboardEntity = new DashboardEntity();
             try
             {
-                reportsPo.AverageTurnAroundTime(userName, companyId, fromDate, toDate, strDbEntity.DataSource);
+                reportsPo.AverageTurnAroundTime(userName, companyId, fromDate, toDate, dashboardEntity.DataSource);
             }
             catch (Exception ex)
             {
@@ -375,39 +375,39 @@ namespace Cap.Business.Components.Reports
             }
 
             // Returned even on failure, with DataSource possibly empty.
-            return strDbEntity;
+            return dashboardEntity;
         }
 
 	    public DashboardEntity TopSellingAssets(string userName, int RoleType,int companyId, DateTime fromDate, DateTime toDate, int totalRow)
         {
             var reportsPo = new ReportsPO();
-            var strDbEntity = new DashboardEntity();
+            var dashboardEntity = new DashboardEntity();
             try
             {
-                reportsPo.TopSellingAssets(userName, RoleType, companyId, fromDate, toDate, totalRow, strDbEntity.DataSource);
+                reportsPo.TopSellingAssets(userName, RoleType, companyId, fromDate, toDate, totalRow, dashboardEntity.DataSource);
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
 
-            return strDbEntity;
+            return dashboardEntity;
         }
 	    
 	    public DashboardEntity TopFinancialProduct(string userName, int RoleType,int companyId, DateTime fromDate, DateTime toDate, int totalRow)
         {
             var reportsPo = new ReportsPO();
-            var strDbEntity = new DashboardEntity();
+            var dashboardEntity = new DashboardEntity();
             try
             {
-                reportsPo.TopFinancialProduct(userName, RoleType, companyId, fromDate, toDate, totalRow, strDbEntity.DataSource);
+                reportsPo.TopFinancialProduct(userName, RoleType, companyId, fromDate, toDate, totalRow, dashboardEntity.DataSource);
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex, "BusinessPolicy");
             }
 
-            return strDbEntity;
+            return dashboardEntity;
         }
 	    #region Dispose Methods 
 
