@@ -7,11 +7,11 @@ namespace Cap.Infrastructure.Entities.Proposal
 {
     public class ExtensionNumberEntity : StateFullBusinessEntity
     {
-        static ExtensionNumberEntity extNumber;
+        static ExtensionNumberEntity extensionNumberEntity;
         static ArrayList queue;
         static int count;
         static int maxCount;
-        static int maxNumber;
+        static int nextNumber;
         static readonly Object lockObject = new Object();
 
         private ExtensionNumberEntity()
@@ -32,14 +32,14 @@ namespace Cap.Infrastructure.Entities.Proposal
         {
             ProposalBO proposalBO = new ProposalBO();
 
-            maxNumber = proposalBO.GetExtensionNumber();
+            nextNumber = proposalBO.GetExtensionNumber();
 
             for (int i = 0; i < maxCount; i++)
             {
-                // The first number handed out is the stored maximum itself, not maximum plus one;
-                // with a stored maximum of 41 the queue holds 0000041 to 0000050.
-                EnQueue(GenerateExtensionNumber(maxNumber));
-                ++maxNumber;
+                // GetExtensionNumber gives the stored maximum plus one, so with a stored maximum
+                // of 41 the queue holds 0000042 to 0000051.
+                EnQueue(GenerateExtensionNumber(nextNumber));
+                ++nextNumber;
             }
         }
         /// <summary>
@@ -51,18 +51,16 @@ namespace Cap.Infrastructure.Entities.Proposal
         private static string GenerateExtensionNumber(int nbr)
         {
                             
-                string entityString = nbr.ToString();
-                int entityStringLength = entityString.Length;
-                string result = string.Empty;
+                string number = nbr.ToString();
+                string zeros = string.Empty;
                 // Pads only up to seven characters; longer numbers are returned unchanged, so 123
                 // gives 0000123 and 12345678 stays 12345678.
-                for (int index = entityStringLength; index < 7; index++)
+                for (int index = number.Length; index < 7; index++)
                 {
-                    result = result + "0";
+                    zeros = zeros + "0";
 
                 }
-                entityString = result + entityString;
-                return entityString;
+                return zeros + number;
         }
 
         protected override void AddTables()
@@ -85,13 +83,13 @@ namespace Cap.Infrastructure.Entities.Proposal
         /// When A function calls this EnQueue function, Extension Number is added to the 
         /// end of the queue
         /// </summary>
-        /// <param name="obj">It is extention Number</param>
-        private static void EnQueue(Object obj)
+        /// <param name="extensionNumber">It is extention Number</param>
+        private static void EnQueue(Object extensionNumber)
         {
             // Adds are silently dropped once ten numbers are queued.
             if (ExtensionNumberEntity.count < ExtensionNumberEntity.maxCount)//max 10 is allowed
             {
-                ExtensionNumberEntity.queue.Add(obj);
+                ExtensionNumberEntity.queue.Add(extensionNumber);
                 ++ExtensionNumberEntity.count;
             }
         }
@@ -102,7 +100,7 @@ namespace Cap.Infrastructure.Entities.Proposal
         /// <returns></returns>
         private static Object DeQueue()
         {
-            Object obj;
+            Object extensionNumber;
             
             // Count is read before the lock is taken, so two callers can both pass this check;
             // after start-up the count is already back to ten when the lock is released.
@@ -110,17 +108,17 @@ namespace Cap.Infrastructure.Entities.Proposal
             {
                 lock (lockObject)
                 {
-                    obj = ExtensionNumberEntity.queue[0];
+                    extensionNumber = ExtensionNumberEntity.queue[0];
                     ExtensionNumberEntity.queue.RemoveAt(0);
                     --ExtensionNumberEntity.count;
                     // The refill happens inside the same lock as the removal, so each caller takes
                     // one number and exactly one new number is added at the tail, keeping ten
                     // queued.
-                    EnQueue(ExtensionNumberEntity.GenerateExtensionNumber(ExtensionNumberEntity.maxNumber));
-                    ++ExtensionNumberEntity.maxNumber;
+                    EnQueue(ExtensionNumberEntity.GenerateExtensionNumber(ExtensionNumberEntity.nextNumber));
+                    ++ExtensionNumberEntity.nextNumber;
                 }
-                if (obj != null)
-                    return obj;
+                if (extensionNumber != null)
+                    return extensionNumber;
             }
             return null;
 
@@ -132,14 +130,14 @@ namespace Cap.Infrastructure.Entities.Proposal
             // from the database once.
             lock (lockObject)
             {
-                if (extNumber == null)
-                    extNumber = new ExtensionNumberEntity();
+                if (extensionNumberEntity == null)
+                    extensionNumberEntity = new ExtensionNumberEntity();
             }
-            Object obj = DeQueue();
+            Object extensionNumber = DeQueue();
             // Callers receive the string -1 when no number could be dequeued.
-            if (obj == null)
+            if (extensionNumber == null)
                 return "-1";
-            return (string)obj;
+            return (string)extensionNumber;
         }
 
 

@@ -56,7 +56,7 @@ namespace Cap.Infrastructure.Entities.StatusCode
 
         private static StatusCode Approved_With_Ammendments;
 
-        private static StatusCode Cencel_Recommendation;
+        private static StatusCode Cancel_Recommendation;
 
         private static StatusCode Approved_But_Deal_Lost;
 
@@ -471,7 +471,7 @@ namespace Cap.Infrastructure.Entities.StatusCode
                     statusCodeEntity = new StatusCodeEntity();
                 }
 
-                return StatusCodeEntity.Cencel_Recommendation;
+                return StatusCodeEntity.Cancel_Recommendation;
             }
         }
 
@@ -1036,7 +1036,7 @@ namespace Cap.Infrastructure.Entities.StatusCode
                     if (filteredRows.Length > 0)
                     {
 
-                        Cencel_Recommendation = new StatusCode(
+                        Cancel_Recommendation = new StatusCode(
                                                                         filteredRows[0]["REQUEST_STATUS_CODE"] == null ? "" : filteredRows[0]["REQUEST_STATUS_CODE"].ToString(),
                                                                         filteredRows[0]["DESCRIPTION"] == null ? "" : filteredRows[0]["DESCRIPTION"].ToString(),
                                                                         filteredRows[0]["DESCRIPTION_LOCAL"] == null ? "" : filteredRows[0]["DESCRIPTION_LOCAL"].ToString(),

@@ -65,9 +65,9 @@ namespace Cap.Persistence.Components.FinancialAnalysis
         /// stored one) on the application, with the recommendation code, user and time when asked,
         /// and who worked the workflow request and how long; false when there is no such application.
         /// </summary>
-        internal static bool SaveDecision(string applicationNumber, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, bool recommendation)
+        internal static bool SaveDecision(string applicationNumber, string userID, long requestId, long timeSpent, string approveReqCode, string recommendReqCode, bool saveRecommendation)
         {
-            bool saved = Execute("update application set work_time = @p2, req_sts_cde = coalesce(nullif(@p3, ''), req_sts_cde)" + (recommendation ? ", rcmd_sts_cde = nullif(@p4, ''), rcmd_user = @p1, rcmd_dte = now()" : "") + " where application_number = @p0",
+            bool saved = Execute("update application set work_time = @p2, req_sts_cde = coalesce(nullif(@p3, ''), req_sts_cde)" + (saveRecommendation ? ", rcmd_sts_cde = nullif(@p4, ''), rcmd_user = @p1, rcmd_dte = now()" : "") + " where application_number = @p0",
                 applicationNumber, userID, timeSpent, approveReqCode, recommendReqCode) > 0;
             Execute("update workflow_request set processed_by = @p1, time_spent = @p2 where request_id = @p0", requestId, userID, timeSpent);
             return saved;

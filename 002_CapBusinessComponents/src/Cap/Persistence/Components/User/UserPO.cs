@@ -35,11 +35,11 @@ namespace Cap.Persistence.Components.User
         /// <summary>
         /// The applicant's image and "first last" English name; both stay as they are when none is stored.
         /// </summary>
-        public void ReadImages(string applicationNumber, string applicationType, decimal identificationCode, ref byte[] image, ref string applicantName)
+        public void ReadImages(string applicationNumber, string applicantType, decimal identificationCode, ref byte[] image, ref string applicantName)
         {
             DataSet ds = new DataSet();
             Fill(ds, "Image", "select i.image, trim(concat(a.first_name_eng, ' ', a.last_name_eng)) as applicant_nme from applicant_image i left join applicant_detail a on a.application_number = i.application_number and a.identification_code = i.identification_code where i.application_number = @p0 and i.applicant_type = @p1 and i.identification_code = @p2",
-                applicationNumber, applicationType, identificationCode);
+                applicationNumber, applicantType, identificationCode);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 image = ds.Tables[0].Rows[0]["image"] as byte[];

@@ -38,9 +38,9 @@ namespace NFS.Persistence.DAL.WorkQueue
             GenericCollection<WorkQueueEntity> result = Read<WorkQueueEntity, GenericCollection<WorkQueueEntity>>(filter);
             foreach (WorkQueueEntity entity in result.m_current)
             {
-                Hashtable rows = new Hashtable();
-                rows.Add("APPLICATION_NUMBER", entity.APPLICATION_NUMBER);
-                entity.PhoneFaxVerification = Read<PhoneVerification, GenericCollection<PhoneVerification>>(rows).m_current;
+                Hashtable verificationFilter = new Hashtable();
+                verificationFilter.Add("APPLICATION_NUMBER", entity.APPLICATION_NUMBER);
+                entity.PhoneFaxVerification = Read<PhoneVerification, GenericCollection<PhoneVerification>>(verificationFilter).m_current;
             }
             return result;
         }
